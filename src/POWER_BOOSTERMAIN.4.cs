@@ -4,24 +4,15 @@ using System.IO;
 using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
-using State = Nevron.Chart.State;
-using ColorAdjustType = Nevron.Chart.ColorAdjustType;
-using ValueType = Nevron.Chart.ValueType;
 using Nevron.Chart;
 using Nevron.Chart.WinForm;
 using Nevron.Chart.Windows;
 using Nevron.GraphicsCore;
-using Nevron.System;
 using Nevron.UI;
 using Nevron.UI.WinForm.Controls;
 using pump_pressure_rev_1.class_lib.library_pump_press;
 using power_booster_ui_v1._0.Report;
-using power_booster_ui_v1._0.UserMessageBox;
-using power_booster_ui_v1._0.UserMessageBox.Win;
 using power_booster_ui_v1._0.progressbar;
-using j26_tester;
-using j26_tester_2._5.StatusForm;
-using j26_tester_2._5.TextBoxInfo;
 
 namespace power_booster_ui_v1._0
 {

@@ -11,13 +11,8 @@ using Nevron;
 using Nevron.UI;
 using Nevron.Chart;
 using Nevron.Dom;
-using Nevron.Presentation.WinForm.Controls;
 using Nevron.GraphicsCore;
-using Nevron.GraphicsCore.Painters;
-using Nevron.Mathematics;
 using Nevron.UI.WinForm.Controls;
-using Nevron.UI.WinForm.Docking;
-using Nevron.Chart.ChartController;
 using Nevron.Chart.Windows;
 
 namespace power_booster_ui_v1._0

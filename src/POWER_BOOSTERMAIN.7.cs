@@ -764,8 +764,12 @@ namespace power_booster_ui_v1._0
         for (int index = 0; index < 10; ++index)
           this.ResultIndex[index] = index;
         // Fixed slot layout: 0 is Diagnostic, 1 is CCurrent, and 6 to 9 are NotUsed.
+        this.StageDatas = new StageData[10];
         this.StageDatas[0] = new StageData(0, Enum.Stage.Diagnostic);
         this.StageDatas[1] = new StageData(1, Enum.Stage.CCurrent);
+        // Slots 2 to 5 start NotUsed as well.
+        for (int index = 2; index < 6; ++index)
+          this.StageDatas[index] = new StageData(index, Enum.Stage.NotUsed);
         this.StageDatas[6] = new StageData(6, Enum.Stage.NotUsed);
         this.StageDatas[7] = new StageData(7, Enum.Stage.NotUsed);
         this.StageDatas[8] = new StageData(8, Enum.Stage.NotUsed);

@@ -5,18 +5,11 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Nevron;
-using Nevron.System;
 using Nevron.Chart;
 using Nevron.UI;
 using Nevron.UI.WinForm.Controls;
 using Nevron.GraphicsCore;
-using Nevron.GraphicsCore.SVG;
-using Nevron.UI.WinForm.Docking;
 using System.Threading;
-using power_booster_ui_v1._0.UpdateFirmware;
-using power_booster_ui_v1._0.optional;
-using power_booster_ui_v1._0.VI;
-using power_booster_ui_v1._0.Help;
 using power_booster_ui_v1._0.Pressure;
 
 #pragma warning disable CS0162

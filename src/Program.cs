@@ -9,8 +9,9 @@ namespace power_booster_ui_v1._0
     [STAThread]
     private static void Main()
     {
-      // SetProcessDPIAware exists from major version 6 on.
-      if (Environment.OSVersion.Version.Major >= 6)
+      // SetProcessDPIAware exists from major version 6 on, and only on Windows (under Mono on
+      // Linux the version is the kernel's and user32.dll is absent).
+      if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major >= 6)
         Program.SetProcessDPIAware();
       Application.EnableVisualStyles();
       Application.SetCompatibleTextRenderingDefault(false);
