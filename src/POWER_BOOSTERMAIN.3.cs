@@ -365,6 +365,7 @@ namespace power_booster_ui_v1._0
             // 35.00 on the digital readout.
             double rpmdigital = int.Parse(x[5]) / 100.0;
             int chargeType = int.Parse(x[8]);
+            _LiveFeedbackTimeout = 0;
 
             // This list receives the current reading, not a voltage.
             listVoltage.Add(current);
@@ -705,6 +706,9 @@ namespace power_booster_ui_v1._0
             callout.ArrowLength = new NLength(0);
             // The tag holds the stage index so the callout can later be matched to its stage.
             callout.Tag = stageIndex;
+            _calloutList.Add(callout);
+            _chart1.ChildPanels.Add(callout);
+            nChartControl10.Refresh();
         }
     }
 }

@@ -405,6 +405,7 @@ namespace power_booster_ui_v1._0
 
         private void newToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            StructureRefresh();
         }
 
         private void openToolStripMenuItem_Click(object sender, EventArgs e)
@@ -434,6 +435,16 @@ namespace power_booster_ui_v1._0
                 {
                     var filename = fileOpenDialog.FileName;
                     var myFile = System.IO.File.ReadAllText(filename);
+                    try
+                    {
+                        StructureData = MasterStructureData.XMLDeserialize(myFile);
+                    }
+                    catch (Exception)
+                    {
+                        MessageBox.Show("Invalid Monitor File");
+                        return;
+                    }
+                    ResetChangedDataBaseFlag();
                     MessageBox.Show("Open File Success");
                 }
             }
@@ -441,6 +452,18 @@ namespace power_booster_ui_v1._0
 
         private void saveToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            SaveFileDialog fileSaveDialog = new SaveFileDialog
+            {
+                Title = "Save Monitor File",
+                Filter = "Monitor File (*.mon)|*.mon",
+                DefaultExt = "mon",
+                RestoreDirectory = true
+            };
+            if (fileSaveDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                System.IO.File.WriteAllText(fileSaveDialog.FileName, StructureData.XMLSerialize());
+                MessageBox.Show("Save File Success");
+            }
         }
 
         private void exitToolStripMenuItem1_Click(object sender, EventArgs e)

@@ -164,10 +164,12 @@ namespace power_booster_ui_v1._0
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 18F));
             this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel3, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel2, 1, 0);
+            this.tableLayoutPanel1.SetRowSpan(this.tableLayoutPanel2, 2);
             this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
-            this.tableLayoutPanel1.RowCount = 1;
+            this.tableLayoutPanel1.RowCount = 2;
             this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 0F));
             // 
             // tableLayoutPanel3
             // 
@@ -302,12 +304,14 @@ namespace power_booster_ui_v1._0
             this.nButton7.Name = "nButton7";
             this.nButton7.Text = "Pressure";
             this.nButton7.Click += new System.EventHandler(this.nButton7_Click);
+            this.nButton7.Click += new System.EventHandler(this.ShownViewRow);
             this.nButton6.Dock = System.Windows.Forms.DockStyle.Fill;
             this.nButton6.Enabled = false;
             this.nButton6.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Bold);
             this.nButton6.Name = "nButton6";
             this.nButton6.Text = "Booster";
             this.nButton6.Click += new System.EventHandler(this.nButton6_Click);
+            this.nButton6.Click += new System.EventHandler(this.ShownViewRow);
             // 
             // POWER_BOOSTERMAIN
             // 
@@ -336,5 +340,18 @@ namespace power_booster_ui_v1._0
         }
 
         #endregion
+
+        /// <summary>
+        /// Mono's table layout keeps a hidden control in its cell, so the pressure dashboard that
+        /// nButton7_Click puts in the main view's cell may land in the row below it. The row of
+        /// the view on show gets the height and the other row none.
+        /// </summary>
+        private void ShownViewRow(object sender, System.EventArgs e)
+        {
+            System.Windows.Forms.Control shown = pressurecontrol != null && pressurecontrol.Visible ? (System.Windows.Forms.Control)pressurecontrol : tableLayoutPanel3;
+            int row = tableLayoutPanel1.GetPositionFromControl(shown).Row;
+            tableLayoutPanel1.RowStyles[0].Height = row == 0 ? 100F : 0F;
+            tableLayoutPanel1.RowStyles[1].Height = row == 1 ? 100F : 0F;
+        }
     }
 }

@@ -274,6 +274,8 @@ namespace power_booster_ui_v1._0
             this.WindowState = FormWindowState.Maximized;
 
             this.AddCursor();
+            this.StructureRefresh();
+            this.initPingHandler();
 
             this.nChartControl10.MouseClick += new MouseEventHandler(ChartControl_MouseDown);
             // The editor's send-success event is wired last, after the editor is hosted in the

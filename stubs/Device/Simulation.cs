@@ -87,9 +87,10 @@ namespace BoosterDevice
 
         /// <summary>
         /// n log records "oil;pump;current;rpm;crank interval us". Each revolution is `teeth` tooth
-        /// intervals and one gap of about three teeth; now and then a tooth is missed (its interval
-        /// merges with the next one; missedAt gets those record indexes). The start is shifted so index 20 is a gap, inside the window
-        /// 17..32 where CrankDetection looks for the first one, and no tooth is missed before it.
+        /// intervals and one gap of about three teeth; every 60-120 teeth a tooth is missed (its
+        /// interval merges with the next one; missedAt gets those record indexes). The start is
+        /// shifted so index 20 is a gap, inside the window 17..32 where CrankDetection looks for
+        /// the first one, and no tooth is missed before it.
         /// </summary>
         public List<string> MakeLog(int teeth, out List<int> missedAt)
         {

@@ -179,10 +179,10 @@ namespace Nevron.Chart
             foreach (NPanel child in ChildPanels.ToArray())
                 if (child is NLabel label && label.Visible) label.Describe(title);
             NRange1DD range = ((NGaugeAxis)Axes[0]).Range;
+            lines.Add(string.Join(" ", title));
             foreach (NIndicator indicator in Indicators.ToArray())
-                if (indicator is NNeedleValueIndicator needle)
-                    lines.Add(string.Join(" ", title) + ": " + needle.Value.ToString("0.##") +
-                              "  [" + range.Begin + " - " + range.End + "]");
+                if (indicator is NNeedleValueIndicator needle) lines.Add(needle.Value.ToString("0.##"));
+            lines.Add("(" + range.Begin + " - " + range.End + ")");
         }
     }
 

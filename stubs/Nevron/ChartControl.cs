@@ -214,11 +214,22 @@ namespace Nevron.Chart.WinForm
             List<string> lines;
             try { lines = DescribeContent(); }
             catch (InvalidOperationException) { Invalidate(); return; }
-            float y = 2;
-            foreach (string line in lines)
+            if (lines.Count == 0) return;
+            // The text is made as large as fits, up to 28 points, so a readout fills its cell.
+            float size = Math.Min(28f, ClientSize.Height / (lines.Count * 1.6f));
+            using (var probe = new Font(Font.FontFamily, 10f))
             {
-                e.Graphics.DrawString(line, Font, text, 4, y);
-                y += Font.Height;
+                float widest = lines.Max(line => e.Graphics.MeasureString(line, probe).Width);
+                if (widest > 0) size = Math.Min(size, 9f * (ClientSize.Width - 8) / widest);
+            }
+            using (var font = new Font(Font.FontFamily, Math.Max(size, Font.Size)))
+            {
+                float y = 2;
+                foreach (string line in lines)
+                {
+                    e.Graphics.DrawString(line, font, text, 4, y);
+                    y += font.GetHeight(e.Graphics);
+                }
             }
         }
     }

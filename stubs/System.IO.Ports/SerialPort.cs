@@ -1,4 +1,5 @@
-// Stand-in for the framework's System.IO.Ports.SerialPort under Mono (Mono 6.8's SerialPort throws NotImplementedException from ReceivedBytesThreshold and never raises DataReceived): it opens the port path through libc (e.g. a socat pty) and raises DataReceived from its own threads.
+// Stand-in for the framework SerialPort under Mono 6.8, whose ReceivedBytesThreshold throws NotImplementedException
+// and whose DataReceived never fires: it opens the port path (e.g. a socat pty) through libc and raises DataReceived itself.
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -25,7 +26,7 @@ namespace System.IO.Ports
         readonly object _sync = new object();      // guards the input buffer and the state below
         readonly object _writeSync = new object();
         readonly List<byte> _input = new List<byte>();
-        string _portName = "/dev/ttyS0";
+        string _portName = "COM1";   // the framework default; never a Linux path, so a bare Open() fails
         string _newLine = "\n";
         int _threshold = 1;
         int _readTimeout = InfiniteTimeout;
@@ -175,10 +176,9 @@ namespace System.IO.Ports
                 _newData = false;
                 int generation = ++_generation;
 
-                _reader = new Thread(() => ReadLoop(fd, generation)) { IsBackground = true, Name = "SerialPort reader" };
+                _reader = new Thread(() => ReadLoop(fd, generation)) { IsBackground = true };
                 _reader.Start();
-                var events = new Thread(() => EventLoop(generation)) { IsBackground = true, Name = "SerialPort events" };
-                events.Start();
+                new Thread(() => EventLoop(generation)) { IsBackground = true }.Start();
             }
         }
 
