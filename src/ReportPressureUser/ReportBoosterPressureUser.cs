@@ -148,6 +148,14 @@ namespace power_booster_ui_v1._0.ReportPressureUser
                 _voltageoutSeries.Values.Add(_oilpressureValArray[i]);
 
                 _RpmSeries.Values.Add(_rpmValArray[i]);
+
+                // The series take their X positions from XValues: one record every 500 ms from
+                // midnight, the spacing CrankDetection gives its records too.
+                _voltageSeries.XValues.Add(end.ToOADate());
+                _currentSeries.XValues.Add(end.ToOADate());
+                _voltageoutSeries.XValues.Add(end.ToOADate());
+                _RpmSeries.XValues.Add(end.ToOADate());
+                end = end.AddMilliseconds(500);
             }
 
             // AutoRefresh is off on all three controls, so new data is not drawn until each

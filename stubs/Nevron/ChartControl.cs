@@ -153,6 +153,17 @@ namespace Nevron.Chart.WinForm
             Labels = new NLabelCollection(Panels);
             Document = new NChartDocument(Panels);
             SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw, true);
+            // A digital clock panel shows the time it holds without being refreshed.
+            _clockTimer.Tick += (s, e) => { if (Panels.ToArray().OfType<NDigitalClockPanel>().Any()) Invalidate(); };
+            _clockTimer.Start();
+        }
+
+        private readonly Timer _clockTimer = new Timer { Interval = 500 };
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) _clockTimer.Dispose();
+            base.Dispose(disposing);
         }
 
         public NPanelCollection Panels { get; private set; }

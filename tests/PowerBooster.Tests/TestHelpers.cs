@@ -3,6 +3,9 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
+// The forms share static state (StructureData) and the X display, so tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PowerBooster.Tests
 {
     /// <summary>
