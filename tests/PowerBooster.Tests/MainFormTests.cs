@@ -25,6 +25,7 @@ namespace PowerBooster.Tests
         [Fact]
         public void Start_SetsUpGaugesReadoutsClockTrendChartAndProfiles()
         {
+            POWER_BOOSTERMAIN.StructureData = null;
             using (var form = new POWER_BOOSTERMAIN())
             {
                 foreach (string needle in new[] { "m_RotationIndicator", "m_RotationIndicator1", "m_RotationIndicator2", "m_RotationIndicator3" })

@@ -105,7 +105,7 @@ namespace PowerBooster.Tests
         }
 
         [Fact]
-        public void CutOffVoltageSend_AcknowledgedByTheDevice_ChangesTheLabels()
+        public void CutOffVoltageSend_PortClosedChangesNothing_AcknowledgedChangesTheLabels()
         {
             string sent = null;
             using (var device = new FakeDevice(command => command.StartsWith("2604;") ? (sent = command) == null ? null : "1A00" : null))
@@ -118,6 +118,13 @@ namespace PowerBooster.Tests
                 Reach.Field<ComboBox>(editor, "_cutOffComboBox").SelectedIndex = 3;
                 Reach.Field<ComboBox>(editor, "_teethComboBox").SelectedIndex = 3;
                 var send = Reach.Field<Button>(editor, "_sendButton");
+
+                bool warned = false;
+                using (Ui.OnDialog("Send Parameters", dialog => { warned = true; dialog.Close(); }))
+                    send.PerformClick();
+                Assert.True(warned);
+                Assert.Null(sent);
+                Assert.Equal("Profile -", Label(form, "nRichTextLabel1"));
 
                 form.CompleteSerialClientHandler.SerialPortName = device.AppPath;
                 Assert.True(form.CompleteSerialClientHandler.TryConnectSerial(115200, 60, StopBits.One, Parity.None, 8));
