@@ -153,16 +153,17 @@ namespace Nevron.Chart.WinForm
             Labels = new NLabelCollection(Panels);
             Document = new NChartDocument(Panels);
             SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw, true);
-            // A digital clock panel shows the time it holds without being refreshed.
-            _clockTimer.Tick += (s, e) => { if (Panels.ToArray().OfType<NDigitalClockPanel>().Any()) Invalidate(); };
-            _clockTimer.Start();
+            // Repainted twice a second as well, so the text always shows what the panels hold
+            // now (a clock's time, values set without a Refresh call).
+            _repaintTimer.Tick += (s, e) => Invalidate();
+            _repaintTimer.Start();
         }
 
-        private readonly Timer _clockTimer = new Timer { Interval = 500 };
+        private readonly Timer _repaintTimer = new Timer { Interval = 500 };
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing) _clockTimer.Dispose();
+            if (disposing) _repaintTimer.Dispose();
             base.Dispose(disposing);
         }
 
