@@ -151,10 +151,11 @@ namespace power_booster_ui_v1._0.ReportPressureUser
 
                 // The series take their X positions from XValues: one record every 500 ms from
                 // midnight, the spacing CrankDetection gives its records too.
-                _voltageSeries.XValues.Add(end.ToOADate());
-                _currentSeries.XValues.Add(end.ToOADate());
-                _voltageoutSeries.XValues.Add(end.ToOADate());
-                _RpmSeries.XValues.Add(end.ToOADate());
+                double position = end.ToOADate();
+                _voltageSeries.XValues.Add(position);
+                _currentSeries.XValues.Add(position);
+                _voltageoutSeries.XValues.Add(position);
+                _RpmSeries.XValues.Add(position);
                 end = end.AddMilliseconds(500);
             }
 

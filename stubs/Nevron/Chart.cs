@@ -554,7 +554,6 @@ namespace Nevron.Chart
 
         internal string FormatValue(double value)
         {
-            NStandardScaleConfigurator standard = ScaleConfigurator as NStandardScaleConfigurator;
             if (ScaleConfigurator is NDateTimeScaleConfigurator)
                 return DateTime.FromOADate(value).ToString("HH:mm:ss.fff");
             return value.ToString("0.##");
