@@ -415,12 +415,12 @@ namespace power_booster_ui_v1._0
                 form.ShowDialog(this);
                 waitForPcCommand = false;
                 
-                // The reopen depends on this form's own SerialClientHandler property, not on
-                // CompleteSerialClientHandler.SerialClientHandler.
-                if (SerialClientHandler != null)
+                // The port is reopened if needed and the handler attached again.
+                if (CompleteSerialClientHandler.SerialClientHandler != null)
                 {
                     if (!CompleteSerialClientHandler.SerialClientHandler.IsOpen)
                         CompleteSerialClientHandler.SerialClientHandler.Open();
+                    CompleteSerialClientHandler.SerialClientHandler.DataReceived += SerialClientHandlerOnDataReceived;
                 }
                 Invalidate();               
             }
@@ -461,12 +461,13 @@ namespace power_booster_ui_v1._0
                         // Connected" straight away.
                         toolStripMenuItem6.Text = "No Serial Port Connected";
 
-                        // The four live series are emptied, so the chart is blank until new data
-                        // arrives.
+                        // The four live series are emptied, and the stage history with them, so
+                        // the chart is blank until new data arrives.
                         _currentSeries1.Values.Clear();
                         _voltageoutSeries1.Values.Clear();
                         _voltageSeries1.Values.Clear();
                         _rpmseries1.Values.Clear();
+                        bufferValue = new VoltageCurrentBuffer();
 
                         _angkaDigitalVoltage.Value = 0.00;
                         _angkaDigitalCurrent.Value = 0.00;

@@ -83,8 +83,16 @@ namespace PowerBooster.Tests
             }
         }
 
+        /// <summary>Sends live lines until the RPM gauge shows the given value.</summary>
+        private static bool StreamMovesTheGauge(POWER_BOOSTERMAIN form, FakeDevice device, int rpm)
+        {
+            string line = "9608;1250;420;1380;250;" + rpm + ";300;0;3;70";
+            device.Send(line, line, line, line);
+            return Ui.WaitFor(() => Reach.Field<NNeedleValueIndicator>(form, "m_RotationIndicator").Value == rpm);
+        }
+
         [Fact]
-        public void EjectUsb_ClosesThePortAndZeroesTheView()
+        public void EjectUsb_ClosesThePortAndZeroesTheView_AndTheTrendFillsAgainAfterReconnecting()
         {
             using (var device = new FakeDevice(Map))
             using (var form = new POWER_BOOSTERMAIN())
@@ -101,6 +109,26 @@ namespace PowerBooster.Tests
                 Assert.Equal(0.0, Reach.Field<NNumericDisplayPanel>(form, "_angkaDigitalCurrent").Value);
                 Assert.Equal(TimeSpan.Zero, Reach.Field<NDigitalClockPanel>(form, "_digitalClock").TimeSpan);
                 Assert.Equal(0, Reach.Field<NLineSeries>(form, "_voltageSeries1").Values.Count);
+
+                Connect(form, device);
+                Assert.True(StreamMovesTheGauge(form, device, 2300));
+                Assert.True(Ui.WaitFor(() => Reach.Field<NLineSeries>(form, "_voltageSeries1").Values.Count > 0));
+                form.CompleteSerialClientHandler.SerialClientHandler.Close();
+            }
+        }
+
+        [Fact]
+        public void UpdateDeviceFirmware_LiveFeedbackMovesTheGaugesAgainAfterTheDialogCloses()
+        {
+            using (var device = new FakeDevice(Map))
+            using (var form = new POWER_BOOSTERMAIN())
+            {
+                form.Show();
+                Connect(form, device);
+                using (Ui.OnDialog("Update Device Firmware", dialog => dialog.Close()))
+                    Reach.Field<ToolStripMenuItem>(form, "updateDeviceFirmwareToolStripMenuItem").PerformClick();
+                Assert.True(StreamMovesTheGauge(form, device, 2400));
+                form.CompleteSerialClientHandler.SerialClientHandler.Close();
             }
         }
 
