@@ -402,9 +402,8 @@ namespace power_booster_ui_v1._0.CrankAnalysis
         {
             try
             {
-                // A new callout is created just so it can be hidden. The callout from an earlier
-                // zoom stays in the chart panels, because it is never removed.
-                m_Callout1 = new NRectangularCallout();
+                // The callout from an earlier zoom is hidden, as Plotbiasa does. It stays in the
+                // chart panels, because it is never removed.
                 if ((m_Callout1.Visible = true))
                 {
                     m_Callout1.Visible = false;
@@ -432,7 +431,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
             m_Callout1.Orientation = 45;
             m_Callout1.Text = "MissCrank";
             m_Callout1.ContentAlignment = ContentAlignment.MiddleCenter;
-            // A new callout panel is added on every zoom, so panels pile up over repeated clicks.
+            // A new callout panel is added on every zoom; the earlier ones stay hidden.
             nChartControl1.Panels.Add(m_Callout1);
             // The arrow is placed one revolution's tooth count before the flagged point, which is
             // outside the try above, so an out-of-range index here throws to the caller.

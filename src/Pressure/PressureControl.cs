@@ -1354,14 +1354,13 @@ namespace power_booster_ui_v1._0.Pressure
         }
 
         /// <summary>
-        /// Unlike the other range indicator builders, this one uses ScaleMin. The band spans from 0
-        /// up to minValue (0..4.5), not from 4.5 to 5.
+        /// The band spans from minValue to the scale's end (4.5..5).
         /// </summary>
         private NRangeIndicator CreateRangeIndicator1(double minValue)
         {
             NRangeIndicator indicator = new NRangeIndicator();
             indicator.Value = minValue;
-            indicator.OriginMode = Nevron.Chart.OriginMode.ScaleMin;
+            indicator.OriginMode = Nevron.Chart.OriginMode.ScaleMax;
             indicator.FillStyle = new NColorFillStyle(Color.DarkRed);
             indicator.StrokeStyle.Width = new NLength(0);
 
@@ -1619,21 +1618,21 @@ namespace power_booster_ui_v1._0.Pressure
             _angkaDigitalRPM.Value = rpmnumber;
             nChartControl9.Refresh();
 
-            // The digital readouts are crossed relative to their field names. _angkaDigitalVoltage
-            // shows pressure, and _angkaDigitalPressure shows voltage.
-            _angkaDigitalVoltage.Value = pressure;
+            // The readout under each pressure gauge shows that gauge's value.
+            _angkaDigitalVoltage.Value = voltage;
             nChartControl1.Refresh();
 
             _angkaDigitalCurrent.Value = oilpressure;
             nChartControl4.Refresh();
 
-            _angkaDigitalPressure.Value = voltage;
+            _angkaDigitalPressure.Value = pressure;
             nChartControl2.Refresh();
 
             // The int argument is whole seconds: 125 gives 00:02:05 on the clock. Fractions cannot
             // be passed, and a negative value gives a negative span.
             _digitalClock.TimeSpan = new TimeSpan(0, 0, time);
 
+            listVoltage.Add(voltage);
             refreshinit(oilpressure, pressure, current, rpm);
         }
 

@@ -16,7 +16,7 @@ namespace PowerBooster.Tests
 {
     public class LogAndReportTests
     {
-        /// <summary>Tooth intervals of 40 revolutions of 5 teeth and a gap, one tooth missed in revolution 20 when asked.</summary>
+        /// <summary>Tooth intervals of 40 revolutions of 5 teeth and a gap, one tooth missed in revolutions 10 and 25 when asked.</summary>
         private static double[] CrankIntervals(bool missTooth)
         {
             var intervals = new System.Collections.Generic.List<double>();
@@ -24,7 +24,7 @@ namespace PowerBooster.Tests
             {
                 for (int tooth = 0; tooth < 5; tooth++)
                 {
-                    if (missTooth && revolution == 20 && tooth == 2) { intervals.Add(2000); tooth++; }
+                    if (missTooth && (revolution == 10 || revolution == 25) && tooth == 2) { intervals.Add(2000); tooth++; }
                     else intervals.Add(1000);
                 }
                 intervals.Add(3000);
@@ -107,13 +107,17 @@ namespace PowerBooster.Tests
                 Reach.Field<NButton>(crank, "nButton1").PerformClick();
                 var list = (ListviewCrank)Application.OpenForms["ListviewCrank"];
                 var items = Ui.Find<ListView>(list);
-                Assert.True(items.Items.Count > 0);
+                Assert.True(items.Items.Count > 1);
 
                 var axis = Reach.Field<NCartesianChart>(crank, "_chart").Axis(StandardAxis.PrimaryX);
                 double fullEnd = ((NRangeAxisView)axis.View).Range.End;
-                Reach.Call(items, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, items.Items[0].Bounds.X + 5, items.Items[0].Bounds.Y + 2, 0));
+                Action<int> click = i => Reach.Call(items, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, items.Items[i].Bounds.X + 5, items.Items[i].Bounds.Y + 2, 0));
+                click(1);
+                click(0);
                 double zoomedEnd = ((NRangeAxisView)axis.View).Range.End;
                 Assert.True(zoomedEnd < fullEnd);
+                var panels = Reach.Field<Nevron.Chart.WinForm.NChartControl>(crank, "nChartControl1").Panels;
+                Assert.Single(panels.OfType<NRectangularCallout>().Where(c => c.Visible && c.Text == "MissCrank"));
 
                 list.Close();
                 Assert.False(list.Visible);
