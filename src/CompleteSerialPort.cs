@@ -71,14 +71,14 @@ namespace power_booster_ui_v1._0
           --resendCounter;
         }
       }
-      if (remainingChecks == 0)
+      if (response == string.Empty || !response.Contains(stringCheck))
         throw new ArgumentNullException();
       return true;
     }
 
     /// <summary>
     /// Resends the command on every try until ReadLine returns a non-empty line. ReadLine waits for
-    /// "\r\n" up to the port's ReadTimeout.
+    /// "\r\n" up to the port's ReadTimeout; a try that times out counts as an empty line.
     /// </summary>
     public string ReadCommandTimeout(string command, int timeoutms, int intervalms)
     {
@@ -89,17 +89,23 @@ namespace power_booster_ui_v1._0
       {
         this.SerialClientHandler.WriteLine(command);
         Thread.Sleep(intervalms);
-        response = this.SerialClientHandler.ReadLine();
+        try
+        {
+          response = this.SerialClientHandler.ReadLine();
+        }
+        catch (TimeoutException)
+        {
+        }
         --remainingTries;
       }
-      if (remainingTries == 0)
+      if (response == string.Empty)
         throw new ArgumentNullException();
       return response;
     }
 
     /// <summary>
     /// Sends once after one interval's pause, then accumulates ReadExisting until check appears. It
-    /// throws ArgumentNullException when the tries run out.
+    /// throws ArgumentNullException when the tries run out before check has come.
     /// </summary>
     public string ReadCommandTimeout(
       string command,
@@ -118,7 +124,7 @@ namespace power_booster_ui_v1._0
         response += this.SerialClientHandler.ReadExisting();
         --remainingTries;
       }
-      if (remainingTries == 0)
+      if (!response.Contains(check))
         throw new ArgumentNullException();
       return response;
     }
@@ -137,6 +143,7 @@ namespace power_booster_ui_v1._0
           {
             BaudRate = 115200,
             WriteTimeout = 3000,
+            ReadTimeout = 3000,
             NewLine = "\r\n",
             ReceivedBytesThreshold = 60
           };
@@ -180,8 +187,9 @@ namespace power_booster_ui_v1._0
     }
 
     /// <summary>
-    /// Settings apply only when the port is first created or when the open port's baud differs.
-    /// With an open port at the same baud, the other arguments are ignored. Opening by name,
+    /// A port that is not open, such as the one the constructor made, is created anew with these
+    /// settings; an open port changes them only when its baud differs. With an open port at the
+    /// same baud, the other arguments are ignored. Opening by name,
     /// reopening and the already-open case wait 100 ms before returning true, while the port scan
     /// returns without waiting.
     /// </summary>
@@ -194,7 +202,7 @@ namespace power_booster_ui_v1._0
     {
       try
       {
-        if (this.SerialClientHandler == null)
+        if (this.SerialClientHandler == null || !this.SerialClientHandler.IsOpen)
           this.SerialClientHandler = new SerialPort()
           {
             BaudRate = baud,

@@ -209,7 +209,7 @@ namespace power_booster_ui_v1._0
 			this.OutputScrollBar.TabIndex = 1;
 			this.AutoScaleDimensions = new SizeF(6f, 13f);
 			this.AutoScaleMode = AutoScaleMode.Font;
-			this.Controls.Add(this.InputScrollBar);
+			this.Controls.Add(this.OutputScrollBar);
 			this.Name = "NStateIndicatorsUC";
 			this.Size = new Size(180, 500);
 			this.ResumeLayout(false);

@@ -300,7 +300,8 @@ namespace power_booster_ui_v1._0
 
         /// <summary>
         /// SerialPort raises DataReceived on a worker thread. ReadLine blocks until a full line
-        /// arrives, and any exception from parsing or handling is swallowed, so the line is lost
+        /// arrives; the line is then handled on the UI thread, which owns the controls and the
+        /// chart series. Any exception from parsing or handling is swallowed, so the line is lost
         /// with no trace beyond the debug print.
         /// </summary>
         private void SerialClientHandlerOnDataReceived(object sender, SerialDataReceivedEventArgs serialDataReceivedEventArgs)
@@ -322,13 +323,13 @@ namespace power_booster_ui_v1._0
                     case ReplyLiveFeedback:
                         break;
                     case ReplyLiveFeedbackPressure:
-                        ProcessDataLiveFeedbackPressure(dataArray);
+                        Invoke(new Action(() => ProcessDataLiveFeedbackPressure(dataArray)));
                         break;
                     case ReplyLiveFeedbackBooster:
-                        ProcessDataLiveFeedbackBooster(dataArray);
+                        Invoke(new Action(() => ProcessDataLiveFeedbackBooster(dataArray)));
                         break;
                     case ReplyCcaResult:
-                        PrintRinCcaResult(dataArray);
+                        Invoke(new Action(() => PrintRinCcaResult(dataArray)));
                         break;
                     case BusyReply:
                         break;
@@ -615,15 +616,14 @@ namespace power_booster_ui_v1._0
                             {
                                 if (_zoomedSection == 0)
                                 {
-                                    // In the zoomed view a new sample is put at the front, and the
-                                    // cursor position is advanced by one so it stays on the same
+                                    // The zoomed view holds the whole history, oldest first, so a
+                                    // new sample is put at the end and the cursor stays on its
                                     // sample.
-                                    var counts = 0;
+                                    var counts = _voltageSeries1.Values.Count;
                                     _voltageSeries1.Values.InsertValue(counts, current);
                                     _currentSeries1.Values.InsertValue(counts, oilpressure);
                                     _voltageoutSeries1.Values.InsertValue(counts, voltageout);
                                     _rpmseries1.Values.InsertValue(counts, rpm);
-                                    pointerLastPosition += 1;
                                 }
 
 

@@ -391,6 +391,9 @@ namespace power_booster_ui_v1._0
                     progressDialogObject.SetIndeterminate(true);    
                     progressDialogObject.ShowDialog();
                 });
+                // The dialog's window is made on its own thread, so the close below is sent there.
+                dialogThreadObject.Start();
+                SpinWait.SpinUntil(() => progressDialogObject.IsHandleCreated, 1000);
                 if(progressDialogObject.InvokeRequired)
                 {
                     //close the dialog, then give notification satisfy message
@@ -489,6 +492,7 @@ namespace power_booster_ui_v1._0
                         "Serial Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
+            this.CompleteSerialClientHandler.SerialClientHandler.DataReceived -= SerialClientHandlerOnDataReceived;
             this.CompleteSerialClientHandler.SerialClientHandler.DataReceived +=
                 SerialClientHandlerOnDataReceived;
             if (this.CompleteSerialClientHandler.SerialClientHandler.IsOpen)
@@ -499,6 +503,9 @@ namespace power_booster_ui_v1._0
                     progressDialogObject.SetIndeterminate(true);    
                     progressDialogObject.ShowDialog();
                 });
+                // The dialog's window is made on its own thread, so the close below is sent there.
+                dialogThreadObject.Start();
+                SpinWait.SpinUntil(() => progressDialogObject.IsHandleCreated, 1000);
                 if(progressDialogObject.InvokeRequired)
                 {
                     //close the dialog, then give notification satisfy message
@@ -552,18 +559,28 @@ namespace power_booster_ui_v1._0
                         this.CompleteSerialClientHandler.SerialClientHandler.DataReceived +=
                             SerialClientHandlerOnDataReceived;
                         this.toolStripMenuItem6.BackColor = Color.Green;
-                        string findCMD1 = CompleteSerialClientHandler.ReadCommandTimeout("2605", 500, 10, "1A00");
-                        // The reply is split on ';' with field 1 the profile, field 2 the cut-off
-                        // and field 3 the teeth, the same field order as the live feedback. Fewer
-                        // than four fields throws IndexOutOfRangeException and a non-numeric field
-                        // throws FormatException, and neither is caught in this handler.
-                        string[] mapResult1 = findCMD1.Split(';');
-                        int Mtt1 = int.Parse(mapResult1[1]);
-                        int Wtt1 = int.Parse(mapResult1[3]);
-                        // Unlike the live feedback, the cut-off field is matched as sent, with no
-                        // division, so this reply must already carry hundredths of a volt, e.g.
-                        // 850 for 8.5 V.
-                        int Mqq1 = int.Parse(mapResult1[2]);
+                        int Mtt1, Wtt1, Mqq1;
+                        try
+                        {
+                            string findCMD1 = CompleteSerialClientHandler.ReadCommandTimeout("2605", 500, 10, "1A00");
+                            // The reply is split on ';' with field 1 the profile, field 2 the cut-off
+                            // and field 3 the teeth, the same field order as the live feedback. No
+                            // reply in time, fewer than four fields or a non-numeric field leaves
+                            // the labels as they are, with a message.
+                            string[] mapResult1 = findCMD1.Split(';');
+                            Mtt1 = int.Parse(mapResult1[1]);
+                            Wtt1 = int.Parse(mapResult1[3]);
+                            // Unlike the live feedback, the cut-off field is matched as sent, with no
+                            // division, so this reply must already carry hundredths of a volt, e.g.
+                            // 850 for 8.5 V.
+                            Mqq1 = int.Parse(mapResult1[2]);
+                        }
+                        catch (Exception)
+                        {
+                            MessageBox.Show(this, "The Device Sent No Map",
+                                "Serial Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
+                        }
 
                         // Same profile codes as the live feedback: the profile number times 100.
                         switch (Mtt1)

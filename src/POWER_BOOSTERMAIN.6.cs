@@ -440,8 +440,8 @@ namespace power_booster_ui_v1._0
             // check sits outside the try.
             if (CompleteSerialClientHandler.SerialClientHandler.IsOpen)
             {
-                // Any exception below is swallowed, so a failure partway through leaves the
-                // remaining series, readouts and indicators as they were.
+                // A failure partway through is reported and leaves the remaining series, readouts
+                // and indicators as they were.
                 try
                 {
                     if (!toolStripMenuItem6.Text.Equals("No Serial Port Connected"))
@@ -486,7 +486,8 @@ namespace power_booster_ui_v1._0
                 
                     }catch(Exception)
                 {
-
+                    MessageBox.Show(this, "The Port Cannot Be Closed",
+                        "Serial Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 }
                 }

@@ -30,12 +30,13 @@ namespace power_booster_ui_v1._0
       protected double MOrgValue;
 
       /// <summary>
-      /// This requires at least one selected NArrowAnnotation. Index 0 is read unconditionally, so
-      /// an empty selection throws here.
+      /// This requires at least one selected NArrowAnnotation; with none the drag is refused.
       /// </summary>
       public override bool CanBeginDrag()
       {
         object[] selectedObjectsOfType = this.GetSelectedObjectsOfType(typeof (NArrowAnnotation));
+        if (selectedObjectsOfType.Length == 0)
+          return false;
         this.MConstLine = (NArrowAnnotation) selectedObjectsOfType[0];
         return true;
       }
@@ -203,7 +204,7 @@ namespace power_booster_ui_v1._0
         {
           byte foregroundAlpha = ((NHatchFillStyle) fillStyle).ForegroundColor.A;
           byte backgroundAlpha = ((NHatchFillStyle) fillStyle).BackgroundColor.A;
-          return (float) Math.Max(foregroundAlpha, backgroundAlpha);
+          return POWER_BOOSTERMAIN.MyCustomTool.PercentFromAlpha(Math.Max(foregroundAlpha, backgroundAlpha));
         }
         if (fillStyle is NImageFillStyle)
         {
@@ -305,6 +306,7 @@ namespace power_booster_ui_v1._0
             // entities or documents.
             using (XmlReader xmlReader = XmlReader.Create((TextReader) reader, new XmlReaderSettings() { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = (XmlResolver) null }))
               obj = (T) new XmlSerializer(typeof (T)).Deserialize(xmlReader);
+            (obj as MasterStructureData)?.OnSerializedMethod(new StreamingContext());
           }
           catch (Exception ex)
           {
@@ -340,8 +342,8 @@ namespace power_booster_ui_v1._0
 
       /// <summary>
       /// Restores each profile's ParentMasterStructureData, which is XmlIgnore'd and so absent from
-      /// the XML. This only fires under serializers that honour OnDeserialized, and a null profile
-      /// list throws here.
+      /// the XML. Serializers that honour OnDeserialized call it, and the XmlSerializer-based loads
+      /// in this file call it themselves. A null profile list throws here.
       /// </summary>
       [OnDeserialized]
       internal void OnSerializedMethod(StreamingContext context)
@@ -836,7 +838,11 @@ namespace power_booster_ui_v1._0
         XmlSerializer xmlSerializer = new XmlSerializer(typeof (POWER_BOOSTERMAIN.MasterStructureData));
         using (TextReader input = (TextReader) new StringReader(serializedData))
         using (XmlReader reader = XmlReader.Create(input, new XmlReaderSettings() { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = (XmlResolver) null }))
-          return (POWER_BOOSTERMAIN.MasterStructureData) xmlSerializer.Deserialize(reader);
+        {
+          var data = (POWER_BOOSTERMAIN.MasterStructureData) xmlSerializer.Deserialize(reader);
+          data.OnSerializedMethod(new StreamingContext());
+          return data;
+        }
       }
     }
 

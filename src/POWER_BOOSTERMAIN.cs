@@ -240,13 +240,17 @@ namespace power_booster_ui_v1._0
             this.VoltageOutinit();
             this.Currentinit();
             this.BoosterInit();
+            // The gauge inits above were written for a 180 x 500 user control and rename and
+            // resize the form; the designer's name and size are given back.
+            this.Name = "POWER_BOOSTERMAIN";
+            this.ClientSize = new Size(1280, 760);
             SplashForm.UpdateProgressBar(50);
             // The serial handler has to exist before the parameter editor is built, because the
             // editor takes it in its constructor.
             this.CompleteSerialClientHandler = new CompleteSerialPort();
 
             m_Popup = new NPopup();
-            m_Popup.Owner = this.ParentForm;
+            m_Popup.Owner = this;
             m_Popup.SizeStyle = PopupSizeStyle.BottomRight;
             m_Popup.TopMost = false;
             m_Popup.Padding = new NPadding(0);

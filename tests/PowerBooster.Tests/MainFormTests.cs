@@ -36,6 +36,7 @@ namespace PowerBooster.Tests
                 foreach (string series in new[] { "_voltageSeries1", "_currentSeries1", "_voltageoutSeries1", "_rpmseries1" })
                     Assert.Equal(0, Series(form, series).Values.Count);
                 Assert.Equal(FormWindowState.Maximized, form.WindowState);
+                Assert.Equal(new Size(1280, 760), form.ClientSize);
                 Assert.Equal(20, POWER_BOOSTERMAIN.StructureData.ListChargerDataBases.Count);
                 Assert.NotNull(Reach.Field<System.Timers.Timer>(form, "pingTimer"));
             }
@@ -57,10 +58,14 @@ namespace PowerBooster.Tests
                 Reach.Mouse(chartControl, "OnMouseClick", MouseButtons.Right, 10, 10);
                 Assert.Equal(600, voltage.Values.Count);
                 Assert.Equal(5000, ((NRangeAxisView)xAxis.View).Range.End);
+                // A sample that arrives in the whole-history view goes after the others.
+                Feed(form, "9608;1600;300;1380;250;2000;300;0;3;600");
+                Assert.Equal(10.0, (double)voltage.Values[0]);
+                Assert.Equal(16.0, (double)voltage.Values[600]);
 
                 Reach.Mouse(chartControl, "OnMouseClick", MouseButtons.Right, 10, 10);
                 Assert.Equal(500, voltage.Values.Count);
-                Assert.Equal(11.0, (double)voltage.Values[0]);
+                Assert.Equal(11.01, (double)voltage.Values[0]);
                 Assert.Equal(500, ((NRangeAxisView)xAxis.View).Range.End);
             }
         }

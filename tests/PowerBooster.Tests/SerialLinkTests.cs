@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO.Ports;
+using System.Threading;
 using System.Windows.Forms;
 using Nevron.Chart;
 using Nevron.UI.WinForm.Controls;
@@ -47,6 +48,24 @@ namespace PowerBooster.Tests
                 Assert.Equal("Profile - 5 (GEL 7.5-AH)", Label(form, "nRichTextLabel1"));
                 Assert.Equal("CutOff Value = 9.5 Volt", Label(form, "nRichTextLabel2"));
                 Assert.Equal("Teeth : 11 (Yamaha)", Label(form, "nRichTextLabel3"));
+                // The port takes the settings the connect asks for, not the constructor's.
+                Assert.Equal(1000, form.CompleteSerialClientHandler.SerialClientHandler.ReadTimeout);
+                form.CompleteSerialClientHandler.SerialClientHandler.Close();
+            }
+        }
+
+        [Fact]
+        public void Connect_DeviceSendsNoMap_WarnsAndLeavesTheLabels()
+        {
+            using (var device = new FakeDevice(command => null))
+            using (var form = new POWER_BOOSTERMAIN())
+            {
+                form.Show();
+                bool warned = false;
+                using (Ui.OnDialog("Serial Error", dialog => { warned = true; dialog.Close(); }))
+                    Connect(form, device);
+                Assert.True(warned);
+                Assert.Equal("Profile -", Label(form, "nRichTextLabel1"));
                 form.CompleteSerialClientHandler.SerialClientHandler.Close();
             }
         }
@@ -62,6 +81,9 @@ namespace PowerBooster.Tests
                 // The handler reads a line once 60 bytes wait, so ping replies push the last lines through.
                 device.Send("9608;1250;420", "9608;1250;420;1380;250;2100;300;0;2;65", "9607;100;80000;17",
                     "9606;1;3025;117", "1B00", "1B00", "1B00", "1B00", "1B00", "1B00", "1B00", "1B00", "1B00", "1B00", "1B00", "1B00");
+                // Lines are handled on the UI thread, so nothing moves while it is busy.
+                Thread.Sleep(1000);
+                Assert.Equal(0.0, Reach.Field<NNeedleValueIndicator>(form, "m_RotationIndicator").Value);
                 Assert.True(Ui.WaitFor(() => Label(form, "CcaLabel") == "CCA = 117"));
 
                 Assert.Equal(12.5, Reach.Field<NNeedleValueIndicator>(form, "m_RotationIndicator1").Value);
