@@ -299,9 +299,9 @@ namespace power_booster_ui_v1._0
         }
 
         /// <summary>
-        /// SerialPort raises DataReceived on a worker thread. ReadLine blocks until a full line
-        /// arrives; the line is then handled on the UI thread, which owns the controls and the
-        /// chart series. Any exception from parsing or handling is swallowed, so the line is lost
+        /// SerialPort raises DataReceived on a worker thread, and the call is passed on to the UI
+        /// thread, which owns the controls and the chart series. ReadLine blocks until a full line
+        /// arrives, and any exception from parsing or handling is swallowed, so the line is lost
         /// with no trace beyond the debug print.
         /// </summary>
         private void SerialClientHandlerOnDataReceived(object sender, SerialDataReceivedEventArgs serialDataReceivedEventArgs)
@@ -313,6 +313,11 @@ namespace power_booster_ui_v1._0
 
             try
             {
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new SerialDataReceivedEventHandler(SerialClientHandlerOnDataReceived), sender, serialDataReceivedEventArgs);
+                    return;
+                }
                 var data = serialClientHandler.ReadLine();
                 Debug.Print(data);
                 // Field 0 names the reply kind and the remaining fields are its payload. Reply
@@ -323,13 +328,13 @@ namespace power_booster_ui_v1._0
                     case ReplyLiveFeedback:
                         break;
                     case ReplyLiveFeedbackPressure:
-                        Invoke(new Action(() => ProcessDataLiveFeedbackPressure(dataArray)));
+                        ProcessDataLiveFeedbackPressure(dataArray);
                         break;
                     case ReplyLiveFeedbackBooster:
-                        Invoke(new Action(() => ProcessDataLiveFeedbackBooster(dataArray)));
+                        ProcessDataLiveFeedbackBooster(dataArray);
                         break;
                     case ReplyCcaResult:
-                        Invoke(new Action(() => PrintRinCcaResult(dataArray)));
+                        PrintRinCcaResult(dataArray);
                         break;
                     case BusyReply:
                         break;
