@@ -111,8 +111,8 @@ namespace power_booster_ui_v1._0.ReportPressureUser
 
             isZoom = !isZoom;
 
-            // The paging view starts at DateTime(0) and spans one minute of data.
-            NDateTimeAxisPagingView pagingView = new NDateTimeAxisPagingView(new DateTime(0),
+            // The paging view starts at the first record's time and spans one minute of data.
+            NDateTimeAxisPagingView pagingView = new NDateTimeAxisPagingView(DateTime.FromOADate(axis.ContentRange.Begin),
                     new NDateTimeSpan(1, NDateTimeUnit.Minute));
             axis.PagingView = pagingView;
             axis.ScrollBar.Visible = true;

@@ -51,7 +51,7 @@ namespace PowerBooster.Tests
         }
 
         [Fact]
-        public void Report_OfASavedLog_FillsPressureCurrentAndRpmPanels_AndAnEmptyLogOpensNoReport()
+        public void Report_OfASavedLog_FillsPressureCurrentAndRpmPanels_ZoomPagesFromTheFirstRecord_AndAnEmptyLogOpensNoReport()
         {
             string path = Path.GetTempFileName();
             try
@@ -65,6 +65,9 @@ namespace PowerBooster.Tests
                     Assert.Equal(3.05, (double)Reach.Field<NLineSeries>(panels, "_currentSeries").Values[5]);
                     Assert.Equal(2005.0, (double)Reach.Field<NLineSeries>(panels, "_RpmSeries").Values[5]);
                     Assert.Equal(60, Reach.Field<NLineSeries>(panels, "_RpmSeries").XValues.Count);
+                    panels.ZoomModeToggle();
+                    var page = (NDateTimeAxisPagingView)Reach.Field<NCartesianChart>(panels, "_chart").Axis(StandardAxis.PrimaryX).PagingView;
+                    Assert.Equal(DateTime.FromOADate((double)Reach.Field<NLineSeries>(panels, "_RpmSeries").XValues[0]), page.Begin);
                     Assert.NotNull(Ui.Find<CrankDetection>(report));
                 }
 
