@@ -441,8 +441,6 @@ namespace power_booster_ui_v1._0.Pressure
             // InitAxis creates axis4. NevronSeriesInit binds _rpmseries to axis4.AxisId, so this
             // order must stay.
             InitAxis(_chart);
-            // These settings go on nChartControl1 (a digital readout control), not on the trend
-            // chart control.
             NevronControllerRefresh();
             NevronSeriesInit();
 
@@ -474,10 +472,10 @@ namespace power_booster_ui_v1._0.Pressure
                 _mPointY.DataLabelStyle.Visible = true;
                 _mPointX.DataLabelStyle.VertAlign = VertAlign.Bottom;
                 _mPointY.Size = new NLength(6);
-                // The Y marker is bound to SecondaryY so it sits on the same scale as the orange
+                // The Y marker is bound to PrimaryY so it sits on the same scale as the orange
                 // series it samples.
-                _mPointY.DisplayOnAxis(StandardAxis.PrimaryY, false);
-                _mPointY.DisplayOnAxis(StandardAxis.SecondaryY, true);
+                _mPointY.DisplayOnAxis(StandardAxis.PrimaryY, true);
+                _mPointY.DisplayOnAxis(StandardAxis.SecondaryY, false);
                 _mPointY.Values.ValueFormatter = new NNumericValueFormatter("0.00");
             }
 
@@ -544,9 +542,9 @@ namespace power_booster_ui_v1._0.Pressure
         /// </summary>
         private void NevronControllerRefresh()
         {
-            nChartControl1.Settings.AnimationInterval = 50;
-            nChartControl1.Controller.Tools.Clear();
-            nChartControl1.Controller.Tools.Add(new NDataCursorTool());
+            nChartControl10.Settings.AnimationInterval = 50;
+            nChartControl10.Controller.Tools.Clear();
+            nChartControl10.Controller.Tools.Add(new NDataCursorTool());
         }
 
         /// <summary>
@@ -670,10 +668,9 @@ namespace power_booster_ui_v1._0.Pressure
 
             _pressureseries = (NLineSeries)_chart.Series.Add(SeriesType.Line);
             _pressureseries.DataLabelStyle.Visible = false;
-            _pressureseries.DisplayOnAxis(Nevron.Chart.StandardAxis.PrimaryY, false);
-            // The orange series is drawn against the red OIL PRESSURE scale on the right, not the
-            // orange left scale.
-            _pressureseries.DisplayOnAxis(Nevron.Chart.StandardAxis.SecondaryY, true);
+            _pressureseries.DisplayOnAxis(Nevron.Chart.StandardAxis.PrimaryY, true);
+            // The orange series is drawn against the orange FUEL PRESSURE scale on the left.
+            _pressureseries.DisplayOnAxis(Nevron.Chart.StandardAxis.SecondaryY, false);
             _pressureseries.BorderStyle.Color = Color.Orange;
             _pressureseries.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
@@ -694,8 +691,8 @@ namespace power_booster_ui_v1._0.Pressure
             _rpmseries.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
             _currentseries = (NLineSeries)_chart.Series.Add(SeriesType.Line);
-            _currentseries.DisplayOnAxis(Nevron.Chart.StandardAxis.PrimaryY, true);
-            _currentseries.DisplayOnAxis(Nevron.Chart.StandardAxis.SecondaryY, false);
+            _currentseries.DisplayOnAxis(Nevron.Chart.StandardAxis.PrimaryY, false);
+            _currentseries.DisplayOnAxis(Nevron.Chart.StandardAxis.SecondaryY, true);
             _currentseries.BorderStyle.Color = Color.Red;
             _currentseries.DataLabelStyle.Visible = false;
             _currentseries.Values.ValueFormatter = new NNumericValueFormatter("0.00");
@@ -739,9 +736,9 @@ namespace power_booster_ui_v1._0.Pressure
         /// </summary>
         private void Currentinit()
         {
-            // Each init method assigns a new Container to components. Dispose only reaches the
-            // timer of the last one assigned.
-            components = new System.ComponentModel.Container();
+            // The init methods share the Container RPMInit creates, so Dispose reaches every
+            // gauge timer.
+            components = components ?? new System.ComponentModel.Container();
             this.CurrentScrollBar = new NVScrollBar();
             this.m_Timer3 = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
@@ -965,7 +962,7 @@ namespace power_booster_ui_v1._0.Pressure
         /// </summary>
         private void VoltageOutinit()
         {
-            components = new System.ComponentModel.Container();
+            components = components ?? new System.ComponentModel.Container();
             this.OutputScrollBar = new NVScrollBar();
             this.m_Timer2 = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
@@ -1171,7 +1168,7 @@ namespace power_booster_ui_v1._0.Pressure
         /// </summary>
         private void VoltageInputinit()
         {
-            components = new System.ComponentModel.Container();
+            components = components ?? new System.ComponentModel.Container();
             this.InputScrollBar = new NVScrollBar();
             this.m_Timer1 = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
