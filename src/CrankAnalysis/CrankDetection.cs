@@ -39,7 +39,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
         {
             NAxis axis = _chart.Axis(StandardAxis.PrimaryX);
             isZoom = !isZoom;
-            NDateTimeAxisPagingView view = new NDateTimeAxisPagingView(new DateTime(0), new NDateTimeSpan(5, NDateTimeUnit.Minute));
+            NDateTimeAxisPagingView view = new NDateTimeAxisPagingView(DateTime.Today, new NDateTimeSpan(5, NDateTimeUnit.Minute));
             axis.PagingView = view;
             axis.ScrollBar.Visible = true;
             axis.PagingView.Enabled = isZoom;
@@ -55,6 +55,17 @@ namespace power_booster_ui_v1._0.CrankAnalysis
         {
             _arrayTime = new System.Collections.Generic.List<DateTime> { };
             _misscrankOffsetIndex = new System.Collections.Generic.List<int> { };
+            // A new capture starts from nothing: the misses, counters, RPM values, step trace and
+            // verdict of an earlier call are dropped with the offset and time lists above.
+            missList.Clear();
+            plottedDataIndex = 0;
+            ccount = 0;
+            _voltValArray = new double[0];
+            _crankseries.Values.Clear();
+            _crankseries.XValues.Clear();
+            nRichTextLabel1.Item.Text = "Tidak Ada MissCrank/MissCrank No Detected";
+            nRichTextLabel1.Palette.Scheme = Nevron.UI.WinForm.Controls.ColorScheme.Strawberry;
+            nButton1.Enabled = false;
 
             DateTime dt = DateTime.Now;
             DateTime t = new DateTime(dt.Year, dt.Month, dt.Day, 0, 0, 0);
@@ -180,8 +191,8 @@ namespace power_booster_ui_v1._0.CrankAnalysis
                                     // depends on that pairing.
                                     missList.Add(plottedDataIndex);
                                     _misscrankOffsetIndex.Add(offsetStatus);
-                                    // The list button stays disabled until the first miss is found
-                                    // in this control's lifetime.
+                                    // The list button stays disabled until the first miss of this
+                                    // capture is found.
                                     nButton1.Enabled = true;
                                 }
 
@@ -203,15 +214,16 @@ namespace power_booster_ui_v1._0.CrankAnalysis
                         newarray[buffer] = newarray[buffer] + tempValue[i8];
                     }
                     // Trailing blocks that got no samples stay zero, and 60000000 / 0 gives
-                    // infinity. Only the first ccount entries are kept, by the resize below.
+                    // infinity. The resize below keeps only blocks that got samples.
                     for (int i6 = 0; i6 < newarray.Length; ++i6)
                     {
                         newarray[i6] = 60000000 / newarray[i6];
                         _voltValArray = newarray;
                     }
-                    // The RPM array is cut to one value per gap seen so far. Only the value left
-                    // after the last gap reaches PlotRefresh.
-                    Array.Resize<double>(ref _voltValArray, resizeACC);
+                    // The RPM array is cut to one value per gap seen so far, but to no more than
+                    // the filled blocks: a missed tooth adds a gap without adding a block. Only
+                    // the value left after the last gap reaches PlotRefresh.
+                    Array.Resize<double>(ref _voltValArray, Math.Min(resizeACC, (tempValue.Length + calibACC - 1) / calibACC));
 
                     #region crank value --> step
                     // Each interval is drawn as a high step then a low step. For a gap, the high
@@ -253,6 +265,9 @@ namespace power_booster_ui_v1._0.CrankAnalysis
                 // _arrayTime[k] matches tempValue[k + 1]. ZoomToIndex relies on this.
                 _arrayTime.Add(t);
             }
+
+            // An open miss list shows this capture's misses, not an earlier one's.
+            _listviewcrank?.SetValueList(missList.ToArray());
 
             // The RPM chart must be rebuilt after the loop, because _voltValArray only gets its
             // final length once all gaps are counted.
@@ -416,9 +431,8 @@ namespace power_booster_ui_v1._0.CrankAnalysis
     
             try
             {
-                // The view spans 33 time entries on each side. Near either end of the trace the
-                // index goes out of range and the view is left as it was.
-                this._chart.Axis(StandardAxis.PrimaryX).View = new NRangeAxisView(new NRange1DD(_arrayTime[indexSeries - 33].ToOADate(), _arrayTime[indexSeries + 33].ToOADate()), true, true);
+                // The view spans 33 time entries on each side, cut at either end of the trace.
+                this._chart.Axis(StandardAxis.PrimaryX).View = new NRangeAxisView(new NRange1DD(_arrayTime[Math.Max(indexSeries - 33, 0)].ToOADate(), _arrayTime[Math.Min(indexSeries + 33, _arrayTime.Count - 1)].ToOADate()), true, true);
             }
             catch (Exception)
             {
@@ -1042,7 +1056,9 @@ namespace power_booster_ui_v1._0.CrankAnalysis
                 else
                 {
                     // A 1 ms WinForms timer ticks as fast as the message loop allows. It is
-                    // stopped and disposed when the tool is detached (provider is null).
+                    // stopped and disposed when the tool is detached (provider is null) or
+                    // attached again.
+                    MTimer?.Dispose();
                     MTimer = new Timer();
                     MTimer.Interval = 1;
                     MTimer.Tick += OnTimerTick;
@@ -1135,9 +1151,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
                 {
                     byte fgAlpha = ((NHatchFillStyle)fillStyle).ForegroundColor.A;
                     byte bgAlpha = ((NHatchFillStyle)fillStyle).BackgroundColor.A;
-                    // This branch returns a raw alpha (0..255) rather than a percent, unlike the
-                    // others.
-                    return Math.Max(fgAlpha, bgAlpha);
+                    return PercentFromAlpha(Math.Max(fgAlpha, bgAlpha));
                 }
                 else if (fillStyle is NImageFillStyle)
                 {

@@ -86,12 +86,19 @@ namespace PowerBooster.Tests
                 crank.SetValue2(CrankIntervals(true));
                 Assert.Equal("Terjadi MissCrank/MissCrank Detected", Reach.Field<NRichTextLabel>(crank, "nRichTextLabel1").Text);
                 Assert.True(Reach.Field<NButton>(crank, "nButton1").Enabled);
+                Assert.DoesNotContain(double.PositiveInfinity, Reach.Field<NLineSeries>(crank, "_RpmSeries").Values.Cast<double>());
             }
             using (var crank = new CrankDetection())
             {
                 crank.SetValue2(CrankIntervals(false));
                 Assert.Equal("Tidak Ada MissCrank/MissCrank No Detected", Reach.Field<NRichTextLabel>(crank, "nRichTextLabel1").Text);
                 Assert.False(Reach.Field<NButton>(crank, "nButton1").Enabled);
+            }
+            using (var crank = new CrankDetection())
+            {
+                crank.SetValue2(Enumerable.Repeat(1000.0, 60).ToArray());
+                Assert.Equal("Tidak Ada MissCrank/MissCrank No Detected", Reach.Field<NRichTextLabel>(crank, "nRichTextLabel1").Text);
+                Assert.Equal(0, Reach.Field<NLineSeries>(crank, "_RpmSeries").Values.Count);
             }
         }
 
@@ -124,6 +131,47 @@ namespace PowerBooster.Tests
                 Assert.False(list.IsDisposed);
                 Assert.True(((NRangeAxisView)axis.View).Range.End > zoomedEnd);
                 Assert.Equal(2 * Reach.Field<double[]>(crank, "_crankArray").Length, Reach.Field<NStepLineSeries>(crank, "_crankseries").Values.Count);
+                list.Dispose();
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void CrankDetection_ANewCaptureReplacesTheLastOne_AndItsListedMissesZoom()
+        {
+            Func<CrankDetection, string> trace = c => Reach.Field<NStepLineSeries>(c, "_crankseries").Values.Count + "|" +
+                string.Join(";", Reach.Field<NStepLineSeries>(c, "_crankseries").XValues.Cast<object>()) + "|" +
+                string.Join(";", Reach.Field<NLineSeries>(c, "_RpmSeries").Values.Cast<object>());
+            string steady;
+            using (var fresh = new CrankDetection())
+            {
+                fresh.SetValue2(CrankIntervals(false));
+                steady = trace(fresh);
+            }
+            using (var crank = new CrankDetection())
+            {
+                var form = new Form();
+                form.Controls.Add(crank);
+                form.Show();
+                crank.SetValue2(CrankIntervals(true));
+                string first = trace(crank);
+                Reach.Field<NButton>(crank, "nButton1").PerformClick();
+                var list = (ListviewCrank)Application.OpenForms["ListviewCrank"];
+                var items = Ui.Find<ListView>(list);
+                int misses = items.Items.Count;
+
+                crank.SetValue2(CrankIntervals(false));
+                Assert.Equal(steady, trace(crank));
+                Assert.Equal("Tidak Ada MissCrank/MissCrank No Detected", Reach.Field<NRichTextLabel>(crank, "nRichTextLabel1").Text);
+                Assert.Empty(items.Items);
+
+                crank.SetValue2(CrankIntervals(true));
+                Assert.Equal(first, trace(crank));
+                Assert.Equal(misses, items.Items.Count);
+                var axis = Reach.Field<NCartesianChart>(crank, "_chart").Axis(StandardAxis.PrimaryX);
+                double fullEnd = ((NRangeAxisView)axis.View).Range.End;
+                Reach.Call(items, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, items.Items[misses - 1].Bounds.X + 5, items.Items[misses - 1].Bounds.Y + 2, 0));
+                Assert.True(((NRangeAxisView)axis.View).Range.End < fullEnd);
                 list.Dispose();
                 form.Dispose();
             }
