@@ -11,8 +11,8 @@ namespace power_booster_ui_v1._0.Report
     /// <summary>
     /// Report of a logger file: the pressure, current and RPM panels on one tab and the crank
     /// sensor analysis on the other. Each record line holds oil;fuel;current;rpm;crank interval,
-    /// the first three in hundredths. A file with no records shows "Invalid Log File" and the
-    /// window closes without a report.
+    /// the first three in hundredths. A file with no more than 34 records, fewer than the crank
+    /// analysis needs, shows "Invalid Log File" and the window closes without a report.
     /// </summary>
     public class ReportAnalysis : Form
     {
@@ -39,7 +39,7 @@ namespace power_booster_ui_v1._0.Report
                 rpm.Add(int.Parse(fields[3]));
                 crank.Add(int.Parse(fields[4]));
             }
-            _hasRecords = oil.Count > 0;
+            _hasRecords = oil.Count > 34;
             if (!_hasRecords) return;
 
             var pressureReport = new ReportBoosterPressureUser { Dock = DockStyle.Fill };

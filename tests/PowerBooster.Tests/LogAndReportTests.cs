@@ -51,7 +51,7 @@ namespace PowerBooster.Tests
         }
 
         [Fact]
-        public void Report_OfASavedLog_FillsPressureCurrentAndRpmPanels_ZoomPagesFromTheFirstRecord_AndAnEmptyLogOpensNoReport()
+        public void Report_OfASavedLog_FillsPressureCurrentAndRpmPanels_ZoomPagesFromTheFirstRecord_AndAShortLogOpensNoReport()
         {
             string path = Path.GetTempFileName();
             try
@@ -71,7 +71,7 @@ namespace PowerBooster.Tests
                     Assert.NotNull(Ui.Find<CrankDetection>(report));
                 }
 
-                File.WriteAllText(path, "");
+                File.WriteAllLines(path, Enumerable.Repeat("100;200;300;2000;1000", 20));
                 using (var report = new ReportAnalysis(path))
                     Assert.Null(Ui.Find<ReportBoosterPressureUser>(report));
             }
