@@ -469,14 +469,14 @@ namespace power_booster_ui_v1._0
                         _rpmseries1.Values.Clear();
                         bufferValue = new VoltageCurrentBuffer();
 
-                        _angkaDigitalVoltage.Value = 0.00;
                         _angkaDigitalCurrent.Value = 0.00;
+                        _angkaDigitalVoltage.Value = 0.00;
                         _angkaDigitalVoltageOut.Value = 0.00;
                         _angkaDigitalRpm.Value = 00;
 
-                        m_RotationIndicator3.Value = (double)0.00;
-                        m_RotationIndicator2.Value = (double)0.00;
-                        m_RotationIndicator1.Value = (double)0.00;
+                        m_CurrentIndicator.Value = (double)0.00;
+                        m_VoltageOutIndicator.Value = (double)0.00;
+                        m_VoltageIndicator.Value = (double)0.00;
                         m_RotationIndicator.Value = (double)0.00;
 
                         

@@ -82,11 +82,11 @@ namespace power_booster_ui_v1._0
 			// of the two 5.0 limits changes, change the other too.
 			this.ConfigureScale3(scale, new NRange1DD(5.0, 10.0));
 			nRadialGaugePanel.Indicators.Add(this.CreateRangeIndicator3(5.0));
-			this.m_RotationIndicator3 = new NNeedleValueIndicator();
-			this.m_RotationIndicator3.Value = 0.0;
-			this.m_RotationIndicator3.Shape.FillStyle = new NGradientFillStyle(GradientStyle.Horizontal, GradientVariant.Variant1, Color.White, Color.Red);
-			this.m_RotationIndicator3.Shape.StrokeStyle.Color = Color.Red;
-			nRadialGaugePanel.Indicators.Add(this.m_RotationIndicator3);
+			this.m_CurrentIndicator = new NNeedleValueIndicator();
+			this.m_CurrentIndicator.Value = 0.0;
+			this.m_CurrentIndicator.Shape.FillStyle = new NGradientFillStyle(GradientStyle.Horizontal, GradientVariant.Variant1, Color.White, Color.Red);
+			this.m_CurrentIndicator.Shape.StrokeStyle.Color = Color.Red;
+			nRadialGaugePanel.Indicators.Add(this.m_CurrentIndicator);
 			// The dial starts at -240° and sweeps 300°, so it ends at 60° and leaves a 60° gap. On
 			// the 0–10 axis that gives 30° per unit.
 			nRadialGaugePanel.BeginAngle = -240f;
@@ -253,11 +253,11 @@ namespace power_booster_ui_v1._0
 			// ticks and the dark red band line up.
 			this.ConfigureScale2(scale, new NRange1DD(8.0, 10.5));
 			nRadialGaugePanel.Indicators.Add(this.CreateRangeIndicator2(10.5));
-			this.m_RotationIndicator2 = new NNeedleValueIndicator();
-			this.m_RotationIndicator2.Value = 0.0;
-			this.m_RotationIndicator2.Shape.FillStyle = new NGradientFillStyle(GradientStyle.Horizontal, GradientVariant.Variant1, Color.White, Color.Red);
-			this.m_RotationIndicator2.Shape.StrokeStyle.Color = Color.Red;
-			nRadialGaugePanel.Indicators.Add(this.m_RotationIndicator2);
+			this.m_VoltageOutIndicator = new NNeedleValueIndicator();
+			this.m_VoltageOutIndicator.Value = 0.0;
+			this.m_VoltageOutIndicator.Shape.FillStyle = new NGradientFillStyle(GradientStyle.Horizontal, GradientVariant.Variant1, Color.White, Color.Red);
+			this.m_VoltageOutIndicator.Shape.StrokeStyle.Color = Color.Red;
+			nRadialGaugePanel.Indicators.Add(this.m_VoltageOutIndicator);
 			// The 8–14 axis spread over 300° gives 50° per volt.
 			nRadialGaugePanel.BeginAngle = -240f;
 			nRadialGaugePanel.SweepAngle = 300f;
@@ -400,11 +400,11 @@ namespace power_booster_ui_v1._0
 			// ticks and the dark red band line up.
 			this.ConfigureScale1(scale, new NRange1DD(8.0, 10.5));
 			nRadialGaugePanel.Indicators.Add(this.CreateRangeIndicator1(10.5));
-			this.m_RotationIndicator1 = new NNeedleValueIndicator();
-			this.m_RotationIndicator1.Value = 0.0;
-			this.m_RotationIndicator1.Shape.FillStyle = new NGradientFillStyle(GradientStyle.Horizontal, GradientVariant.Variant1, Color.White, Color.Red);
-			this.m_RotationIndicator1.Shape.StrokeStyle.Color = Color.Red;
-			nRadialGaugePanel.Indicators.Add(this.m_RotationIndicator1);
+			this.m_VoltageIndicator = new NNeedleValueIndicator();
+			this.m_VoltageIndicator.Value = 0.0;
+			this.m_VoltageIndicator.Shape.FillStyle = new NGradientFillStyle(GradientStyle.Horizontal, GradientVariant.Variant1, Color.White, Color.Red);
+			this.m_VoltageIndicator.Shape.StrokeStyle.Color = Color.Red;
+			nRadialGaugePanel.Indicators.Add(this.m_VoltageIndicator);
 			nRadialGaugePanel.BeginAngle = -240f;
 			nRadialGaugePanel.SweepAngle = 300f;
 			NGaugeModelAnchor nGaugeModelAnchor = new NGaugeModelAnchor();

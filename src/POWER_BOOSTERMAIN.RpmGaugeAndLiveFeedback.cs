@@ -353,7 +353,7 @@ namespace power_booster_ui_v1._0
             
         }
         /// <summary>
-        /// Field layout, all integers: [1] current, [2] input voltage, [3] output voltage, [4] oil
+        /// Field layout, all integers: [1] input voltage, [2] current, [3] output voltage, [4] oil
         /// pressure, [5] RPM, [6] pressure valve, [8] charge type, [9] elapsed seconds. Hundredths
         /// are scaled down, so "1234" becomes 12.34. A line with fewer than ten fields or a
         /// non-integer field throws, and the caller drops that whole line.
@@ -361,9 +361,9 @@ namespace power_booster_ui_v1._0
         private void ProcessDataLiveFeedbackBooster(string[] x)
         {
             double oilpressure = int.Parse(x[4]) / 100.0;
-            double current = int.Parse(x[1]) / 100.0;
+            double voltage = int.Parse(x[1]) / 100.0;
             double voltageout = int.Parse(x[3]) / 100.0;
-            double voltage = int.Parse(x[2]) / 100.0;
+            double current = int.Parse(x[2]) / 100.0;
             double pressurevalve = int.Parse(x[6]) / 100.0;
             double rpm = int.Parse(x[5]);
             int time = int.Parse(x[9]);
@@ -373,8 +373,7 @@ namespace power_booster_ui_v1._0
             int chargeType = int.Parse(x[8]);
             _LiveFeedbackTimeout = 0;
 
-            // This list receives the current reading, not a voltage.
-            listVoltage.Add(current);
+            listVoltage.Add(voltage);
             // Charge types other than these two leave the callout's visibility as it is.
             switch ((ChargeType)chargeType)
             {
@@ -402,19 +401,19 @@ namespace power_booster_ui_v1._0
                     break;
             }
 
-            _angkaDigitalVoltage.Value = voltage;
-            this.nChartControl1.Refresh();
             _angkaDigitalCurrent.Value = current;
+            this.nChartControl1.Refresh();
+            _angkaDigitalVoltage.Value = voltage;
             this.nChartControl2.Refresh();
             _angkaDigitalVoltageOut.Value = voltageout;
             this.nChartControl4.Refresh();
             this.nChartControl10.Refresh();
 
-            m_RotationIndicator3.Value = voltage;
+            m_CurrentIndicator.Value = current;
             this.nChartControl8.Refresh();
-            m_RotationIndicator2.Value = voltageout;
+            m_VoltageOutIndicator.Value = voltageout;
             this.nChartControl7.Refresh();
-            m_RotationIndicator1.Value = current;
+            m_VoltageIndicator.Value = voltage;
             this.nChartControl6.Refresh();
             m_RotationIndicator.Value = rpm;
             this.nChartControl5.Refresh();
@@ -423,13 +422,13 @@ namespace power_booster_ui_v1._0
             this.nChartControl9.Refresh();
             // TimeSpan normalises the seconds, so 3725 shows as 01:02:05.
             _digitalClock.TimeSpan = new TimeSpan(0, 0, time);
-            this.pressurecontrol?.SetValue2(oilpressure, current, voltageout, voltage, pressurevalve, rpm, time, rpmdigital);
+            this.pressurecontrol?.SetValue2(oilpressure, voltage, voltageout, current, pressurevalve, rpm, time, rpmdigital);
 
             // PlotData clears plotComplete on entry and sets it again on exit, so a line that
             // arrives while a plot is still running updates the gauges but is not added to the
             // chart or the history buffers.
             if (plotComplete)
-                this.PlotData(oilpressure, current, voltage, rpm, voltageout, true, true);
+                this.PlotData(oilpressure, voltage, current, rpm, voltageout, true, true);
 
             this.nChartControl10.Refresh();
         }
@@ -559,15 +558,15 @@ namespace power_booster_ui_v1._0
         /// shows. All four buffers always grow together, which is what lets other code use the
         /// current buffer's count as an index into all of them.
         /// </summary>
-        private void PlotData(double voltage, double current, double oilpressure, double rpm, double voltageout, bool fixWidth = false, bool limitTo100Data = false)
+        private void PlotData(double oilpressure, double voltage, double current, double rpm, double voltageout, bool fixWidth = false, bool limitTo100Data = false)
         {
             plotComplete = false;
             limitto100Data = limitTo100Data;
 
             // Buffers are appended before the size checks, so the 501st sample is the first to
             // take the over-500 branches.
-            bufferValue.CurrentStageBuffer.Add(oilpressure);
-            bufferValue.VoltageStageBuffer.Add(current);
+            bufferValue.CurrentStageBuffer.Add(current);
+            bufferValue.VoltageStageBuffer.Add(voltage);
             bufferValue.VoltageOutStageBuffer.Add(voltageout);
             bufferValue.RPMStageBuffer.Add(rpm);
 
@@ -575,16 +574,16 @@ namespace power_booster_ui_v1._0
             {
                 if (bufferValue.CurrentStageBuffer.Count > 500)
                 {
-                    _voltageSeries1.Values.Add(current);
-                    _currentSeries1.Values.Add(oilpressure);
+                    _voltageSeries1.Values.Add(voltage);
+                    _currentSeries1.Values.Add(current);
                     _voltageoutSeries1.Values.Add(voltageout);
                     _rpmseries1.Values.Add(rpm);
                     SectionRefresh();
                 }
                 else
                 {
-                    _voltageSeries1.Values.Add(current);
-                    _currentSeries1.Values.Add(oilpressure);
+                    _voltageSeries1.Values.Add(voltage);
+                    _currentSeries1.Values.Add(current);
                     _voltageoutSeries1.Values.Add(voltageout);
                     _rpmseries1.Values.Add(rpm);
                 }
@@ -607,8 +606,8 @@ namespace power_booster_ui_v1._0
                                 // sliding window. The insert must come first or index 500 would be
                                 // out of range.
                                 var counts = 500;
-                                _voltageSeries1.Values.InsertValue(counts, current);
-                                _currentSeries1.Values.InsertValue(counts, oilpressure);
+                                _voltageSeries1.Values.InsertValue(counts, voltage);
+                                _currentSeries1.Values.InsertValue(counts, current);
                                 _voltageoutSeries1.Values.InsertValue(counts, voltageout);
                                 _rpmseries1.Values.InsertValue(counts, rpm);
 
@@ -625,8 +624,8 @@ namespace power_booster_ui_v1._0
                                     // new sample is put at the end and the cursor stays on its
                                     // sample.
                                     var counts = _voltageSeries1.Values.Count;
-                                    _voltageSeries1.Values.InsertValue(counts, current);
-                                    _currentSeries1.Values.InsertValue(counts, oilpressure);
+                                    _voltageSeries1.Values.InsertValue(counts, voltage);
+                                    _currentSeries1.Values.InsertValue(counts, current);
                                     _voltageoutSeries1.Values.InsertValue(counts, voltageout);
                                     _rpmseries1.Values.InsertValue(counts, rpm);
                                 }
@@ -644,8 +643,8 @@ namespace power_booster_ui_v1._0
                     // Before the window fills, the series is one shorter than the buffer, so Count
                     // - 1 appends. For example, the 10th sample lands at index 9.
                     var counts = bufferValue.CurrentStageBuffer.Count - 1;
-                    _voltageSeries1.Values.InsertValue(counts, current);
-                    _currentSeries1.Values.InsertValue(counts, oilpressure);
+                    _voltageSeries1.Values.InsertValue(counts, voltage);
+                    _currentSeries1.Values.InsertValue(counts, current);
                     _voltageoutSeries1.Values.InsertValue(counts, voltageout);
                     _rpmseries1.Values.InsertValue(counts, rpm);
                 }
@@ -706,7 +705,7 @@ namespace power_booster_ui_v1._0
             callout.UseAutomaticSize = true;
             // Built from whatever the displays hold at call time. A null value leaves the first
             // line as just "Vo = ".
-            callout.Text = "Vo = " + _angkaDigitalVoltage.Value?.ToString() + Environment.NewLine + RinLabel.Text + Environment.NewLine +
+            callout.Text = "Vo = " + _angkaDigitalCurrent.Value?.ToString() + Environment.NewLine + RinLabel.Text + Environment.NewLine +
                            CcaLabel.Text;
             callout.ArrowLength = new NLength(0);
             // The tag holds the stage index so the callout can later be matched to its stage.

@@ -22,7 +22,8 @@ namespace power_booster_ui_v1._0
 
         /// <summary>
         /// Each numbered group of gear, speed and rotation keeps the state for one gauge, and the
-        /// suffix matches the indicator, scroll bar and timer of the same number.
+        /// suffix matches the timer of the same number: 3 the current gauge, 2 voltage out, 1
+        /// voltage and no number the RPM gauge.
         /// </summary>
         int m_Gear3 = 1;
         float m_Speed3 = 0.0f;
@@ -101,7 +102,7 @@ namespace power_booster_ui_v1._0
         };
 
         bool plotComplete = true;
-        private NNeedleValueIndicator m_RotationIndicator3;
+        private NNeedleValueIndicator m_CurrentIndicator;
         private NStateIndicatorPanel m_RotationStateIndicator3;
         private NVScrollBar CurrentScrollBar;
         /// <summary>
@@ -109,11 +110,11 @@ namespace power_booster_ui_v1._0
         /// directly.
         /// </summary>
         private System.Windows.Forms.Timer m_Timer3;
-        private NNeedleValueIndicator m_RotationIndicator2;
+        private NNeedleValueIndicator m_VoltageOutIndicator;
         private NStateIndicatorPanel m_RotationStateIndicator2;
         private NVScrollBar OutputScrollBar;
         private System.Windows.Forms.Timer m_Timer2;
-        private NNeedleValueIndicator m_RotationIndicator1;
+        private NNeedleValueIndicator m_VoltageIndicator;
         private NStateIndicatorPanel m_RotationStateIndicator1;
         private NVScrollBar InputScrollBar;
         private System.Windows.Forms.Timer m_Timer1;
@@ -312,9 +313,9 @@ namespace power_booster_ui_v1._0
             this.nChartControl2.BackgroundStyle.FillStyle = new NColorFillStyle(this.BackColor);
 
             // add a docking panel...
-            NDockPanel dockPanel = new NDockPanel();
-            dockPanel.DockMode = PanelDockMode.Fill;
-            this.nChartControl2.Panels.Add(dockPanel);
+            NDockPanel currentDockPanel = new NDockPanel();
+            currentDockPanel.DockMode = PanelDockMode.Fill;
+            this.nChartControl2.Panels.Add(currentDockPanel);
 
 
             this.nChartControl9.Panels.Clear();
@@ -322,56 +323,56 @@ namespace power_booster_ui_v1._0
             this.nChartControl9.BackgroundStyle.FillStyle = new NColorFillStyle(this.BackColor);
 
             // add a docking panel...
-            NDockPanel dockPanels = new NDockPanel();
-            dockPanels.DockMode = PanelDockMode.Fill;
-            this.nChartControl9.Panels.Add(dockPanels);
+            NDockPanel rpmDockPanel = new NDockPanel();
+            rpmDockPanel.DockMode = PanelDockMode.Fill;
+            this.nChartControl9.Panels.Add(rpmDockPanel);
 
             this.nChartControl1.Panels.Clear();
             this.nChartControl1.BackgroundStyle.FrameStyle.Visible = false;
             this.nChartControl1.BackgroundStyle.FillStyle = new NColorFillStyle(this.BackColor);
 
             // add a docking panel...
-            NDockPanel dockPanelRpm = new NDockPanel();
-            dockPanelRpm.DockMode = PanelDockMode.Fill;
-            this.nChartControl1.Panels.Add(dockPanelRpm);
+            NDockPanel voltageDockPanel = new NDockPanel();
+            voltageDockPanel.DockMode = PanelDockMode.Fill;
+            this.nChartControl1.Panels.Add(voltageDockPanel);
 
             this.nChartControl4.Panels.Clear();
             this.nChartControl4.BackgroundStyle.FrameStyle.Visible = false;
             this.nChartControl4.BackgroundStyle.FillStyle = new NColorFillStyle(this.BackColor);
 
             // add a docking panel...
-            NDockPanel Pressure = new NDockPanel();
-            Pressure.DockMode = PanelDockMode.Fill;
-            this.nChartControl4.Panels.Add(Pressure);
+            NDockPanel voltageOutDockPanel = new NDockPanel();
+            voltageOutDockPanel.DockMode = PanelDockMode.Fill;
+            this.nChartControl4.Panels.Add(voltageOutDockPanel);
 
             // configure the digital display panels...
-            NNumericDisplayPanel currentDisplayPanel = new NNumericDisplayPanel();
+            NNumericDisplayPanel voltageDisplayPanel = new NNumericDisplayPanel();
             // Only this readout gets an absolute width of 500 and a 10% height; the others use 0
             // and 50%.
-            currentDisplayPanel.Size = new NSizeL(new NLength(500), new NLength(10.0f, NRelativeUnit.ParentPercentage));
-            currentDisplayPanel.LitFillStyle = new NGradientFillStyle(Color.Blue, Color.Blue);
-            currentDisplayPanel.DimFillStyle = new NGradientFillStyle(SystemColors.Control, SystemColors.Control);
-            currentDisplayPanel.DecimalLitFillStyle = new NGradientFillStyle(Color.Blue, Color.Blue);
-            currentDisplayPanel.DecimalDimFillStyle = new NGradientFillStyle(SystemColors.Control, SystemColors.Control);
-            currentDisplayPanel.DockMode = PanelDockMode.Fill;
-            currentDisplayPanel.BoundsMode = BoundsMode.Fit;
-            currentDisplayPanel.Margins = new NMarginsL(10, 0, 10, 3);
-            currentDisplayPanel.ContentAlignment = ContentAlignment.MiddleCenter;
-            currentDisplayPanel.ShowLeadingZeros = true;
-
-            NNumericDisplayPanel voltageDisplayPanel = new NNumericDisplayPanel();
-            voltageDisplayPanel.Size = new NSizeL(new NLength(0), new NLength(50f, NRelativeUnit.ParentPercentage));
-            voltageDisplayPanel.LitFillStyle = new NGradientFillStyle(Color.Red, Color.Red);
+            voltageDisplayPanel.Size = new NSizeL(new NLength(500), new NLength(10.0f, NRelativeUnit.ParentPercentage));
+            voltageDisplayPanel.LitFillStyle = new NGradientFillStyle(Color.Blue, Color.Blue);
             voltageDisplayPanel.DimFillStyle = new NGradientFillStyle(SystemColors.Control, SystemColors.Control);
-            voltageDisplayPanel.DecimalLitFillStyle = new NGradientFillStyle(Color.Red, Color.Red);
+            voltageDisplayPanel.DecimalLitFillStyle = new NGradientFillStyle(Color.Blue, Color.Blue);
             voltageDisplayPanel.DecimalDimFillStyle = new NGradientFillStyle(SystemColors.Control, SystemColors.Control);
             voltageDisplayPanel.DockMode = PanelDockMode.Fill;
             voltageDisplayPanel.BoundsMode = BoundsMode.Fit;
             voltageDisplayPanel.Margins = new NMarginsL(10, 0, 10, 3);
             voltageDisplayPanel.ContentAlignment = ContentAlignment.MiddleCenter;
             voltageDisplayPanel.ShowLeadingZeros = true;
-            // Decimal formatting is off for the input voltage readout only.
-            voltageDisplayPanel.EnableDecimalFormatting = false;
+
+            NNumericDisplayPanel currentDisplayPanel = new NNumericDisplayPanel();
+            currentDisplayPanel.Size = new NSizeL(new NLength(0), new NLength(50f, NRelativeUnit.ParentPercentage));
+            currentDisplayPanel.LitFillStyle = new NGradientFillStyle(Color.Red, Color.Red);
+            currentDisplayPanel.DimFillStyle = new NGradientFillStyle(SystemColors.Control, SystemColors.Control);
+            currentDisplayPanel.DecimalLitFillStyle = new NGradientFillStyle(Color.Red, Color.Red);
+            currentDisplayPanel.DecimalDimFillStyle = new NGradientFillStyle(SystemColors.Control, SystemColors.Control);
+            currentDisplayPanel.DockMode = PanelDockMode.Fill;
+            currentDisplayPanel.BoundsMode = BoundsMode.Fit;
+            currentDisplayPanel.Margins = new NMarginsL(10, 0, 10, 3);
+            currentDisplayPanel.ContentAlignment = ContentAlignment.MiddleCenter;
+            currentDisplayPanel.ShowLeadingZeros = true;
+            // Decimal formatting is off for the current readout only.
+            currentDisplayPanel.EnableDecimalFormatting = false;
 
             NNumericDisplayPanel voltageOutDisplayPanel = new NNumericDisplayPanel();
             voltageOutDisplayPanel.Size = new NSizeL(new NLength(0), new NLength(50f, NRelativeUnit.ParentPercentage));
@@ -400,21 +401,21 @@ namespace power_booster_ui_v1._0
             rpmDisplayPanel.ShowDecimalSeparator = false;
             
             // add the panels to the chart...
-            dockPanelRpm.ChildPanels.Add(currentDisplayPanel);
-            dockPanel.ChildPanels.Add(voltageDisplayPanel);
-            Pressure.ChildPanels.Add(voltageOutDisplayPanel);
-            dockPanels.ChildPanels.Add(rpmDisplayPanel);
+            voltageDockPanel.ChildPanels.Add(voltageDisplayPanel);
+            currentDockPanel.ChildPanels.Add(currentDisplayPanel);
+            voltageOutDockPanel.ChildPanels.Add(voltageOutDisplayPanel);
+            rpmDockPanel.ChildPanels.Add(rpmDisplayPanel);
 
             // initialize the digital display panels with some values...
-            currentDisplayPanel.Value = 0.0;
             voltageDisplayPanel.Value = 0.0;
+            currentDisplayPanel.Value = 0.0;
             voltageOutDisplayPanel.Value = 0.0;
             rpmDisplayPanel.Value = 0;
 
             // These fields are the only handles kept to the readouts, so live updates have to go
             // through them.
-            this._angkaDigitalCurrent = currentDisplayPanel;
             this._angkaDigitalVoltage = voltageDisplayPanel;
+            this._angkaDigitalCurrent = currentDisplayPanel;
             this._angkaDigitalVoltageOut = voltageOutDisplayPanel;
             this._angkaDigitalRpm = rpmDisplayPanel;
 

@@ -28,7 +28,7 @@ namespace PowerBooster.Tests
             POWER_BOOSTERMAIN.StructureData = null;
             using (var form = new POWER_BOOSTERMAIN())
             {
-                foreach (string needle in new[] { "m_RotationIndicator", "m_RotationIndicator1", "m_RotationIndicator2", "m_RotationIndicator3" })
+                foreach (string needle in new[] { "m_RotationIndicator", "m_VoltageIndicator", "m_VoltageOutIndicator", "m_CurrentIndicator" })
                     Assert.Equal(0.0, Reach.Field<NNeedleValueIndicator>(form, needle).Value);
                 foreach (string readout in new[] { "_angkaDigitalVoltage", "_angkaDigitalCurrent", "_angkaDigitalVoltageOut", "_angkaDigitalRpm" })
                     Assert.Equal(0.0, Reach.Field<NNumericDisplayPanel>(form, readout).Value);

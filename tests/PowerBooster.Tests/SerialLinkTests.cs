@@ -86,11 +86,11 @@ namespace PowerBooster.Tests
                 Assert.Equal(0.0, Reach.Field<NNeedleValueIndicator>(form, "m_RotationIndicator").Value);
                 Assert.True(Ui.WaitFor(() => Label(form, "CcaLabel") == "CCA = 117"));
 
-                Assert.Equal(12.5, Reach.Field<NNeedleValueIndicator>(form, "m_RotationIndicator1").Value);
-                Assert.Equal(4.2, Reach.Field<NNeedleValueIndicator>(form, "m_RotationIndicator3").Value);
-                Assert.Equal(13.8, Reach.Field<NNeedleValueIndicator>(form, "m_RotationIndicator2").Value);
+                Assert.Equal(12.5, Reach.Field<NNeedleValueIndicator>(form, "m_VoltageIndicator").Value);
+                Assert.Equal(4.2, Reach.Field<NNeedleValueIndicator>(form, "m_CurrentIndicator").Value);
+                Assert.Equal(13.8, Reach.Field<NNeedleValueIndicator>(form, "m_VoltageOutIndicator").Value);
                 Assert.Equal(2100.0, Reach.Field<NNeedleValueIndicator>(form, "m_RotationIndicator").Value);
-                Assert.Equal(12.5, Reach.Field<NNumericDisplayPanel>(form, "_angkaDigitalCurrent").Value);
+                Assert.Equal(12.5, Reach.Field<NNumericDisplayPanel>(form, "_angkaDigitalVoltage").Value);
                 Assert.Equal(TimeSpan.FromSeconds(65), Reach.Field<NDigitalClockPanel>(form, "_digitalClock").TimeSpan);
                 Assert.Equal(1, Reach.Field<NLineSeries>(form, "_voltageSeries1").Values.Count);
                 Assert.True(Reach.Field<NRectangularCallout>(form, "m_Callout1").Visible);
@@ -127,8 +127,8 @@ namespace PowerBooster.Tests
 
                 Assert.False(form.CompleteSerialClientHandler.SerialClientHandler.IsOpen);
                 Assert.Equal("No Serial Port Connected", Reach.Field<ToolStripMenuItem>(form, "toolStripMenuItem6").Text);
-                Assert.Equal(0.0, Reach.Field<NNeedleValueIndicator>(form, "m_RotationIndicator1").Value);
-                Assert.Equal(0.0, Reach.Field<NNumericDisplayPanel>(form, "_angkaDigitalCurrent").Value);
+                Assert.Equal(0.0, Reach.Field<NNeedleValueIndicator>(form, "m_VoltageIndicator").Value);
+                Assert.Equal(0.0, Reach.Field<NNumericDisplayPanel>(form, "_angkaDigitalVoltage").Value);
                 Assert.Equal(TimeSpan.Zero, Reach.Field<NDigitalClockPanel>(form, "_digitalClock").TimeSpan);
                 Assert.Equal(0, Reach.Field<NLineSeries>(form, "_voltageSeries1").Values.Count);
 
