@@ -25,101 +25,101 @@ namespace power_booster_ui_v1._0
         /// </summary>
         private void InitAxis1(NCartesianChart chart)
         {
-            NAxis axisProduction = chart.Axis(StandardAxis.PrimaryY);
-            NAxis axisScrap = chart.Axis(StandardAxis.SecondaryY);
-            axisScrap.Visible = true;
+            NAxis voltageAxis = chart.Axis(StandardAxis.PrimaryY);
+            NAxis currentAxis = chart.Axis(StandardAxis.SecondaryY);
+            currentAxis.Visible = true;
             
            
 
-            NAxis axisWeek = (NAxis)chart.Axis(StandardAxis.SecondaryX);
+            NAxis secondaryXAxis = chart.Axis(StandardAxis.SecondaryX);
             // The RPM axis is kept in a field because NevronSeriesInit1 binds the RPM series to
-            // its AxisId. This method must run before NevronSeriesInit1, or axis4 is still null
+            // its AxisId. This method must run before NevronSeriesInit1, or _rpmAxis is still null
             // there.
-            axis4 = ((NCartesianAxisCollection)chart.Axes).AddCustomAxis(AxisOrientation.Vertical, AxisDockZone.FrontLeft);
+            _rpmAxis = ((NCartesianAxisCollection)chart.Axes).AddCustomAxis(AxisOrientation.Vertical, AxisDockZone.FrontLeft);
             
             // This anchor is replaced further down by FrontBottom, and the later assignment is the
             // one that takes effect.
-            axisWeek.Anchor = new NDockAxisAnchor(AxisDockZone.FrontTop, true); // orientation front
+            secondaryXAxis.Anchor = new NDockAxisAnchor(AxisDockZone.FrontTop, true); // orientation front
             _impedanceAxis1 = ((NCartesianAxisCollection)chart.Axes).AddCustomAxis(AxisOrientation.Vertical,AxisDockZone.FrontLeft);
             _impedanceAxis1.Anchor = new NDockAxisAnchor(AxisDockZone.FrontLeft, true);
             _impedanceAxis1.View = new NRangeAxisView(new NRange1DD(0, 100), true, true);
             _impedanceAxis1.Visible = false;
             
-            NLinearScaleConfigurator ysconfigP = new NLinearScaleConfigurator();
-            axisProduction.ScaleConfigurator = ysconfigP;
-            axisProduction.ScaleConfigurator.Title.Text = "VOLTAGE";
-            axisProduction.ScaleConfigurator.Title.TextStyle = new NTextStyle(Control.DefaultFont, Color.Blue);
-            ysconfigP.RulerStyle.FillStyle = new NColorFillStyle(Color.Blue);
-            ysconfigP.RulerStyle.BorderStyle.Color = Color.Blue;
-            ysconfigP.InnerMajorTickStyle.LineStyle.Color = Color.Blue;
-            ysconfigP.OuterMajorTickStyle.LineStyle.Color = Color.Blue;
+            NLinearScaleConfigurator voltageScale = new NLinearScaleConfigurator();
+            voltageAxis.ScaleConfigurator = voltageScale;
+            voltageAxis.ScaleConfigurator.Title.Text = "VOLTAGE";
+            voltageAxis.ScaleConfigurator.Title.TextStyle = new NTextStyle(Control.DefaultFont, Color.Blue);
+            voltageScale.RulerStyle.FillStyle = new NColorFillStyle(Color.Blue);
+            voltageScale.RulerStyle.BorderStyle.Color = Color.Blue;
+            voltageScale.InnerMajorTickStyle.LineStyle.Color = Color.Blue;
+            voltageScale.OuterMajorTickStyle.LineStyle.Color = Color.Blue;
 
-            ysconfigP.MajorGridStyle.ShowAtWalls = new ChartWallType[] { ChartWallType.Back, ChartWallType.Left };
-            ysconfigP.LabelStyle.TextStyle.FillStyle = new NColorFillStyle(Color.Blue);
-            ysconfigP.MajorGridStyle.LineStyle.Color = Color.DarkGray;
-
-            
-            NLinearScaleConfigurator ysconfigS1 = new NLinearScaleConfigurator();
-            axisScrap.ScaleConfigurator = ysconfigS1;
-            axisScrap.ScaleConfigurator.Title.Text = "CURRENT";
-            axisScrap.ScaleConfigurator.Title.TextStyle = new NTextStyle(Control.DefaultFont, Color.Red);
-            ysconfigS1.RulerStyle.FillStyle = new NColorFillStyle(Color.Red);
-            ysconfigS1.RulerStyle.BorderStyle.Color = Color.Red;
-            ysconfigS1.InnerMajorTickStyle.LineStyle.Color = Color.Red;
-            ysconfigS1.OuterMajorTickStyle.LineStyle.Color = Color.Red;            
-            ysconfigS1.LabelStyle.TextStyle.FillStyle = new NColorFillStyle(Color.Red);
-            
-
-            NLinearScaleConfigurator ywconfigR1 = new NLinearScaleConfigurator();
-            axis4.ScaleConfigurator = ywconfigR1;
-            axis4.ScaleConfigurator.Title.Text = "RPM";
-            axis4.ScaleConfigurator.Title.TextStyle = new NTextStyle(Control.DefaultFont, Color.Black);
-            ywconfigR1.RulerStyle.FillStyle = new NColorFillStyle(Color.Black);
-            ywconfigR1.RulerStyle.BorderStyle.Color = Color.Black;
-            ywconfigR1.InnerMajorTickStyle.LineStyle.Color = Color.Black;
-            ywconfigR1.OuterMajorTickStyle.LineStyle.Color = Color.Black;            
-            ywconfigR1.LabelStyle.TextStyle.FillStyle = new NColorFillStyle(Color.Black);            
-            ywconfigR1.RoundToTickMax = true;
-            ywconfigR1.RoundToTickMin = true;
+            voltageScale.MajorGridStyle.ShowAtWalls = new ChartWallType[] { ChartWallType.Back, ChartWallType.Left };
+            voltageScale.LabelStyle.TextStyle.FillStyle = new NColorFillStyle(Color.Blue);
+            voltageScale.MajorGridStyle.LineStyle.Color = Color.DarkGray;
 
             
+            NLinearScaleConfigurator currentScale = new NLinearScaleConfigurator();
+            currentAxis.ScaleConfigurator = currentScale;
+            currentAxis.ScaleConfigurator.Title.Text = "CURRENT";
+            currentAxis.ScaleConfigurator.Title.TextStyle = new NTextStyle(Control.DefaultFont, Color.Red);
+            currentScale.RulerStyle.FillStyle = new NColorFillStyle(Color.Red);
+            currentScale.RulerStyle.BorderStyle.Color = Color.Red;
+            currentScale.InnerMajorTickStyle.LineStyle.Color = Color.Red;
+            currentScale.OuterMajorTickStyle.LineStyle.Color = Color.Red;            
+            currentScale.LabelStyle.TextStyle.FillStyle = new NColorFillStyle(Color.Red);
+            
 
-            axisProduction.Anchor = new NDockAxisAnchor(AxisDockZone.FrontLeft, true);
-            axisScrap.Anchor = new NDockAxisAnchor(AxisDockZone.FrontRight, true);
-            axisWeek.Anchor = new NDockAxisAnchor(AxisDockZone.FrontBottom, true);
-            axis4.Anchor = new NDockAxisAnchor(AxisDockZone.FrontLeft, true);
+            NLinearScaleConfigurator rpmScale = new NLinearScaleConfigurator();
+            _rpmAxis.ScaleConfigurator = rpmScale;
+            _rpmAxis.ScaleConfigurator.Title.Text = "RPM";
+            _rpmAxis.ScaleConfigurator.Title.TextStyle = new NTextStyle(Control.DefaultFont, Color.Black);
+            rpmScale.RulerStyle.FillStyle = new NColorFillStyle(Color.Black);
+            rpmScale.RulerStyle.BorderStyle.Color = Color.Black;
+            rpmScale.InnerMajorTickStyle.LineStyle.Color = Color.Black;
+            rpmScale.OuterMajorTickStyle.LineStyle.Color = Color.Black;            
+            rpmScale.LabelStyle.TextStyle.FillStyle = new NColorFillStyle(Color.Black);            
+            rpmScale.RoundToTickMax = true;
+            rpmScale.RoundToTickMin = true;
+
+            
+
+            voltageAxis.Anchor = new NDockAxisAnchor(AxisDockZone.FrontLeft, true);
+            currentAxis.Anchor = new NDockAxisAnchor(AxisDockZone.FrontRight, true);
+            secondaryXAxis.Anchor = new NDockAxisAnchor(AxisDockZone.FrontBottom, true);
+            _rpmAxis.Anchor = new NDockAxisAnchor(AxisDockZone.FrontLeft, true);
 
 
-            axisProduction.View = new NRangeAxisView(new NRange1DD(2, 14.5), true, true);
-            axisScrap.View = new NRangeAxisView(new NRange1DD(0, 10), true, true);
-            axisWeek.View = new NRangeAxisView(new NRange1DD(0, 500), true, true);
-            axis4.View = new NRangeAxisView(new NRange1DD(1000, 16000), true, true);
+            voltageAxis.View = new NRangeAxisView(new NRange1DD(2, 14.5), true, true);
+            currentAxis.View = new NRangeAxisView(new NRange1DD(0, 10), true, true);
+            secondaryXAxis.View = new NRangeAxisView(new NRange1DD(0, 500), true, true);
+            _rpmAxis.View = new NRangeAxisView(new NRange1DD(1000, 16000), true, true);
 
 
-            NLineSeries seriesProduction = CreateLineSeries1();
-            seriesProduction.BorderStyle.Color = Color.Blue;
-            chart.Series.Add(seriesProduction);
+            NLineSeries voltageAxisSeries = CreateLineSeries1();
+            voltageAxisSeries.BorderStyle.Color = Color.Blue;
+            chart.Series.Add(voltageAxisSeries);
 
-            NLineSeries seriesScrap = CreateLineSeries1();
-            seriesScrap.BorderStyle.Color = Color.Red;
-            chart.Series.Add(seriesScrap);
+            NLineSeries currentAxisSeries = CreateLineSeries1();
+            currentAxisSeries.BorderStyle.Color = Color.Red;
+            chart.Series.Add(currentAxisSeries);
             // New series start out on the primary Y axis, so this one is detached from it before
             // being bound to the secondary one.
-            seriesScrap.DisplayOnAxis(StandardAxis.PrimaryY, false);
-            seriesScrap.DisplayOnAxis(StandardAxis.SecondaryY, true);
+            currentAxisSeries.DisplayOnAxis(StandardAxis.PrimaryY, false);
+            currentAxisSeries.DisplayOnAxis(StandardAxis.SecondaryY, true);
 
-            NLineSeries seriesWeek = CreateLineSeries1();
-            seriesWeek.BorderStyle.Color = Color.Black;
-            chart.Series.Add(seriesWeek);
-            seriesWeek.DisplayOnAxis(StandardAxis.PrimaryY, false);
-            seriesWeek.DisplayOnAxis(axisWeek.AxisId, true);
+            NLineSeries secondaryXAxisSeries = CreateLineSeries1();
+            secondaryXAxisSeries.BorderStyle.Color = Color.Black;
+            chart.Series.Add(secondaryXAxisSeries);
+            secondaryXAxisSeries.DisplayOnAxis(StandardAxis.PrimaryY, false);
+            secondaryXAxisSeries.DisplayOnAxis(secondaryXAxis.AxisId, true);
         }
 
         private void NevronSeriesInit1()
         {
             // Adds four series to _chart1 in this order: current, voltage, voltage out, RPM.
             // Voltage and voltage out share primary Y, current uses secondary Y, and RPM uses
-            // axis4. All values format with two decimals.
+            // _rpmAxis. All values format with two decimals.
             _currentSeries1 = (NLineSeries)_chart1.Series.Add(SeriesType.Line);
             _currentSeries1.DataLabelStyle.Visible = false;
             _currentSeries1.DisplayOnAxis(StandardAxis.PrimaryY, false);
@@ -142,7 +142,7 @@ namespace power_booster_ui_v1._0
             _voltageoutSeries1.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
             _rpmseries1 = (NLineSeries)_chart1.Series.Add(SeriesType.Line);
-            _rpmseries1.DisplayOnAxis(axis4.AxisId, true);
+            _rpmseries1.DisplayOnAxis(_rpmAxis.AxisId, true);
             _rpmseries1.DisplayOnAxis(StandardAxis.PrimaryY, false);
             _rpmseries1.BorderStyle.Color = Color.Black;
             _rpmseries1.DataLabelStyle.Visible = false;
@@ -474,10 +474,10 @@ namespace power_booster_ui_v1._0
                         _angkaDigitalVoltageOut.Value = 0.00;
                         _angkaDigitalRpm.Value = 00;
 
-                        m_CurrentIndicator.Value = (double)0.00;
-                        m_VoltageOutIndicator.Value = (double)0.00;
-                        m_VoltageIndicator.Value = (double)0.00;
-                        m_RotationIndicator.Value = (double)0.00;
+                        m_CurrentIndicator.Value = 0.00;
+                        m_VoltageOutIndicator.Value = 0.00;
+                        m_VoltageIndicator.Value = 0.00;
+                        m_RotationIndicator.Value = 0.00;
 
                         
                         // The elapsed-time clock goes back to zero along with the readouts.

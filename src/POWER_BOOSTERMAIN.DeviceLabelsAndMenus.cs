@@ -26,13 +26,13 @@ namespace power_booster_ui_v1._0
         /// </summary>
         private void ProcessDataLiveFeedbackPressure(string[] x)
         {
-            int index_profile = int.Parse(x[1]);
-            int index_TCUT = int.Parse(x[3]);
+            int profileCode = int.Parse(x[1]);
+            int teethCode = int.Parse(x[3]);
             // Field 2 arrives 100 times larger than the cut-off codes below and is
             // integer-divided, so "85000" becomes 850 and shows 8.5 V. The remainder is dropped,
             // so "85099" also gives 850.
-            int index_divider =int.Parse( x[2]) / 100;
-            switch (index_profile)
+            int cutOffCode =int.Parse( x[2]) / 100;
+            switch (profileCode)
             {
                 // Profile codes are the profile number times 100: 100 is profile 1, and 1200 is
                 // profile 12.
@@ -134,7 +134,7 @@ namespace power_booster_ui_v1._0
                     break;
             }
 
-            switch (index_divider)
+            switch (cutOffCode)
             {
                 // Cut-off codes are hundredths of a volt in 0.5 V steps: 800 is 8 V, 1050 is 10.5
                 // V, and 1100 is 11 V.
@@ -196,7 +196,7 @@ namespace power_booster_ui_v1._0
             }
 
             // Teeth codes are matched as sent, with no scaling. Only 1, 5, 9, 11 and 17 are shown.
-            switch (index_TCUT)
+            switch (teethCode)
             {
                 case 1:
                     if(this.nRichTextLabel3.InvokeRequired)
@@ -256,10 +256,10 @@ namespace power_booster_ui_v1._0
 
             // The number is formatted with the current culture, so on some locales the decimal
             // separator shows as a comma.
-            string text = "Rin = " + (RinValue / 100).ToString() + " mΩ";
-            string text1= "CCA = " + CcaResult;
-            UpdateLabelCca(text1);
-            UpdateLabelRin(text);
+            string rinText = "Rin = " + (RinValue / 100).ToString() + " mΩ";
+            string ccaText= "CCA = " + CcaResult;
+            UpdateLabelCca(ccaText);
+            UpdateLabelRin(rinText);
             PrintStageResultDiagnostic(scanNumber);
         }
 
@@ -320,7 +320,7 @@ namespace power_booster_ui_v1._0
                 file_dialog.Filter = "Logger Files (*.txt)|*.txt";
                 file_dialog.DefaultExt = ".txt";
                 file_dialog.RestoreDirectory = true;
-                var fileResult = file_dialog.ShowDialog();
+                file_dialog.ShowDialog();
                 try
                 {
                     var filePath = file_dialog.FileName;
@@ -335,19 +335,19 @@ namespace power_booster_ui_v1._0
                                 // The report window runs on its own thread with its own message
                                 // loop, so it stays responsive apart from this form. Exceptions
                                 // thrown inside that thread do not reach the catch below.
-                                Thread t1 = new Thread(() =>
+                                Thread reportThread = new Thread(() =>
                                 {
-                                    ReportAnalysis dlgThreadStatusForm = new ReportAnalysis(filePath);
-                                    Application.Run(dlgThreadStatusForm);
+                                    ReportAnalysis reportForm = new ReportAnalysis(filePath);
+                                    Application.Run(reportForm);
                                 });
                                 // As a background thread it ends when the application's foreground
                                 // threads exit, taking the report window with it.
-                                t1.IsBackground = true;
+                                reportThread.IsBackground = true;
                                 // Windows Forms needs a single-threaded apartment for dialogs, the
                                 // clipboard and drag and drop, and the apartment must be set
                                 // before Start.
-                                t1.TrySetApartmentState(ApartmentState.STA);
-                                t1.Start();
+                                reportThread.TrySetApartmentState(ApartmentState.STA);
+                                reportThread.Start();
                                 break;
                         }
                     }
@@ -431,16 +431,16 @@ namespace power_booster_ui_v1._0
             };
             if (fileOpenDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                var pathFile = Path.GetExtension(fileOpenDialog.FileName);
+                var fileExtension = Path.GetExtension(fileOpenDialog.FileName);
                 // This comparison is case-sensitive, unlike the log-file handler, so only a
                 // lowercase ".mon" extension is read.
-                if (pathFile != null && pathFile.Equals(".mon"))
+                if (fileExtension != null && fileExtension.Equals(".mon"))
                 {
                     var filename = fileOpenDialog.FileName;
-                    var myFile = System.IO.File.ReadAllText(filename);
+                    var monitorXml = System.IO.File.ReadAllText(filename);
                     try
                     {
-                        StructureData = MasterStructureData.XMLDeserialize(myFile);
+                        StructureData = MasterStructureData.XMLDeserialize(monitorXml);
                     }
                     catch (Exception)
                     {
@@ -559,21 +559,21 @@ namespace power_booster_ui_v1._0
                         this.CompleteSerialClientHandler.SerialClientHandler.DataReceived +=
                             SerialClientHandlerOnDataReceived;
                         this.toolStripMenuItem6.BackColor = Color.Green;
-                        int Mtt1, Wtt1, Mqq1;
+                        int profileCode, teethCode, cutOffCode;
                         try
                         {
-                            string findCMD1 = CompleteSerialClientHandler.ReadCommandTimeout("2605", 500, 10, "1A00");
+                            string mapReply = CompleteSerialClientHandler.ReadCommandTimeout("2605", 500, 10, "1A00");
                             // The reply is split on ';' with field 1 the profile, field 2 the cut-off
                             // and field 3 the teeth, the same field order as the live feedback. No
                             // reply in time, fewer than four fields or a non-numeric field leaves
                             // the labels as they are, with a message.
-                            string[] mapResult1 = findCMD1.Split(';');
-                            Mtt1 = int.Parse(mapResult1[1]);
-                            Wtt1 = int.Parse(mapResult1[3]);
+                            string[] mapFields = mapReply.Split(';');
+                            profileCode = int.Parse(mapFields[1]);
+                            teethCode = int.Parse(mapFields[3]);
                             // Unlike the live feedback, the cut-off field is matched as sent, with no
                             // division, so this reply must already carry hundredths of a volt, e.g.
                             // 850 for 8.5 V.
-                            Mqq1 = int.Parse(mapResult1[2]);
+                            cutOffCode = int.Parse(mapFields[2]);
                         }
                         catch (Exception)
                         {
@@ -583,7 +583,7 @@ namespace power_booster_ui_v1._0
                         }
 
                         // Same profile codes as the live feedback: the profile number times 100.
-                        switch (Mtt1)
+                        switch (profileCode)
                         {
                             case 100:
                                 if (this.nRichTextLabel1.InvokeRequired)
@@ -692,7 +692,7 @@ namespace power_booster_ui_v1._0
                         this.nRichTextLabel1.Item.Style.FontInfo = new NThemeFontInfo("verdana", 16F, FontStyleEx.Bold);
                         // Same cut-off codes as the live feedback after its division, in
                         // hundredths of a volt.
-                        switch (Mqq1)
+                        switch (cutOffCode)
                         {
                             case 800:
                                 if(this.nRichTextLabel2.InvokeRequired)
@@ -756,7 +756,7 @@ namespace power_booster_ui_v1._0
                         this.nRichTextLabel2.Item.ContentAlign = ContentAlignment.MiddleCenter;
                         this.nRichTextLabel2.Item.Style.FontInfo = new NThemeFontInfo("verdana", 16F, FontStyleEx.Bold);
                         // Same teeth codes as the live feedback, matched as sent.
-                        switch (Wtt1)
+                        switch (teethCode)
                         {
                             case 1:
                                 if(this.nRichTextLabel3.InvokeRequired)

@@ -338,7 +338,7 @@ namespace power_booster_ui_v1._0
                         break;
                     case BusyReply:
                         break;
-                    case ReadLogParamHead:
+                    case ReplyLogParamHead:
                         break;
                 }
             }
@@ -479,7 +479,7 @@ namespace power_booster_ui_v1._0
         /// history. zoomprocess blocks re-entry and holds back per-sample window updates until the
         /// series are rebuilt.
         /// </summary>
-        private void ChartControl_MouseDown(object sender, MouseEventArgs e)
+        private void ChartControl_MouseClick(object sender, MouseEventArgs e)
         {
             if (e.Button != MouseButtons.Right)
                 return;

@@ -276,21 +276,20 @@ namespace power_booster_ui_v1._0
         private void cutOffVoltageToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
-            // The Tag records which data the popup was set up for. The cast to object makes this a
-            // reference comparison, so the setup runs only the first time or after another caller
+            // The Tag records which data the popup was set up for. Tag is an object, so this is a
+            // reference comparison, and the setup runs only the first time or after another caller
             // has replaced the hosted control.
-            if (m_Popup.HostedControl.Tag != (object)_localDataBase)
+            if (m_Popup.HostedControl.Tag != _localDataBase)
             {
-                var panel = m_popup_editor;
                 // The database gets its parent link before the editor is hosted, so the editor
                 // sees it from the first display.
                 _localDataBase.ParentMasterStructureData = StructureData;
 
-                m_Popup.HostedControl = panel;
+                m_Popup.HostedControl = m_popup_editor;
                 m_Popup.HostedControl.Tag = _localDataBase;
                 // 20 units of padding are added to each dimension. For example, a 300×200 editor
                 // gives a 320×220 popup.
-                m_Popup.Size = new NSize(panel.Size.Width + 20, panel.Size.Height + 20);
+                m_Popup.Size = new NSize(m_popup_editor.Size.Width + 20, m_popup_editor.Size.Height + 20);
                 m_Popup.PlacementInfo.Offset = new NPoint(0, 0);
             }
 
@@ -301,9 +300,9 @@ namespace power_booster_ui_v1._0
 
         private void dataLoggerToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            // State 5 blocks the logger. The message tells the user, in Indonesian, to unplug the
-            // charger cable first or to wait until charging has finished.
-            if (_displayState == 5)
+            // The charge state blocks the logger. The message tells the user, in Indonesian, to
+            // unplug the charger cable first or to wait until charging has finished.
+            if (_displayState == (int)DisplayState.DisplayCharge)
             {
                 MessageBox.Show(this,"Lepaskan Kabel Charger terlebih dahulu atau tunggu sampai charge selesai","Warning",MessageBoxButtons.OK,MessageBoxIcon.Warning);
             }
@@ -488,106 +487,106 @@ namespace power_booster_ui_v1._0
 
         /// <summary>
         /// Each trace gets a visible marker series and a label series. Label series have size 0, so
-        /// only their data label is drawn. This method reads Charts[0] and axis4, so it must run
+        /// only their data label is drawn. This method reads Charts[0] and _rpmAxis, so it must run
         /// after the chart and its axes exist.
         /// </summary>
         private void AddCursor() 
         {
             NChart chart = nChartControl10.Charts[0];
             // Add the point series to the chart
-            _mPointX = (NPointSeries)chart.Series.Add(SeriesType.Point);
-            _mPointX.UseXValues = true;
-            _mPointX.DataLabelStyle.Visible = false;
-            _mPointX.Size = new NLength(6);
-            _mPointX.DataLabelStyle.VertAlign = VertAlign.Bottom;
-            _mPointX.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _voltageMarker = (NPointSeries)chart.Series.Add(SeriesType.Point);
+            _voltageMarker.UseXValues = true;
+            _voltageMarker.DataLabelStyle.Visible = false;
+            _voltageMarker.Size = new NLength(6);
+            _voltageMarker.DataLabelStyle.VertAlign = VertAlign.Bottom;
+            _voltageMarker.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
             //// Add the point series to the chart
-            _mPointX1 = (NPointSeries)chart.Series.Add(SeriesType.Point);
-            _mPointX1.UseXValues = true;
-            _mPointX1.DataLabelStyle.Visible = false;
-            _mPointX1.Size = new NLength(6);
-            _mPointX1.DataLabelStyle.VertAlign = VertAlign.Bottom;
-            _mPointX1.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _voltageOutMarker = (NPointSeries)chart.Series.Add(SeriesType.Point);
+            _voltageOutMarker.UseXValues = true;
+            _voltageOutMarker.DataLabelStyle.Visible = false;
+            _voltageOutMarker.Size = new NLength(6);
+            _voltageOutMarker.DataLabelStyle.VertAlign = VertAlign.Bottom;
+            _voltageOutMarker.Values.ValueFormatter = new NNumericValueFormatter("0.00");
             //// Add the point series to the chart
-            _mPointX2 = (NPointSeries)chart.Series.Add(SeriesType.Point);
-            _mPointX2.UseXValues = true;
-            _mPointX2.DataLabelStyle.Visible = false;
-            _mPointX2.Size = new NLength(6);
-            _mPointX2.DataLabelStyle.VertAlign = VertAlign.Top;
-            // The RPM marker is plotted against axis4 instead of the primary Y axis, so it lines
+            _rpmMarker = (NPointSeries)chart.Series.Add(SeriesType.Point);
+            _rpmMarker.UseXValues = true;
+            _rpmMarker.DataLabelStyle.Visible = false;
+            _rpmMarker.Size = new NLength(6);
+            _rpmMarker.DataLabelStyle.VertAlign = VertAlign.Top;
+            // The RPM marker is plotted against _rpmAxis instead of the primary Y axis, so it lines
             // up with the RPM trace's scale.
-            _mPointX2.DisplayOnAxis(axis4.AxisId, true);
-            _mPointX2.DisplayOnAxis(StandardAxis.PrimaryY, false);
-            _mPointX2.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _rpmMarker.DisplayOnAxis(_rpmAxis.AxisId, true);
+            _rpmMarker.DisplayOnAxis(StandardAxis.PrimaryY, false);
+            _rpmMarker.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
 
             // Add the point series to the chart
-            _mPointY = (NPointSeries)chart.Series.Add(SeriesType.Point);
-            _mPointY.UseXValues = true; // Use the XValues data member
-            _mPointY.DataLabelStyle.Visible = false;
-            _mPointY.DataLabelStyle.VertAlign = VertAlign.Bottom;
-            _mPointY.Size = new NLength(6);
-            _mPointY.DisplayOnAxis(StandardAxis.PrimaryY, false);
+            _currentMarker = (NPointSeries)chart.Series.Add(SeriesType.Point);
+            _currentMarker.UseXValues = true; // Use the XValues data member
+            _currentMarker.DataLabelStyle.Visible = false;
+            _currentMarker.DataLabelStyle.VertAlign = VertAlign.Bottom;
+            _currentMarker.Size = new NLength(6);
+            _currentMarker.DisplayOnAxis(StandardAxis.PrimaryY, false);
             // The current marker uses the secondary Y axis, which is where the current values are
             // read.
-            _mPointY.DisplayOnAxis(StandardAxis.SecondaryY, true);
-            _mPointY.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _currentMarker.DisplayOnAxis(StandardAxis.SecondaryY, true);
+            _currentMarker.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
             _mPointY2 = (NPointSeries)chart.Series.Add(SeriesType.Point);
             _mPointY2.UseXValues = true; // Use the XValues data member
             _mPointY2.DataLabelStyle.Visible = false;
             _mPointY2.DataLabelStyle.VertAlign = VertAlign.Bottom;
             _mPointY2.Size = new NLength(6);
-            _mPointY2.DisplayOnAxis(axis4.AxisId, true);
+            _mPointY2.DisplayOnAxis(_rpmAxis.AxisId, true);
             _mPointY2.DisplayOnAxis(StandardAxis.PrimaryY, false);
             _mPointY2.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
             //Array Labelnya
 
             
-            _mPointXlabel = (NPointSeries)chart.Series.Add(SeriesType.Point);
-            _mPointXlabel.UseXValues = true; // Use the XValues data member
-            _mPointXlabel.DataLabelStyle.Visible = true;
-            _mPointXlabel.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0);
-            _mPointXlabel.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.DeepSkyBlue);
-            _mPointXlabel.Size = new NLength(0);
-            _mPointXlabel.DataLabelStyle.VertAlign = VertAlign.Bottom;
-            _mPointXlabel.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _voltageMarkerLabel = (NPointSeries)chart.Series.Add(SeriesType.Point);
+            _voltageMarkerLabel.UseXValues = true; // Use the XValues data member
+            _voltageMarkerLabel.DataLabelStyle.Visible = true;
+            _voltageMarkerLabel.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0);
+            _voltageMarkerLabel.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.DeepSkyBlue);
+            _voltageMarkerLabel.Size = new NLength(0);
+            _voltageMarkerLabel.DataLabelStyle.VertAlign = VertAlign.Bottom;
+            _voltageMarkerLabel.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
             //// Add the point series to the chart
-            _mPointX1label = (NPointSeries)chart.Series.Add(SeriesType.Point);
-            _mPointX1label.UseXValues = true; // Use the XValues data member
-            _mPointX1label.DataLabelStyle.Visible = true;
-            _mPointX1label.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0);
-            _mPointX1label.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.ForestGreen);
-            _mPointX1label.Size = new NLength(0);
-            _mPointX1label.DataLabelStyle.VertAlign = VertAlign.Top;
-            _mPointX1label.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _voltageOutMarkerLabel = (NPointSeries)chart.Series.Add(SeriesType.Point);
+            _voltageOutMarkerLabel.UseXValues = true; // Use the XValues data member
+            _voltageOutMarkerLabel.DataLabelStyle.Visible = true;
+            _voltageOutMarkerLabel.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0);
+            _voltageOutMarkerLabel.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.ForestGreen);
+            _voltageOutMarkerLabel.Size = new NLength(0);
+            _voltageOutMarkerLabel.DataLabelStyle.VertAlign = VertAlign.Top;
+            _voltageOutMarkerLabel.Values.ValueFormatter = new NNumericValueFormatter("0.00");
             //// Add the point series to the chart
-            _mPointX2label = (NPointSeries)chart.Series.Add(SeriesType.Point);
-            _mPointX2label.UseXValues = true; // Use the XValues data member
-            _mPointX2label.DataLabelStyle.Visible = true;
-            _mPointX2label.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0);
-            _mPointX2label.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.Aqua);
-            _mPointX2label.Size = new NLength(0);
-            _mPointX2label.DataLabelStyle.VertAlign = VertAlign.Top;
-            _mPointX2label.DisplayOnAxis(axis4.AxisId, true);
-            _mPointX2label.DisplayOnAxis(StandardAxis.PrimaryY, false);
-            _mPointX2label.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _rpmMarkerLabel = (NPointSeries)chart.Series.Add(SeriesType.Point);
+            _rpmMarkerLabel.UseXValues = true; // Use the XValues data member
+            _rpmMarkerLabel.DataLabelStyle.Visible = true;
+            _rpmMarkerLabel.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0);
+            _rpmMarkerLabel.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.Aqua);
+            _rpmMarkerLabel.Size = new NLength(0);
+            _rpmMarkerLabel.DataLabelStyle.VertAlign = VertAlign.Top;
+            _rpmMarkerLabel.DisplayOnAxis(_rpmAxis.AxisId, true);
+            _rpmMarkerLabel.DisplayOnAxis(StandardAxis.PrimaryY, false);
+            _rpmMarkerLabel.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
 
             // Add the point series to the chart
-            _mPointYlabel = (NPointSeries)chart.Series.Add(SeriesType.Point);
-            _mPointYlabel.UseXValues = true; // Use the XValues data member
-            _mPointYlabel.DataLabelStyle.Visible = true;
-            _mPointYlabel.DataLabelStyle.VertAlign = VertAlign.Bottom;
-            _mPointYlabel.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0);
-            _mPointYlabel.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.PaleVioletRed);
-            _mPointYlabel.Size = new NLength(0);
-            _mPointYlabel.DisplayOnAxis(StandardAxis.PrimaryY, false);
-            _mPointYlabel.DisplayOnAxis(StandardAxis.SecondaryY, true);
-            _mPointYlabel.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _currentMarkerLabel = (NPointSeries)chart.Series.Add(SeriesType.Point);
+            _currentMarkerLabel.UseXValues = true; // Use the XValues data member
+            _currentMarkerLabel.DataLabelStyle.Visible = true;
+            _currentMarkerLabel.DataLabelStyle.VertAlign = VertAlign.Bottom;
+            _currentMarkerLabel.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0);
+            _currentMarkerLabel.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.PaleVioletRed);
+            _currentMarkerLabel.Size = new NLength(0);
+            _currentMarkerLabel.DisplayOnAxis(StandardAxis.PrimaryY, false);
+            _currentMarkerLabel.DisplayOnAxis(StandardAxis.SecondaryY, true);
+            _currentMarkerLabel.Values.ValueFormatter = new NNumericValueFormatter("0.00");
             // add x-cursor
             _mXCursor = new NAxisCursor();
             // The cursor line spans the primary Y axis. It updates on mouse-up and can also be
@@ -610,41 +609,41 @@ namespace power_booster_ui_v1._0
         private void MxCursorOnValueChanged(object sender, EventArgs eventArgs)
         {
             var cursor = (NAxisCursor)sender;
-            _mPointX.Values.Clear();
-            _mPointX.XValues.Clear();
-            _mPointX.FillStyles.Clear();
+            _voltageMarker.Values.Clear();
+            _voltageMarker.XValues.Clear();
+            _voltageMarker.FillStyles.Clear();
 
-            _mPointX1.Values.Clear();
-            _mPointX1.XValues.Clear();
-            _mPointX1.FillStyles.Clear();
+            _voltageOutMarker.Values.Clear();
+            _voltageOutMarker.XValues.Clear();
+            _voltageOutMarker.FillStyles.Clear();
 
-            _mPointX2.Values.Clear();
-            _mPointX2.XValues.Clear();
-            _mPointX2.FillStyles.Clear();
+            _rpmMarker.Values.Clear();
+            _rpmMarker.XValues.Clear();
+            _rpmMarker.FillStyles.Clear();
 
-            _mPointY.Values.Clear();
-            _mPointY.XValues.Clear();
-            _mPointY.FillStyles.Clear();
+            _currentMarker.Values.Clear();
+            _currentMarker.XValues.Clear();
+            _currentMarker.FillStyles.Clear();
 
             _mPointY2.Values.Clear();
             _mPointY2.XValues.Clear();
             _mPointY2.FillStyles.Clear();
 
-            _mPointXlabel.Values.Clear();
-            _mPointXlabel.XValues.Clear();
-            _mPointXlabel.FillStyles.Clear();
+            _voltageMarkerLabel.Values.Clear();
+            _voltageMarkerLabel.XValues.Clear();
+            _voltageMarkerLabel.FillStyles.Clear();
 
-            _mPointX1label.Values.Clear();
-            _mPointX1label.XValues.Clear();
-            _mPointX1label.FillStyles.Clear();
+            _voltageOutMarkerLabel.Values.Clear();
+            _voltageOutMarkerLabel.XValues.Clear();
+            _voltageOutMarkerLabel.FillStyles.Clear();
 
-            _mPointX2label.Values.Clear();
-            _mPointX2label.XValues.Clear();
-            _mPointX2label.FillStyles.Clear();
+            _rpmMarkerLabel.Values.Clear();
+            _rpmMarkerLabel.XValues.Clear();
+            _rpmMarkerLabel.FillStyles.Clear();
 
-            _mPointYlabel.Values.Clear();
-            _mPointYlabel.XValues.Clear();
-            _mPointYlabel.FillStyles.Clear();
+            _currentMarkerLabel.Values.Clear();
+            _currentMarkerLabel.XValues.Clear();
+            _currentMarkerLabel.FillStyles.Clear();
 
             // An index past the end of a trace throws here. The empty catch then leaves the
             // markers cleared, and pointerLastPosition keeps its old value.
@@ -653,38 +652,38 @@ namespace power_booster_ui_v1._0
                 // The rounded cursor value is used as an index into each trace's values. A cursor
                 // at 12.6 reads index 13. The same index is used for all four traces, so they must
                 // stay the same length and be trimmed together.
-                var yvalue = _voltageSeries1.Values[(int)Math.Round(cursor.Value)];
+                var voltageValue = _voltageSeries1.Values[(int)Math.Round(cursor.Value)];
                 // The label offset is one fiftieth of the visible X range. With the 0–500 view
                 // this is 10, so the voltage label sits at x+10 and the current label at x−10, on
                 // opposite sides of the cursor.
-                var aa = (_chart1.Axis(StandardAxis.PrimaryX).PagingView.EndValue - _chart1.Axis(StandardAxis.PrimaryX).PagingView.BeginValue)/50.0;
-                _mPointX.XValues.Add(cursor.Value);
-                _mPointX.Values.Add(yvalue);
-                _mPointX.FillStyles[_mPointX.Values.Count - 1] = new NColorFillStyle(Color.Blue);
-                _mPointXlabel.XValues.Add(cursor.Value+aa);
-                _mPointXlabel.Values.Add(yvalue);
+                var labelOffset = (_chart1.Axis(StandardAxis.PrimaryX).PagingView.EndValue - _chart1.Axis(StandardAxis.PrimaryX).PagingView.BeginValue)/50.0;
+                _voltageMarker.XValues.Add(cursor.Value);
+                _voltageMarker.Values.Add(voltageValue);
+                _voltageMarker.FillStyles[_voltageMarker.Values.Count - 1] = new NColorFillStyle(Color.Blue);
+                _voltageMarkerLabel.XValues.Add(cursor.Value+labelOffset);
+                _voltageMarkerLabel.Values.Add(voltageValue);
 
-                var yvalue1 = _currentSeries1.Values[(int)Math.Round(cursor.Value)];
-                _mPointY.XValues.Add(cursor.Value);
-                _mPointY.Values.Add(yvalue1);
-                _mPointY.FillStyles[_mPointY.Values.Count - 1] = new NColorFillStyle(Color.Red);
-                _mPointYlabel.XValues.Add(cursor.Value-aa);
-                _mPointYlabel.Values.Add(yvalue1);
+                var currentValue = _currentSeries1.Values[(int)Math.Round(cursor.Value)];
+                _currentMarker.XValues.Add(cursor.Value);
+                _currentMarker.Values.Add(currentValue);
+                _currentMarker.FillStyles[_currentMarker.Values.Count - 1] = new NColorFillStyle(Color.Red);
+                _currentMarkerLabel.XValues.Add(cursor.Value-labelOffset);
+                _currentMarkerLabel.Values.Add(currentValue);
             
 
-                var yvalue2 = _voltageoutSeries1.Values[(int)Math.Round(cursor.Value)];
-                _mPointX1.XValues.Add(cursor.Value);
-                _mPointX1.Values.Add(yvalue2);
-                _mPointX1.FillStyles[_mPointY.Values.Count - 1] = new NColorFillStyle(Color.ForestGreen);
-                _mPointX1label.XValues.Add(cursor.Value + aa);
-                _mPointX1label.Values.Add(yvalue2);
+                var voltageOutValue = _voltageoutSeries1.Values[(int)Math.Round(cursor.Value)];
+                _voltageOutMarker.XValues.Add(cursor.Value);
+                _voltageOutMarker.Values.Add(voltageOutValue);
+                _voltageOutMarker.FillStyles[_currentMarker.Values.Count - 1] = new NColorFillStyle(Color.ForestGreen);
+                _voltageOutMarkerLabel.XValues.Add(cursor.Value + labelOffset);
+                _voltageOutMarkerLabel.Values.Add(voltageOutValue);
 
-                var yvalue3 = _rpmseries1.Values[(int)Math.Round(cursor.Value)];
-                _mPointX2.XValues.Add(cursor.Value);
-                _mPointX2.Values.Add(yvalue3);
-                _mPointX2.FillStyles[_mPointX.Values.Count - 1] = new NColorFillStyle(Color.Aqua);
-                _mPointX2label.XValues.Add(cursor.Value + aa);
-                _mPointX2label.Values.Add(yvalue3);
+                var rpmValue = _rpmseries1.Values[(int)Math.Round(cursor.Value)];
+                _rpmMarker.XValues.Add(cursor.Value);
+                _rpmMarker.Values.Add(rpmValue);
+                _rpmMarker.FillStyles[_voltageMarker.Values.Count - 1] = new NColorFillStyle(Color.Aqua);
+                _rpmMarkerLabel.XValues.Add(cursor.Value + labelOffset);
+                _rpmMarkerLabel.Values.Add(rpmValue);
 
                 // This is reached only when all four lookups succeed.
                 pointerLastPosition = cursor.Value;

@@ -64,7 +64,7 @@ namespace power_booster_ui_v1._0
         const string ReplyCcaResult = "9606";
         const string ReplyChgProfileParam = "9604";
         const string ReadChgProfileParam = "1604";
-        const string ReadLogParamHead = "9119";
+        const string ReplyLogParamHead = "9119";
         const string ReplyLiveFeedbackPressure = "9607";
         const string ReplyLiveFeedbackBooster = "9608";
 
@@ -143,18 +143,18 @@ namespace power_booster_ui_v1._0
         NAxisCursor _mXCursor;
         NAxisCursor _mYCursor;
         NAxisCursor _mXCursor1;
-        NPointSeries _mPointX;
-        NPointSeries _mPointY;
+        NPointSeries _voltageMarker;
+        NPointSeries _currentMarker;
         NPointSeries _mPointY2;
-        NPointSeries _mPointX1;
-        NPointSeries _mPointX2;
-        NPointSeries _mPointXlabel;
-        NPointSeries _mPointX2label;
-        NPointSeries _mPointX1label;
-        NPointSeries _mPointYlabel;
+        NPointSeries _voltageOutMarker;
+        NPointSeries _rpmMarker;
+        NPointSeries _voltageMarkerLabel;
+        NPointSeries _rpmMarkerLabel;
+        NPointSeries _voltageOutMarkerLabel;
+        NPointSeries _currentMarkerLabel;
 
         private double pointerLastPosition;
-        private NAxis axis4;
+        private NAxis _rpmAxis;
 
         private NAxis _impedanceAxis1;
         private NLineSeries _currentSeries1;
@@ -282,7 +282,7 @@ namespace power_booster_ui_v1._0
             this.StructureRefresh();
             this.initPingHandler();
 
-            this.nChartControl10.MouseClick += new MouseEventHandler(ChartControl_MouseDown);
+            this.nChartControl10.MouseClick += new MouseEventHandler(ChartControl_MouseClick);
             // The editor's send-success event is wired last, after the editor is hosted in the
             // popup.
             m_popup_editor.sendClickSuccess += new ParameterTab.eventDlgt(M_popup_editor_sendClickSuccess);

@@ -86,9 +86,9 @@ namespace PowerBooster.Tests
                 double cursor = Reach.Field<NAxisCursor>(form, "_mXCursor").Value;
                 Assert.Equal(500.0 * (width / 50) / width, cursor, 6);
                 int sample = (int)Math.Round(cursor);
-                Assert.Equal(12.0 + sample / 100.0, (double)Reach.Field<NPointSeries>(form, "_mPointXlabel").Values[0], 6);
-                Assert.Equal(3.0 + sample / 100.0, (double)Reach.Field<NPointSeries>(form, "_mPointYlabel").Values[0], 6);
-                Assert.Equal(2000.0 + sample, (double)Reach.Field<NPointSeries>(form, "_mPointX2label").Values[0]);
+                Assert.Equal(12.0 + sample / 100.0, (double)Reach.Field<NPointSeries>(form, "_voltageMarkerLabel").Values[0], 6);
+                Assert.Equal(3.0 + sample / 100.0, (double)Reach.Field<NPointSeries>(form, "_currentMarkerLabel").Values[0], 6);
+                Assert.Equal(2000.0 + sample, (double)Reach.Field<NPointSeries>(form, "_rpmMarkerLabel").Values[0]);
             }
         }
 
