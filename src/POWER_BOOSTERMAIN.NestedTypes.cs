@@ -74,9 +74,6 @@ namespace power_booster_ui_v1._0
       internal NArrowAnnotation MSelectedSeries;
       internal float MMaxTransparencyPercent;
       internal Dictionary<NArrowAnnotation, float> MSeriesToPercents;
-      /// <summary>
-      /// OnTimerTick passes the literals 7 and -7, so changing this constant alone has no effect.
-      /// </summary>
       private const int MTransparencyStep = 7;
 
       public MyCustomTool()
@@ -93,19 +90,19 @@ namespace power_booster_ui_v1._0
         NView view = this.GetView();
         if (view == null || view.Document == null)
           return;
-        bool flag = false;
+        bool changed = false;
         // The non-short-circuit | makes UpdateAlpha run for every annotation, even after an
         // earlier one has already reported a change.
         foreach (NArrowAnnotation series in this.MSeriesToPercents.Keys)
         {
           if (this.MSelectedSeries == null || series == this.MSelectedSeries)
-            flag = ((flag ? 1 : 0) | (this.UpdateAlpha(series, -7) ? 1 : 0)) != 0;
+            changed |= this.UpdateAlpha(series, -MTransparencyStep);
           else
-            flag = ((flag ? 1 : 0) | (this.UpdateAlpha(series, 7) ? 1 : 0)) != 0;
+            changed |= this.UpdateAlpha(series, MTransparencyStep);
         }
         // Repaints only when some annotation moved by more than 2 points, so a settled state
         // causes no redraw.
-        if (!flag)
+        if (!changed)
           return;
         this.Repaint();
       }
@@ -122,7 +119,7 @@ namespace power_booster_ui_v1._0
           this.MTimer.Stop();
           this.MTimer.Tick -= new EventHandler(this.OnTimerTick);
           this.MTimer.Dispose();
-          this.MTimer = (Timer) null;
+          this.MTimer = null;
         }
         else
         {
@@ -138,9 +135,9 @@ namespace power_booster_ui_v1._0
           NNodeTreeEnumerator enumerator = new NNodeTreeEnumerator((INNodeContainer) this.GetView().Document, TreeTraversalOrder.DepthFirstPreOrder);
           while (enumerator.MoveNext())
           {
-            NArrowAnnotation key = enumerator.Current as NArrowAnnotation;
-            if (key != null)
-              this.MSeriesToPercents.Add(key, this.GetTransparencyPercent(key.FillStyle));
+            NArrowAnnotation arrow = enumerator.Current as NArrowAnnotation;
+            if (arrow != null)
+              this.MSeriesToPercents.Add(arrow, this.GetTransparencyPercent(arrow.FillStyle));
           }
         }
       }
@@ -149,17 +146,17 @@ namespace power_booster_ui_v1._0
       {
         // Cleared first, so moving off every arrow means none is hovered, and all arrows return
         // toward their originals.
-        this.MSelectedSeries = (NArrowAnnotation) null;
+        this.MSelectedSeries = null;
         NHitTestCacheService serviceOfType = this.GetView().GetServiceOfType(typeof (NHitTestCacheService)) as NHitTestCacheService;
         if (serviceOfType == null)
           return;
         INNode node = serviceOfType.HitTest(new NPointF((float) e.X, (float) e.Y));
         if (node == null)
           return;
-        NArrowAnnotation narrowAnnotation = node as NArrowAnnotation;
-        if (narrowAnnotation == null)
+        NArrowAnnotation arrowAnnotation = node as NArrowAnnotation;
+        if (arrowAnnotation == null)
           return;
-        this.MSelectedSeries = narrowAnnotation;
+        this.MSelectedSeries = arrowAnnotation;
       }
 
       /// <summary>
@@ -172,14 +169,14 @@ namespace power_booster_ui_v1._0
       private bool UpdateAlpha(NArrowAnnotation series, int step)
       {
         float currentPercent = Math.Min(this.MMaxTransparencyPercent, this.GetTransparencyPercent(series.FillStyle));
-        float newPercent = currentPercent + (float) step;
+        float newPercent = currentPercent + step;
         // Throws KeyNotFoundException for an annotation that was not in the document when
         // references were last updated.
         float originalPercent = this.MSeriesToPercents[series];
         float limitedPercent = Math.Max(originalPercent, newPercent);
         float clampedPercent = Math.Min(this.MMaxTransparencyPercent, limitedPercent);
         series.FillStyle.SetTransparencyPercent(clampedPercent);
-        return (double) Math.Abs(clampedPercent - currentPercent) > 2.0;
+        return Math.Abs(clampedPercent - currentPercent) > 2.0;
       }
 
       /// <summary>
@@ -223,16 +220,16 @@ namespace power_booster_ui_v1._0
       /// </summary>
       private static float PercentFromAlpha(byte alpha)
       {
-        return (float) (100 - (int) alpha * 100 / (int) byte.MaxValue);
+        return 100 - alpha * 100 / byte.MaxValue;
       }
 
       private static byte AlphaFromPercent(float percent)
       {
-        if ((double) percent > 100.0)
+        if (percent > 100.0)
           percent = 100f;
-        if ((double) percent < 0.0)
+        if (percent < 0.0)
           percent = 0.0f;
-        return (byte) ((double) percent * (double) byte.MaxValue / 100.0);
+        return (byte) ((double) percent * byte.MaxValue / 100.0);
       }
 
       public float MaxTransparencyPercent
@@ -244,9 +241,9 @@ namespace power_booster_ui_v1._0
         // Clamps to 0..100: 120 stores 100, and -5 stores 0.
         set
         {
-          if ((double) value > 100.0)
+          if (value > 100.0)
             this.MMaxTransparencyPercent = 100f;
-          else if ((double) value < 0.0)
+          else if (value < 0.0)
             this.MMaxTransparencyPercent = 0.0f;
           else
             this.MMaxTransparencyPercent = value;
@@ -286,7 +283,7 @@ namespace power_booster_ui_v1._0
         XmlSerializer xmlSerializer = new XmlSerializer(this.GetType());
         using (StringWriter writer = new StringWriter())
         {
-          xmlSerializer.Serialize((TextWriter) writer, (object) this);
+          xmlSerializer.Serialize(writer, this);
           writer.Flush();
           return writer.ToString();
         }
@@ -304,7 +301,7 @@ namespace power_booster_ui_v1._0
           {
             // DTDs are prohibited and no resolver is set, so the reader never loads external
             // entities or documents.
-            using (XmlReader xmlReader = XmlReader.Create((TextReader) reader, new XmlReaderSettings() { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = (XmlResolver) null }))
+            using (XmlReader xmlReader = XmlReader.Create(reader, new XmlReaderSettings() { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
               obj = (T) new XmlSerializer(typeof (T)).Deserialize(xmlReader);
             (obj as MasterStructureData)?.OnSerializedMethod(new StreamingContext());
           }
@@ -507,7 +504,7 @@ namespace power_booster_ui_v1._0
           foreach (StageData stageData in this._stageDatas)
           {
             if (stageData != null)
-              stageData.PropertyChanged += (PropertyChangedEventHandler) ((sender, args) => this.InvokePropertyChanged("StageDatas"));
+              stageData.PropertyChanged += (sender, args) => this.InvokePropertyChanged("StageDatas");
           }
         }
       }
@@ -778,7 +775,7 @@ namespace power_booster_ui_v1._0
         this.StageDatas[9] = new StageData(9, Enum.Stage.NotUsed);
         // Stage edits wired here are reported with the property name ".ctor", not "StageDatas".
         foreach (StageData stageData in this._stageDatas)
-          stageData.PropertyChanged += (PropertyChangedEventHandler) ((sender, args) => this.InvokePropertyChanged(".ctor"));
+          stageData.PropertyChanged += (sender, args) => this.InvokePropertyChanged(".ctor");
       }
 
       /// <summary>
@@ -794,7 +791,7 @@ namespace power_booster_ui_v1._0
         PropertyChangedEventHandler changedEventHandler = this.PropertyChanged;
         if (changedEventHandler == null)
           return;
-        changedEventHandler((object) this, new PropertyChangedEventArgs(prop));
+        changedEventHandler(this, new PropertyChangedEventArgs(prop));
       }
 
       /// <summary>
@@ -805,7 +802,7 @@ namespace power_booster_ui_v1._0
         XmlSerializer xmlSerializer = new XmlSerializer(toSerialize.GetType());
         using (StringWriter writer = new StringWriter())
         {
-          xmlSerializer.Serialize((TextWriter) writer, (object) toSerialize);
+          xmlSerializer.Serialize(writer, toSerialize);
           return writer.ToString();
         }
       }
@@ -815,7 +812,7 @@ namespace power_booster_ui_v1._0
         XmlSerializer xmlSerializer = new XmlSerializer(toSerialize.GetType());
         using (StringWriter writer = new StringWriter())
         {
-          xmlSerializer.Serialize((TextWriter) writer, (object) toSerialize);
+          xmlSerializer.Serialize(writer, toSerialize);
           return writer.ToString();
         }
       }
@@ -827,8 +824,8 @@ namespace power_booster_ui_v1._0
       public static DataTable DeserializeObjectDataTable(string serializedData)
       {
         XmlSerializer xmlSerializer = new XmlSerializer(typeof (DataTable));
-        using (TextReader input = (TextReader) new StringReader(serializedData))
-        using (XmlReader reader = XmlReader.Create(input, new XmlReaderSettings() { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = (XmlResolver) null }))
+        using (TextReader input = new StringReader(serializedData))
+        using (XmlReader reader = XmlReader.Create(input, new XmlReaderSettings() { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
           return (DataTable) xmlSerializer.Deserialize(reader);
       }
 
@@ -836,8 +833,8 @@ namespace power_booster_ui_v1._0
         string serializedData)
       {
         XmlSerializer xmlSerializer = new XmlSerializer(typeof (POWER_BOOSTERMAIN.MasterStructureData));
-        using (TextReader input = (TextReader) new StringReader(serializedData))
-        using (XmlReader reader = XmlReader.Create(input, new XmlReaderSettings() { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = (XmlResolver) null }))
+        using (TextReader input = new StringReader(serializedData))
+        using (XmlReader reader = XmlReader.Create(input, new XmlReaderSettings() { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
         {
           var data = (POWER_BOOSTERMAIN.MasterStructureData) xmlSerializer.Deserialize(reader);
           data.OnSerializedMethod(new StreamingContext());

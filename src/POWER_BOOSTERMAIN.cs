@@ -259,15 +259,14 @@ namespace power_booster_ui_v1._0
             SplashForm.UpdateProgressBar(50);
 
             m_popup_editor = new ParameterTab(CompleteSerialClientHandler);
-            ParameterTab ParamTab = m_popup_editor;
             SplashForm.UpdateProgressBar(90);
-            m_Popup.HostedControl = ParamTab;
+            m_Popup.HostedControl = m_popup_editor;
 
             m_Popup.HostedControl.Tag = _localDataBase;
 
             // The popup is 20 units larger than the editor in each direction, so a 300 x 200
             // editor gets a 320 x 220 popup.
-            m_Popup.Size = new NSize(ParamTab.Size.Width + 20, ParamTab.Size.Height + 20);
+            m_Popup.Size = new NSize(m_popup_editor.Size.Width + 20, m_popup_editor.Size.Height + 20);
             m_Popup.PlacementInfo.Offset = new NPoint(0, 0);
 
             SplashForm.UpdateProgressBar(100);

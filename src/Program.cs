@@ -23,7 +23,7 @@ namespace power_booster_ui_v1._0
       SplashForm.CloseForm();
       powerBoosterMain.Activate();
       powerBoosterMain.TopMost = false;
-      Application.Run((Form) powerBoosterMain);
+      Application.Run(powerBoosterMain);
     }
 
     [DllImport("user32.dll")]
