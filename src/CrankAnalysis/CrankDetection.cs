@@ -18,7 +18,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
 {
     public class CrankDetection : UserControl
     {
-        double[] _voltValArray;
+        double[] _rpmValArray;
         double rpmfix = 0;
         public CrankDetection()
         {
@@ -48,7 +48,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
         List<int> missList = new List<int>();
         ListviewCrank _listviewcrank;
         int plottedDataIndex = 0;
-        int ccount = 0;
+        int gapCount = 0;
         int countrich = 0;
 
         public void SetValue2(double[] _crankValArray)
@@ -59,8 +59,8 @@ namespace power_booster_ui_v1._0.CrankAnalysis
             // verdict of an earlier call are dropped with the offset and time lists above.
             missList.Clear();
             plottedDataIndex = 0;
-            ccount = 0;
-            _voltValArray = new double[0];
+            gapCount = 0;
+            _rpmValArray = new double[0];
             _crankseries.Values.Clear();
             _crankseries.XValues.Clear();
             nRichTextLabel1.Item.Text = "Tidak Ada MissCrank/MissCrank No Detected";
@@ -201,8 +201,8 @@ namespace power_booster_ui_v1._0.CrankAnalysis
 
                     }
 
-                    ccount++;
-                    int resizeACC = ccount;
+                    gapCount++;
+                    int resizeACC = gapCount;
 
                     double[] newarray = new double[tempValue.Length];
                     for (int i8 = 0; i8 < tempValue.Length; ++i8)
@@ -218,12 +218,12 @@ namespace power_booster_ui_v1._0.CrankAnalysis
                     for (int i6 = 0; i6 < newarray.Length; ++i6)
                     {
                         newarray[i6] = 60000000 / newarray[i6];
-                        _voltValArray = newarray;
+                        _rpmValArray = newarray;
                     }
                     // The RPM array is cut to one value per gap seen so far, but to no more than
                     // the filled blocks: a missed tooth adds a gap without adding a block. Only
                     // the value left after the last gap reaches PlotRefresh.
-                    Array.Resize<double>(ref _voltValArray, Math.Min(resizeACC, (tempValue.Length + calibACC - 1) / calibACC));
+                    Array.Resize<double>(ref _rpmValArray, Math.Min(resizeACC, (tempValue.Length + calibACC - 1) / calibACC));
 
                     #region crank value --> step
                     // Each interval is drawn as a high step then a low step. For a gap, the high
@@ -269,7 +269,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
             // An open miss list shows this capture's misses, not an earlier one's.
             _listviewcrank?.SetValueList(missList.ToArray());
 
-            // The RPM chart must be rebuilt after the loop, because _voltValArray only gets its
+            // The RPM chart must be rebuilt after the loop, because _rpmValArray only gets its
             // final length once all gaps are counted.
             PlotRefresh();
 
@@ -281,9 +281,9 @@ namespace power_booster_ui_v1._0.CrankAnalysis
         }
         
          /// <summary>
-         /// Rebuilds the RPM chart from _voltValArray, placing one point every 500 ms from midnight
+         /// Rebuilds the RPM chart from _rpmValArray, placing one point every 500 ms from midnight
          /// today. The spacing is fixed and does not match the real timing on the step chart.
-         /// _voltValArray must already be set, or this throws.
+         /// _rpmValArray must already be set, or this throws.
          /// </summary>
          void PlotRefresh()
         {
@@ -292,9 +292,9 @@ namespace power_booster_ui_v1._0.CrankAnalysis
             DateTime startAxis = t;
             _RpmSeries.Values.Clear();
             _RpmSeries.XValues.Clear();
-            for (int i = 0; i < _voltValArray.Length; ++i)
+            for (int i = 0; i < _rpmValArray.Length; ++i)
             {
-                _RpmSeries.Values.Add(_voltValArray[i]);
+                _RpmSeries.Values.Add(_rpmValArray[i]);
                 _RpmSeries.XValues.Add(t.ToOADate());
                 // The spacing is fixed at 500 ms no matter the real revolution time, so RPM points
                 // do not line up in time with the step chart above.
