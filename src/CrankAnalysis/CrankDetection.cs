@@ -322,7 +322,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
                 // A click on a list entry zooms the step chart to that entry. ItCls redraws the
                 // trace from the given index.
                 _listviewcrank.ItemClickDlt += new ListviewCrank.ItemClickDltg(_listviewcrank_ItemClickDlt);
-                _listviewcrank.ItCls += new ListviewCrank.ItemCls(_listviewcrank_Reg);
+                _listviewcrank.ItCls += new ListviewCrank.ItemCls(_listviewcrank_ItCls);
                 _listviewcrank.Show();
                 _listviewcrank?.SetValueList(missList.ToArray());
             }
@@ -336,7 +336,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
         {
             ZoomToIndex(indexSeries, index);
         }
-        private void _listviewcrank_Reg(int index)
+        private void _listviewcrank_ItCls(int index)
         {
             Plotbiasa(index);
         }
@@ -732,8 +732,8 @@ namespace power_booster_ui_v1._0.CrankAnalysis
             pantool.PanDownShortcut = new NShortcut(Key.Down, Key.None);
             pantool.PanRightShortcut = new NShortcut(Key.Right, Key.None);
             pantool.PanLeftShortcut = new NShortcut(Key.Left, Key.None);
-            NDataCursorTool datacursoroolx = new NDataCursorTool();
-            nChartControl1.Controller.Tools.Add(datacursoroolx);
+            NDataCursorTool dataCursorTool = new NDataCursorTool();
+            nChartControl1.Controller.Tools.Add(dataCursorTool);
 
             nChartControl1.Controller.Tools.Add(new NSelectorTool());
             nChartControl1.Controller.Tools.Add(new NAxisScrollTool());
@@ -753,7 +753,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
             NChart chart2 = nChartControl1.Charts[1];
 
             NAxis axisX = chart1.Axis(StandardAxis.PrimaryX);
-            NAxis axisY = chart2.Axis(StandardAxis.PrimaryX);
+            NAxis axisX2 = chart2.Axis(StandardAxis.PrimaryX);
 
             //X/Y movable point series will be added to the second chart
             _mPointX = (NPointSeries)chart1.Series.Add(SeriesType.Point);
