@@ -143,9 +143,8 @@ namespace power_booster_ui_v1._0.CrankAnalysis
                             // and covers six revolutions of rpmOffset teeth each. A negative start
                             // is treated by Skip as zero.
                             int start2misscrank = misscrankStatus - (2 * rpmOffset);
-                            int start2sensor = calibOffset;
                             double[] checkRpmCrank = tempValue.Skip(start2misscrank).Take(rpmOffset * 6).ToArray();
-                            double[] checkRpmCrank2 = tempValue.Skip(start2sensor).Take(rpmOffset * 4).ToArray();
+                            double[] checkRpmCrank2 = tempValue.Skip(calibOffset).Take(rpmOffset * 4).ToArray();
 
                             {
                                 // Six slots, one per revolution in the window. Because the window
@@ -202,7 +201,6 @@ namespace power_booster_ui_v1._0.CrankAnalysis
                     }
 
                     gapCount++;
-                    int resizeACC = gapCount;
 
                     double[] newarray = new double[tempValue.Length];
                     for (int i8 = 0; i8 < tempValue.Length; ++i8)
@@ -223,7 +221,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
                     // The RPM array is cut to one value per gap seen so far, but to no more than
                     // the filled blocks: a missed tooth adds a gap without adding a block. Only
                     // the value left after the last gap reaches PlotRefresh.
-                    Array.Resize<double>(ref _rpmValArray, Math.Min(resizeACC, (tempValue.Length + calibACC - 1) / calibACC));
+                    Array.Resize<double>(ref _rpmValArray, Math.Min(gapCount, (tempValue.Length + calibACC - 1) / calibACC));
 
                     #region crank value --> step
                     // Each interval is drawn as a high step then a low step. For a gap, the high
