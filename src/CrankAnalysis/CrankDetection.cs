@@ -1115,7 +1115,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
                 // Calculate the next transparency percent
                 float next = max + step;
                 // Get the original percent
-                float org = (float)MSeriesToPercents[series];
+                float org = MSeriesToPercents[series];
                 // Make sure it is no shorter than the original
                 next = Math.Max(org, next);
                 // Make sure it is no longer than the maximum
