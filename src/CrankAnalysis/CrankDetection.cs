@@ -18,7 +18,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
 {
     public class CrankDetection : UserControl
     {
-        double[] _voltValArray;
+        double[] _rpmValArray;
         double rpmfix = 0;
         public CrankDetection()
         {
@@ -48,7 +48,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
         List<int> missList = new List<int>();
         ListviewCrank _listviewcrank;
         int plottedDataIndex = 0;
-        int ccount = 0;
+        int gapCount = 0;
         int countrich = 0;
 
         public void SetValue2(double[] _crankValArray)
@@ -59,8 +59,8 @@ namespace power_booster_ui_v1._0.CrankAnalysis
             // verdict of an earlier call are dropped with the offset and time lists above.
             missList.Clear();
             plottedDataIndex = 0;
-            ccount = 0;
-            _voltValArray = new double[0];
+            gapCount = 0;
+            _rpmValArray = new double[0];
             _crankseries.Values.Clear();
             _crankseries.XValues.Clear();
             nRichTextLabel1.Item.Text = "Tidak Ada MissCrank/MissCrank No Detected";
@@ -143,9 +143,8 @@ namespace power_booster_ui_v1._0.CrankAnalysis
                             // and covers six revolutions of rpmOffset teeth each. A negative start
                             // is treated by Skip as zero.
                             int start2misscrank = misscrankStatus - (2 * rpmOffset);
-                            int start2sensor = calibOffset;
                             double[] checkRpmCrank = tempValue.Skip(start2misscrank).Take(rpmOffset * 6).ToArray();
-                            double[] checkRpmCrank2 = tempValue.Skip(start2sensor).Take(rpmOffset * 4).ToArray();
+                            double[] checkRpmCrank2 = tempValue.Skip(calibOffset).Take(rpmOffset * 4).ToArray();
 
                             {
                                 // Six slots, one per revolution in the window. Because the window
@@ -201,8 +200,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
 
                     }
 
-                    ccount++;
-                    int resizeACC = ccount;
+                    gapCount++;
 
                     double[] newarray = new double[tempValue.Length];
                     for (int i8 = 0; i8 < tempValue.Length; ++i8)
@@ -218,12 +216,12 @@ namespace power_booster_ui_v1._0.CrankAnalysis
                     for (int i6 = 0; i6 < newarray.Length; ++i6)
                     {
                         newarray[i6] = 60000000 / newarray[i6];
-                        _voltValArray = newarray;
+                        _rpmValArray = newarray;
                     }
                     // The RPM array is cut to one value per gap seen so far, but to no more than
                     // the filled blocks: a missed tooth adds a gap without adding a block. Only
                     // the value left after the last gap reaches PlotRefresh.
-                    Array.Resize<double>(ref _voltValArray, Math.Min(resizeACC, (tempValue.Length + calibACC - 1) / calibACC));
+                    Array.Resize<double>(ref _rpmValArray, Math.Min(gapCount, (tempValue.Length + calibACC - 1) / calibACC));
 
                     #region crank value --> step
                     // Each interval is drawn as a high step then a low step. For a gap, the high
@@ -269,7 +267,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
             // An open miss list shows this capture's misses, not an earlier one's.
             _listviewcrank?.SetValueList(missList.ToArray());
 
-            // The RPM chart must be rebuilt after the loop, because _voltValArray only gets its
+            // The RPM chart must be rebuilt after the loop, because _rpmValArray only gets its
             // final length once all gaps are counted.
             PlotRefresh();
 
@@ -281,9 +279,9 @@ namespace power_booster_ui_v1._0.CrankAnalysis
         }
         
          /// <summary>
-         /// Rebuilds the RPM chart from _voltValArray, placing one point every 500 ms from midnight
+         /// Rebuilds the RPM chart from _rpmValArray, placing one point every 500 ms from midnight
          /// today. The spacing is fixed and does not match the real timing on the step chart.
-         /// _voltValArray must already be set, or this throws.
+         /// _rpmValArray must already be set, or this throws.
          /// </summary>
          void PlotRefresh()
         {
@@ -292,9 +290,9 @@ namespace power_booster_ui_v1._0.CrankAnalysis
             DateTime startAxis = t;
             _RpmSeries.Values.Clear();
             _RpmSeries.XValues.Clear();
-            for (int i = 0; i < _voltValArray.Length; ++i)
+            for (int i = 0; i < _rpmValArray.Length; ++i)
             {
-                _RpmSeries.Values.Add(_voltValArray[i]);
+                _RpmSeries.Values.Add(_rpmValArray[i]);
                 _RpmSeries.XValues.Add(t.ToOADate());
                 // The spacing is fixed at 500 ms no matter the real revolution time, so RPM points
                 // do not line up in time with the step chart above.
@@ -322,7 +320,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
                 // A click on a list entry zooms the step chart to that entry. ItCls redraws the
                 // trace from the given index.
                 _listviewcrank.ItemClickDlt += new ListviewCrank.ItemClickDltg(_listviewcrank_ItemClickDlt);
-                _listviewcrank.ItCls += new ListviewCrank.ItemCls(_listviewcrank_Reg);
+                _listviewcrank.ItCls += new ListviewCrank.ItemCls(_listviewcrank_ItCls);
                 _listviewcrank.Show();
                 _listviewcrank?.SetValueList(missList.ToArray());
             }
@@ -336,7 +334,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
         {
             ZoomToIndex(indexSeries, index);
         }
-        private void _listviewcrank_Reg(int index)
+        private void _listviewcrank_ItCls(int index)
         {
             Plotbiasa(index);
         }
@@ -732,8 +730,8 @@ namespace power_booster_ui_v1._0.CrankAnalysis
             pantool.PanDownShortcut = new NShortcut(Key.Down, Key.None);
             pantool.PanRightShortcut = new NShortcut(Key.Right, Key.None);
             pantool.PanLeftShortcut = new NShortcut(Key.Left, Key.None);
-            NDataCursorTool datacursoroolx = new NDataCursorTool();
-            nChartControl1.Controller.Tools.Add(datacursoroolx);
+            NDataCursorTool dataCursorTool = new NDataCursorTool();
+            nChartControl1.Controller.Tools.Add(dataCursorTool);
 
             nChartControl1.Controller.Tools.Add(new NSelectorTool());
             nChartControl1.Controller.Tools.Add(new NAxisScrollTool());
@@ -753,7 +751,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
             NChart chart2 = nChartControl1.Charts[1];
 
             NAxis axisX = chart1.Axis(StandardAxis.PrimaryX);
-            NAxis axisY = chart2.Axis(StandardAxis.PrimaryX);
+            NAxis axisX2 = chart2.Axis(StandardAxis.PrimaryX);
 
             //X/Y movable point series will be added to the second chart
             _mPointX = (NPointSeries)chart1.Series.Add(SeriesType.Point);
@@ -1117,7 +1115,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
                 // Calculate the next transparency percent
                 float next = max + step;
                 // Get the original percent
-                float org = (float)MSeriesToPercents[series];
+                float org = MSeriesToPercents[series];
                 // Make sure it is no shorter than the original
                 next = Math.Max(org, next);
                 // Make sure it is no longer than the maximum
