@@ -29,8 +29,8 @@ namespace power_booster_ui_v1._0.ReportPressureUser
         private NLegend m_Legend;
 
         private NLineSeries _currentSeries;
-        private NLineSeries _voltageSeries;
-        private NLineSeries _voltageoutSeries;
+        private NLineSeries _fuelPressureSeries;
+        private NLineSeries _oilPressureSeries;
         private NLineSeries _RpmSeries;
 
         private NAxisCursor _mXCursor;
@@ -138,23 +138,21 @@ namespace power_booster_ui_v1._0.ReportPressureUser
             for (int i = 0; i < _currentValArray.Length; i++)
             {
 
-                // Fuel pressure goes into _voltageSeries and oil pressure into _voltageoutSeries.
-                // Both are drawn in the top "Pressure" panel. The cursor handler reads them back
-                // under these same names.
-                _voltageSeries.Values.Add(_fuelpressureValArray[i]);
+                // Both pressures are drawn in the top "Pressure" panel.
+                _fuelPressureSeries.Values.Add(_fuelpressureValArray[i]);
 
                 _currentSeries.Values.Add(_currentValArray[i]);
 
-                _voltageoutSeries.Values.Add(_oilpressureValArray[i]);
+                _oilPressureSeries.Values.Add(_oilpressureValArray[i]);
 
                 _RpmSeries.Values.Add(_rpmValArray[i]);
 
                 // The series take their X positions from XValues: one record every 500 ms from
                 // midnight, the spacing CrankDetection gives its records too.
                 double position = end.ToOADate();
-                _voltageSeries.XValues.Add(position);
+                _fuelPressureSeries.XValues.Add(position);
                 _currentSeries.XValues.Add(position);
-                _voltageoutSeries.XValues.Add(position);
+                _oilPressureSeries.XValues.Add(position);
                 _RpmSeries.XValues.Add(position);
                 end = end.AddMilliseconds(500);
             }
@@ -401,29 +399,29 @@ namespace power_booster_ui_v1._0.ReportPressureUser
 
         private void NevronSeriesInit()
         {
-            _voltageSeries = (NLineSeries)_chart.Series.Add(SeriesType.Line);
-            _voltageSeries.DisplayOnAxis(StandardAxis.PrimaryY, true); // the series will be
+            _fuelPressureSeries = (NLineSeries)_chart.Series.Add(SeriesType.Line);
+            _fuelPressureSeries.DisplayOnAxis(StandardAxis.PrimaryY, true); // the series will be
             // attached to the
             // primary y-axis
-            _voltageSeries.DisplayOnAxis(StandardAxis.SecondaryY, false);
-            _voltageSeries.BorderStyle.Color = Color.DarkViolet;
-            _voltageSeries.DataLabelStyle.Visible = false;
-            _voltageSeries.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _fuelPressureSeries.DisplayOnAxis(StandardAxis.SecondaryY, false);
+            _fuelPressureSeries.BorderStyle.Color = Color.DarkViolet;
+            _fuelPressureSeries.DataLabelStyle.Visible = false;
+            _fuelPressureSeries.Values.ValueFormatter = new NNumericValueFormatter("0.00");
             // With UseXValues on, positions come from XValues, not from the sample index. The
-            // cursor handler looks up its positions in _voltageSeries.XValues.
-            _voltageSeries.UseXValues = true;
+            // cursor handler looks up its positions in _fuelPressureSeries.XValues.
+            _fuelPressureSeries.UseXValues = true;
 
-            _voltageoutSeries = (NLineSeries)_chart.Series.Add(SeriesType.Line);
-            _voltageoutSeries.DisplayOnAxis(StandardAxis.PrimaryY, true); // the
+            _oilPressureSeries = (NLineSeries)_chart.Series.Add(SeriesType.Line);
+            _oilPressureSeries.DisplayOnAxis(StandardAxis.PrimaryY, true); // the
             // series will
             // be attached
             // to the
             // primary y-axis
-            _voltageoutSeries.DisplayOnAxis(StandardAxis.SecondaryY, false);
-            _voltageoutSeries.BorderStyle.Color = Color.OrangeRed;
-            _voltageoutSeries.DataLabelStyle.Visible = false;
-            _voltageoutSeries.Values.ValueFormatter = new NNumericValueFormatter("0.00");
-            _voltageoutSeries.UseXValues = true;
+            _oilPressureSeries.DisplayOnAxis(StandardAxis.SecondaryY, false);
+            _oilPressureSeries.BorderStyle.Color = Color.OrangeRed;
+            _oilPressureSeries.DataLabelStyle.Visible = false;
+            _oilPressureSeries.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _oilPressureSeries.UseXValues = true;
         }
 
 
@@ -830,21 +828,21 @@ namespace power_booster_ui_v1._0.ReportPressureUser
 
                 // Positions past the last recorded X value get no markers. Without this check,
                 // FindClosestValue would snap them back to the final sample.
-                int index = _voltageSeries.XValues.GetLastNonEmptyIndex();
-                object largestXValue = _voltageSeries.XValues[index];
+                int index = _fuelPressureSeries.XValues.GetLastNonEmptyIndex();
+                object largestXValue = _fuelPressureSeries.XValues[index];
 
                 if (axisCursor.Value > (double)largestXValue)
                     return;
 
-                // The closest-X index is looked up in _voltageSeries only and then used to read
-                // all four line series, so every series must hold at least as many values as
-                // _voltageSeries has X values, in the same sample order. A shorter series throws
-                // here, and the catch below leaves every marker cleared.
-                int resultIndex = _voltageSeries.XValues.FindClosestValue(
+                // The closest-X index is looked up in _fuelPressureSeries only and then used to
+                // read all four line series, so every series must hold at least as many values as
+                // _fuelPressureSeries has X values, in the same sample order. A shorter series
+                // throws here, and the catch below leaves every marker cleared.
+                int resultIndex = _fuelPressureSeries.XValues.FindClosestValue(
                         axisCursor.Value, true);
 
                 // Mark point!
-                object value = _voltageSeries.Values[resultIndex];
+                object value = _fuelPressureSeries.Values[resultIndex];
                 // The label offset is 1/50 of the visible X width. Positions are OLE Automation
                 // dates in days, so a 10-minute view (about 0.00694 days) gives an offset of about
                 // 0.000139 days, or 12 seconds. Value labels sit to the right of the cursor, and
@@ -870,7 +868,7 @@ namespace power_booster_ui_v1._0.ReportPressureUser
                 _mPointYlabel.XValues.Add(axisCursor.Value - add);
                 _mPointYlabel.Values.Add(value1);
 
-                object value2 = _voltageoutSeries.Values[resultIndex];
+                object value2 = _oilPressureSeries.Values[resultIndex];
 
                 //Mark point
                 _mPointX.XValues.Add(axisCursor.Value);

@@ -60,8 +60,8 @@ namespace PowerBooster.Tests
                 using (var report = new ReportAnalysis(path))
                 {
                     var panels = Ui.Find<ReportBoosterPressureUser>(report);
-                    Assert.Equal(1.05, (double)Reach.Field<NLineSeries>(panels, "_voltageoutSeries").Values[5]);
-                    Assert.Equal(2.0, (double)Reach.Field<NLineSeries>(panels, "_voltageSeries").Values[5]);
+                    Assert.Equal(1.05, (double)Reach.Field<NLineSeries>(panels, "_oilPressureSeries").Values[5]);
+                    Assert.Equal(2.0, (double)Reach.Field<NLineSeries>(panels, "_fuelPressureSeries").Values[5]);
                     Assert.Equal(3.05, (double)Reach.Field<NLineSeries>(panels, "_currentSeries").Values[5]);
                     Assert.Equal(2005.0, (double)Reach.Field<NLineSeries>(panels, "_RpmSeries").Values[5]);
                     Assert.Equal(60, Reach.Field<NLineSeries>(panels, "_RpmSeries").XValues.Count);
