@@ -38,13 +38,13 @@ namespace power_booster_ui_v1._0.ReportPressureUser
         private NAxisCursor _mXCursor2;
         private NAxisCursor _mYCursor;
 
-        private NPointSeries _mPointX;
-        private NPointSeries _mPointY;
-        private NPointSeries _mPointZ;
-        private NPointSeries _mPointXlabel;
-        private NPointSeries _mPointX2label;
-        private NPointSeries _mPointYlabel;
-        private NPointSeries _mPointX3label;
+        private NPointSeries _pressureMarker;
+        private NPointSeries _currentMarker;
+        private NPointSeries _rpmMarker;
+        private NPointSeries _fuelPressureMarkerLabel;
+        private NPointSeries _oilPressureMarkerLabel;
+        private NPointSeries _currentMarkerLabel;
+        private NPointSeries _rpmMarkerLabel;
 
         private NRectangularCallout _mPointTimeLabel;
         private NRectangularCallout _mPointTimeLabel1;
@@ -647,29 +647,29 @@ namespace power_booster_ui_v1._0.ReportPressureUser
             axis2.Slaves.Add(axis1);
 
             // Mark point in 1-st display
-            _mPointX = (NPointSeries)chart.Series.Add(SeriesType.Point);
-            _mPointX.UseXValues = true;
-            _mPointX.DataLabelStyle.Visible = false;
-            _mPointX.Size = new NLength(8);
-            _mPointX.DataLabelStyle.VertAlign = VertAlign.Bottom;
-            _mPointX.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _pressureMarker = (NPointSeries)chart.Series.Add(SeriesType.Point);
+            _pressureMarker.UseXValues = true;
+            _pressureMarker.DataLabelStyle.Visible = false;
+            _pressureMarker.Size = new NLength(8);
+            _pressureMarker.DataLabelStyle.VertAlign = VertAlign.Bottom;
+            _pressureMarker.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
-            _mPointY = (NPointSeries)chart1.Series.Add(SeriesType.Point);
-            _mPointY.UseXValues = true;
-            _mPointY.DataLabelStyle.Visible = false;
-            _mPointY.DataLabelStyle.VertAlign = VertAlign.Bottom;
-            _mPointY.Size = new NLength(8);
-            _mPointY.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _currentMarker = (NPointSeries)chart1.Series.Add(SeriesType.Point);
+            _currentMarker.UseXValues = true;
+            _currentMarker.DataLabelStyle.Visible = false;
+            _currentMarker.DataLabelStyle.VertAlign = VertAlign.Bottom;
+            _currentMarker.Size = new NLength(8);
+            _currentMarker.Values.ValueFormatter = new NNumericValueFormatter("0.00");
             // This overrides the Bottom alignment set three lines above, so this series' labels
             // sit at the top.
-            _mPointY.DataLabelStyle.VertAlign = VertAlign.Top;
+            _currentMarker.DataLabelStyle.VertAlign = VertAlign.Top;
 
-            _mPointZ = (NPointSeries)chart2.Series.Add(SeriesType.Point);
-            _mPointZ.UseXValues = true;
-            _mPointZ.DataLabelStyle.Visible = false;
-            _mPointZ.Size = new NLength(8);
-            _mPointZ.DataLabelStyle.VertAlign = VertAlign.Bottom;
-            _mPointZ.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _rpmMarker = (NPointSeries)chart2.Series.Add(SeriesType.Point);
+            _rpmMarker.UseXValues = true;
+            _rpmMarker.DataLabelStyle.Visible = false;
+            _rpmMarker.Size = new NLength(8);
+            _rpmMarker.DataLabelStyle.VertAlign = VertAlign.Bottom;
+            _rpmMarker.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
             // Mark point time in 1-st display
             _mPointTimeLabel = new NRectangularCallout();
@@ -705,50 +705,50 @@ namespace power_booster_ui_v1._0.ReportPressureUser
             this.nChartControl1.Panels.Add(_mPointTimeLabel2);
 
 
-            _mPointXlabel = (NPointSeries)chart.Series.Add(SeriesType.Point);
-            _mPointXlabel.UseXValues = true;
-            _mPointXlabel.DataLabelStyle.Visible = true;
-            _mPointXlabel.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0); // no arrow
-            _mPointXlabel.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.PaleVioletRed);
+            _fuelPressureMarkerLabel = (NPointSeries)chart.Series.Add(SeriesType.Point);
+            _fuelPressureMarkerLabel.UseXValues = true;
+            _fuelPressureMarkerLabel.DataLabelStyle.Visible = true;
+            _fuelPressureMarkerLabel.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0); // no arrow
+            _fuelPressureMarkerLabel.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.PaleVioletRed);
             // A label-only series: with point size 0 and no arrow, only the value text is drawn,
             // shifted off the cursor line by the handler's offset.
-            _mPointXlabel.Size = new NLength(0); // no point visible
-            _mPointXlabel.DataLabelStyle.VertAlign = VertAlign.Top;
-            _mPointXlabel.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _fuelPressureMarkerLabel.Size = new NLength(0); // no point visible
+            _fuelPressureMarkerLabel.DataLabelStyle.VertAlign = VertAlign.Top;
+            _fuelPressureMarkerLabel.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
-            _mPointX2label = (NPointSeries)chart.Series.Add(SeriesType.Point);
-            _mPointX2label.UseXValues = true;
-            _mPointX2label.DataLabelStyle.Visible = true;
-            _mPointX2label.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0); // no arrow
-            _mPointX2label.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.OrangeRed);
-            _mPointX2label.Size = new NLength(0); // no point visible
-            _mPointX2label.DataLabelStyle.VertAlign = VertAlign.Top;
-            _mPointX2label.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _oilPressureMarkerLabel = (NPointSeries)chart.Series.Add(SeriesType.Point);
+            _oilPressureMarkerLabel.UseXValues = true;
+            _oilPressureMarkerLabel.DataLabelStyle.Visible = true;
+            _oilPressureMarkerLabel.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0); // no arrow
+            _oilPressureMarkerLabel.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.OrangeRed);
+            _oilPressureMarkerLabel.Size = new NLength(0); // no point visible
+            _oilPressureMarkerLabel.DataLabelStyle.VertAlign = VertAlign.Top;
+            _oilPressureMarkerLabel.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
-            _mPointX3label = (NPointSeries)chart2.Series.Add(SeriesType.Point);
-            _mPointX3label.UseXValues = true;
-            _mPointX3label.DataLabelStyle.Visible = true;
-            _mPointX3label.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0); // no arrow
-            _mPointX3label.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.Pink);
-            _mPointX3label.Size = new NLength(0); // no point visible
-            _mPointX3label.DataLabelStyle.VertAlign = VertAlign.Top;
+            _rpmMarkerLabel = (NPointSeries)chart2.Series.Add(SeriesType.Point);
+            _rpmMarkerLabel.UseXValues = true;
+            _rpmMarkerLabel.DataLabelStyle.Visible = true;
+            _rpmMarkerLabel.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0); // no arrow
+            _rpmMarkerLabel.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.Pink);
+            _rpmMarkerLabel.Size = new NLength(0); // no point visible
+            _rpmMarkerLabel.DataLabelStyle.VertAlign = VertAlign.Top;
             // RPM is labelled without decimals; the other readings use two.
-            _mPointX3label.Values.ValueFormatter = new NNumericValueFormatter("0");
+            _rpmMarkerLabel.Values.ValueFormatter = new NNumericValueFormatter("0");
             // This label is bound to the secondary Y axis of its chart, not the primary one, so
             // its height follows that axis's scale.
-            _mPointX3label.DisplayOnAxis(StandardAxis.PrimaryY, false);
-            _mPointX3label.DisplayOnAxis(StandardAxis.SecondaryY, true);
+            _rpmMarkerLabel.DisplayOnAxis(StandardAxis.PrimaryY, false);
+            _rpmMarkerLabel.DisplayOnAxis(StandardAxis.SecondaryY, true);
 
-            _mPointYlabel = (NPointSeries)chart1.Series.Add(SeriesType.Point);
-            _mPointYlabel.UseXValues = true;
-            _mPointYlabel.DataLabelStyle.Visible = true;
-            _mPointYlabel.DataLabelStyle.VertAlign = VertAlign.Bottom;
-            _mPointYlabel.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0); // no arrow
-            _mPointYlabel.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.PaleVioletRed);
-            _mPointYlabel.Size = new NLength(0); // no point visible
-            _mPointYlabel.DisplayOnAxis(StandardAxis.PrimaryY, false);
-            _mPointYlabel.DisplayOnAxis(StandardAxis.SecondaryY, true);
-            _mPointYlabel.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _currentMarkerLabel = (NPointSeries)chart1.Series.Add(SeriesType.Point);
+            _currentMarkerLabel.UseXValues = true;
+            _currentMarkerLabel.DataLabelStyle.Visible = true;
+            _currentMarkerLabel.DataLabelStyle.VertAlign = VertAlign.Bottom;
+            _currentMarkerLabel.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0); // no arrow
+            _currentMarkerLabel.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.PaleVioletRed);
+            _currentMarkerLabel.Size = new NLength(0); // no point visible
+            _currentMarkerLabel.DisplayOnAxis(StandardAxis.PrimaryY, false);
+            _currentMarkerLabel.DisplayOnAxis(StandardAxis.SecondaryY, true);
+            _currentMarkerLabel.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
             _mXCursor = new NAxisCursor();
             // The cursor runs across the full length of the perpendicular axis.
@@ -790,33 +790,33 @@ namespace power_booster_ui_v1._0.ReportPressureUser
         private void MxCursorOnValueChanged(object sender, EventArgs eventArgs)
         {
             NAxisCursor axisCursor = (NAxisCursor)sender;
-            _mPointX.Values.Clear();
-            _mPointX.XValues.Clear();
-            _mPointX.FillStyles.Clear();
+            _pressureMarker.Values.Clear();
+            _pressureMarker.XValues.Clear();
+            _pressureMarker.FillStyles.Clear();
 
-            _mPointZ.Values.Clear();
-            _mPointZ.XValues.Clear();
-            _mPointZ.FillStyles.Clear();
+            _rpmMarker.Values.Clear();
+            _rpmMarker.XValues.Clear();
+            _rpmMarker.FillStyles.Clear();
 
-            _mPointY.Values.Clear();
-            _mPointY.XValues.Clear();
-            _mPointY.FillStyles.Clear();
+            _currentMarker.Values.Clear();
+            _currentMarker.XValues.Clear();
+            _currentMarker.FillStyles.Clear();
 
-            _mPointXlabel.Values.Clear();
-            _mPointXlabel.XValues.Clear();
-            _mPointXlabel.FillStyles.Clear();
+            _fuelPressureMarkerLabel.Values.Clear();
+            _fuelPressureMarkerLabel.XValues.Clear();
+            _fuelPressureMarkerLabel.FillStyles.Clear();
 
-            _mPointX2label.Values.Clear();
-            _mPointX2label.XValues.Clear();
-            _mPointX2label.FillStyles.Clear();
+            _oilPressureMarkerLabel.Values.Clear();
+            _oilPressureMarkerLabel.XValues.Clear();
+            _oilPressureMarkerLabel.FillStyles.Clear();
 
-            _mPointX3label.Values.Clear();
-            _mPointX3label.XValues.Clear();
-            _mPointX3label.FillStyles.Clear();
+            _rpmMarkerLabel.Values.Clear();
+            _rpmMarkerLabel.XValues.Clear();
+            _rpmMarkerLabel.FillStyles.Clear();
 
-            _mPointYlabel.Values.Clear();
-            _mPointYlabel.XValues.Clear();
-            _mPointYlabel.FillStyles.Clear();
+            _currentMarkerLabel.Values.Clear();
+            _currentMarkerLabel.XValues.Clear();
+            _currentMarkerLabel.FillStyles.Clear();
 
             try
             {
@@ -849,42 +849,42 @@ namespace power_booster_ui_v1._0.ReportPressureUser
                 // the current label sits to its left.
                 double add = (_chart.Axis(StandardAxis.PrimaryX).PagingView.EndValue - _chart.Axis(StandardAxis.PrimaryX).PagingView.BeginValue) / 50;
 
-                _mPointX.XValues.Add(axisCursor.Value);
-                _mPointX.Values.Add(value);
+                _pressureMarker.XValues.Add(axisCursor.Value);
+                _pressureMarker.Values.Add(value);
                 // The style is set by index rather than added, so each marker point keeps its own
-                // colour. _mPointX holds two points, one per pressure line: violet first, then
-                // orange-red.
-                _mPointX.FillStyles[_mPointX.Values.Count - 1] = new NColorFillStyle(Color.DarkViolet);
+                // colour. _pressureMarker holds two points, one per pressure line: violet first,
+                // then orange-red.
+                _pressureMarker.FillStyles[_pressureMarker.Values.Count - 1] = new NColorFillStyle(Color.DarkViolet);
 
-                _mPointXlabel.XValues.Add(axisCursor.Value + add);
-                _mPointXlabel.Values.Add(value);
+                _fuelPressureMarkerLabel.XValues.Add(axisCursor.Value + add);
+                _fuelPressureMarkerLabel.Values.Add(value);
 
                 object value1 = _currentSeries.Values[resultIndex];
 
-                _mPointY.XValues.Add(axisCursor.Value);
-                _mPointY.Values.Add(value1);
-                _mPointY.FillStyles[_mPointY.Values.Count - 1] = new NColorFillStyle(Color.Red);
+                _currentMarker.XValues.Add(axisCursor.Value);
+                _currentMarker.Values.Add(value1);
+                _currentMarker.FillStyles[_currentMarker.Values.Count - 1] = new NColorFillStyle(Color.Red);
 
-                _mPointYlabel.XValues.Add(axisCursor.Value - add);
-                _mPointYlabel.Values.Add(value1);
+                _currentMarkerLabel.XValues.Add(axisCursor.Value - add);
+                _currentMarkerLabel.Values.Add(value1);
 
                 object value2 = _oilPressureSeries.Values[resultIndex];
 
                 //Mark point
-                _mPointX.XValues.Add(axisCursor.Value);
-                _mPointX.Values.Add(value2);
-                _mPointX.FillStyles[_mPointX.Values.Count - 1] = new NColorFillStyle(Color.OrangeRed);
+                _pressureMarker.XValues.Add(axisCursor.Value);
+                _pressureMarker.Values.Add(value2);
+                _pressureMarker.FillStyles[_pressureMarker.Values.Count - 1] = new NColorFillStyle(Color.OrangeRed);
 
-                _mPointX2label.XValues.Add(axisCursor.Value + add);
-                _mPointX2label.Values.Add(value2);
+                _oilPressureMarkerLabel.XValues.Add(axisCursor.Value + add);
+                _oilPressureMarkerLabel.Values.Add(value2);
 
                 object value3 = _RpmSeries.Values[resultIndex];
-                _mPointZ.XValues.Add(axisCursor.Value);
-                _mPointZ.Values.Add(value3);
-                _mPointZ.FillStyles[_mPointZ.Values.Count - 1] = new NColorFillStyle(Color.Magenta);
+                _rpmMarker.XValues.Add(axisCursor.Value);
+                _rpmMarker.Values.Add(value3);
+                _rpmMarker.FillStyles[_rpmMarker.Values.Count - 1] = new NColorFillStyle(Color.Magenta);
 
-                _mPointX3label.XValues.Add(axisCursor.Value + add);
-                _mPointX3label.Values.Add(value3);
+                _rpmMarkerLabel.XValues.Add(axisCursor.Value + add);
+                _rpmMarkerLabel.Values.Add(value3);
 
                 _mPointTimeLabel2.Anchor = new NAxisValueAnchor(_chart2.Axis(StandardAxis.PrimaryX), AxisValueAnchorMode.Clamp, axisCursor.Value);
                 // Cursor values are OLE Automation dates, so FromOADate turns them back into a
