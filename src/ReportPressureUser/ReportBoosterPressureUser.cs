@@ -842,55 +842,55 @@ namespace power_booster_ui_v1._0.ReportPressureUser
                         axisCursor.Value, true);
 
                 // Mark point!
-                object value = _fuelPressureSeries.Values[resultIndex];
+                object fuelPressure = _fuelPressureSeries.Values[resultIndex];
                 // The label offset is 1/50 of the visible X width. Positions are OLE Automation
                 // dates in days, so a 10-minute view (about 0.00694 days) gives an offset of about
                 // 0.000139 days, or 12 seconds. Value labels sit to the right of the cursor, and
                 // the current label sits to its left.
-                double add = (_chart.Axis(StandardAxis.PrimaryX).PagingView.EndValue - _chart.Axis(StandardAxis.PrimaryX).PagingView.BeginValue) / 50;
+                double labelOffset = (_chart.Axis(StandardAxis.PrimaryX).PagingView.EndValue - _chart.Axis(StandardAxis.PrimaryX).PagingView.BeginValue) / 50;
 
                 _pressureMarker.XValues.Add(axisCursor.Value);
-                _pressureMarker.Values.Add(value);
+                _pressureMarker.Values.Add(fuelPressure);
                 // The style is set by index rather than added, so each marker point keeps its own
                 // colour. _pressureMarker holds two points, one per pressure line: violet first,
                 // then orange-red.
                 _pressureMarker.FillStyles[_pressureMarker.Values.Count - 1] = new NColorFillStyle(Color.DarkViolet);
 
-                _fuelPressureMarkerLabel.XValues.Add(axisCursor.Value + add);
-                _fuelPressureMarkerLabel.Values.Add(value);
+                _fuelPressureMarkerLabel.XValues.Add(axisCursor.Value + labelOffset);
+                _fuelPressureMarkerLabel.Values.Add(fuelPressure);
 
-                object value1 = _currentSeries.Values[resultIndex];
+                object current = _currentSeries.Values[resultIndex];
 
                 _currentMarker.XValues.Add(axisCursor.Value);
-                _currentMarker.Values.Add(value1);
+                _currentMarker.Values.Add(current);
                 _currentMarker.FillStyles[_currentMarker.Values.Count - 1] = new NColorFillStyle(Color.Red);
 
-                _currentMarkerLabel.XValues.Add(axisCursor.Value - add);
-                _currentMarkerLabel.Values.Add(value1);
+                _currentMarkerLabel.XValues.Add(axisCursor.Value - labelOffset);
+                _currentMarkerLabel.Values.Add(current);
 
-                object value2 = _oilPressureSeries.Values[resultIndex];
+                object oilPressure = _oilPressureSeries.Values[resultIndex];
 
                 //Mark point
                 _pressureMarker.XValues.Add(axisCursor.Value);
-                _pressureMarker.Values.Add(value2);
+                _pressureMarker.Values.Add(oilPressure);
                 _pressureMarker.FillStyles[_pressureMarker.Values.Count - 1] = new NColorFillStyle(Color.OrangeRed);
 
-                _oilPressureMarkerLabel.XValues.Add(axisCursor.Value + add);
-                _oilPressureMarkerLabel.Values.Add(value2);
+                _oilPressureMarkerLabel.XValues.Add(axisCursor.Value + labelOffset);
+                _oilPressureMarkerLabel.Values.Add(oilPressure);
 
-                object value3 = _RpmSeries.Values[resultIndex];
+                object rpm = _RpmSeries.Values[resultIndex];
                 _rpmMarker.XValues.Add(axisCursor.Value);
-                _rpmMarker.Values.Add(value3);
+                _rpmMarker.Values.Add(rpm);
                 _rpmMarker.FillStyles[_rpmMarker.Values.Count - 1] = new NColorFillStyle(Color.Magenta);
 
-                _rpmMarkerLabel.XValues.Add(axisCursor.Value + add);
-                _rpmMarkerLabel.Values.Add(value3);
+                _rpmMarkerLabel.XValues.Add(axisCursor.Value + labelOffset);
+                _rpmMarkerLabel.Values.Add(rpm);
 
                 _mPointTimeLabel2.Anchor = new NAxisValueAnchor(_chart2.Axis(StandardAxis.PrimaryX), AxisValueAnchorMode.Clamp, axisCursor.Value);
                 // Cursor values are OLE Automation dates, so FromOADate turns them back into a
                 // clock time. Only _mPointTimeLabel2 is anchored and given text here.
-                DateTime temp = DateTime.FromOADate(axisCursor.Value);
-                _mPointTimeLabel2.Text = temp.ToString("HH:mm");
+                DateTime cursorTime = DateTime.FromOADate(axisCursor.Value);
+                _mPointTimeLabel2.Text = cursorTime.ToString("HH:mm");
 
                 nChartControl1.Refresh();
             }
