@@ -260,30 +260,30 @@ namespace power_booster_ui_v1._0.ReportPressureUser
             m_Legend.Size = new NSizeL(272, 100);
             m_Legend.Data.ExpandMode = LegendExpandMode.ColsFixed;
 
-            NLegendItemCellData legendItemwater = new NLegendItemCellData();
-            legendItemwater.MarkFillStyle = new NColorFillStyle(Color.Green);
-            legendItemwater.ContentAlignment = ContentAlignment.TopRight;
-            legendItemwater.Text = "Voltage Booster ";
+            NLegendItemCellData legendItemVoltageBooster = new NLegendItemCellData();
+            legendItemVoltageBooster.MarkFillStyle = new NColorFillStyle(Color.Green);
+            legendItemVoltageBooster.ContentAlignment = ContentAlignment.TopRight;
+            legendItemVoltageBooster.Text = "Voltage Booster ";
 
-            NLegendItemCellData legendItemoil = new NLegendItemCellData();
-            legendItemoil.MarkFillStyle = new NColorFillStyle(Color.Blue);
-            legendItemoil.ContentAlignment = ContentAlignment.TopRight;
-            legendItemoil.Text = "Voltage Battery ";
+            NLegendItemCellData legendItemVoltageBattery = new NLegendItemCellData();
+            legendItemVoltageBattery.MarkFillStyle = new NColorFillStyle(Color.Blue);
+            legendItemVoltageBattery.ContentAlignment = ContentAlignment.TopRight;
+            legendItemVoltageBattery.Text = "Voltage Battery ";
 
-            NLegendItemCellData legendItemfluid = new NLegendItemCellData();
-            legendItemfluid.MarkFillStyle = new NColorFillStyle(Color.Red);
-            legendItemfluid.ContentAlignment = ContentAlignment.TopRight;
-            legendItemfluid.Text = "Current Load ";
+            NLegendItemCellData legendItemCurrentLoad = new NLegendItemCellData();
+            legendItemCurrentLoad.MarkFillStyle = new NColorFillStyle(Color.Red);
+            legendItemCurrentLoad.ContentAlignment = ContentAlignment.TopRight;
+            legendItemCurrentLoad.Text = "Current Load ";
 
-            NLegendItemCellData legendItemtest = new NLegendItemCellData();
-            legendItemtest.MarkFillStyle = new NColorFillStyle(Color.Black);
-            legendItemtest.ContentAlignment = ContentAlignment.TopRight;
-            legendItemtest.Text = "RPM";
+            NLegendItemCellData legendItemRpm = new NLegendItemCellData();
+            legendItemRpm.MarkFillStyle = new NColorFillStyle(Color.Black);
+            legendItemRpm.ContentAlignment = ContentAlignment.TopRight;
+            legendItemRpm.Text = "RPM";
 
-            m_Legend.Data.Items.Add(legendItemwater);  
-            m_Legend.Data.Items.Add(legendItemoil);
-            m_Legend.Data.Items.Add(legendItemfluid);
-            m_Legend.Data.Items.Add(legendItemtest);
+            m_Legend.Data.Items.Add(legendItemVoltageBooster);  
+            m_Legend.Data.Items.Add(legendItemVoltageBattery);
+            m_Legend.Data.Items.Add(legendItemCurrentLoad);
+            m_Legend.Data.Items.Add(legendItemRpm);
             nChartControl1.Refresh();
         }
 
