@@ -1221,110 +1221,110 @@ namespace power_booster_ui_v1._0.ReportPressureUser
         {
             for (int i = 1; i < _voltValArray.Length - 2; i++)
             {
-                double a = _voltValArray[i - 1];
-                double c = _currentValArray[i - 1];
-                double e = _voltageoutValArray[i - 1];
-                double o = _rpmValArray[i - 1];
+                double previousVolt = _voltValArray[i - 1];
+                double previousCurrent = _currentValArray[i - 1];
+                double previousVoltageOut = _voltageoutValArray[i - 1];
+                double previousRpm = _rpmValArray[i - 1];
 
                 // With a negative previous value the band inverts (110% is below 90%). Every
                 // sample then counts as broken and no neighbour passes the test, so nothing is
                 // replaced. With a previous value of 0 the band is empty in the same way.
-                double maxAllowedTempValue = a * 1.1;
+                double maxAllowedTempValue = previousVolt * 1.1;
 
-                double minAllowedTempValue = a * 0.9;
+                double minAllowedTempValue = previousVolt * 0.9;
 
                 if (_voltValArray[i] > maxAllowedTempValue ||
                         _voltValArray[i] < minAllowedTempValue)
                 {
-                    double b = _voltValArray[i + 1];
-                    double d = _voltValArray[i + 2];
+                    double next = _voltValArray[i + 1];
+                    double nextButOne = _voltValArray[i + 2];
 
-                    if (b < maxAllowedTempValue &&
-                            b > minAllowedTempValue)
+                    if (next < maxAllowedTempValue &&
+                            next > minAllowedTempValue)
                     {
                         // One bad sample: it becomes the mean of its two neighbours. For example,
                         // 100, 150, 104 becomes 100, 102, 104.
-                        _voltValArray[i] = (b + a) / 2;
+                        _voltValArray[i] = (next + previousVolt) / 2;
                     }
-                    else if (d < maxAllowedTempValue &&
-                            d > minAllowedTempValue)
+                    else if (nextButOne < maxAllowedTempValue &&
+                            nextButOne > minAllowedTempValue)
                     {
                         // Two bad samples in a row: both take the mean of the last good sample and
                         // the one two ahead. For example, 100, 150, 160, 106 becomes 100, 103,
                         // 103, 106. When neither neighbour is in range, the sample is kept as it
                         // is.
-                        _voltValArray[i] = (d + a) / 2;
-                        _voltValArray[i + 1] = (d + a) / 2;
+                        _voltValArray[i] = (nextButOne + previousVolt) / 2;
+                        _voltValArray[i + 1] = (nextButOne + previousVolt) / 2;
                     }
                 }
 
                 //////////////////////////
-                maxAllowedTempValue = c * 1.1;
+                maxAllowedTempValue = previousCurrent * 1.1;
 
-                minAllowedTempValue = c * 0.9;
+                minAllowedTempValue = previousCurrent * 0.9;
 
                 if (_currentValArray[i] > maxAllowedTempValue ||
                         _currentValArray[i] < minAllowedTempValue)
                 {
-                    double b = _currentValArray[i + 1];
-                    double d = _currentValArray[i + 2];
+                    double next = _currentValArray[i + 1];
+                    double nextButOne = _currentValArray[i + 2];
 
-                    if (b < maxAllowedTempValue &&
-                            b > minAllowedTempValue)
+                    if (next < maxAllowedTempValue &&
+                            next > minAllowedTempValue)
                     {
-                        _currentValArray[i] = (b + c) / 2;
+                        _currentValArray[i] = (next + previousCurrent) / 2;
                     }
-                    else if (d < maxAllowedTempValue &&
-                            d > minAllowedTempValue)
+                    else if (nextButOne < maxAllowedTempValue &&
+                            nextButOne > minAllowedTempValue)
                     {
-                        _currentValArray[i] = (d + c) / 2;
-                        _currentValArray[i + 1] = (d + c) / 2;
+                        _currentValArray[i] = (nextButOne + previousCurrent) / 2;
+                        _currentValArray[i + 1] = (nextButOne + previousCurrent) / 2;
                     }
                 }
 
                 //////////////////////////
 
-                maxAllowedTempValue = e * 1.1;
+                maxAllowedTempValue = previousVoltageOut * 1.1;
 
-                minAllowedTempValue = e * 0.9;
+                minAllowedTempValue = previousVoltageOut * 0.9;
 
                 if (_voltageoutValArray[i] > maxAllowedTempValue ||
                         _voltageoutValArray[i] < minAllowedTempValue)
                 {
-                    double b = _voltageoutValArray[i + 1];
-                    double d = _voltageoutValArray[i + 2];
+                    double next = _voltageoutValArray[i + 1];
+                    double nextButOne = _voltageoutValArray[i + 2];
 
-                    if (b < maxAllowedTempValue &&
-                            b > minAllowedTempValue)
+                    if (next < maxAllowedTempValue &&
+                            next > minAllowedTempValue)
                     {
-                        _voltageoutValArray[i] = (b + e) / 2;
+                        _voltageoutValArray[i] = (next + previousVoltageOut) / 2;
                     }
-                    else if (d < maxAllowedTempValue &&
-                            d > minAllowedTempValue)
+                    else if (nextButOne < maxAllowedTempValue &&
+                            nextButOne > minAllowedTempValue)
                     {
-                        _voltageoutValArray[i] = (d + e) / 2;
-                        _voltageoutValArray[i + 1] = (d + e) / 2;
+                        _voltageoutValArray[i] = (nextButOne + previousVoltageOut) / 2;
+                        _voltageoutValArray[i + 1] = (nextButOne + previousVoltageOut) / 2;
                     }
                 }
 
                 //////////////////////////
-                maxAllowedTempValue = o * 1.1;
+                maxAllowedTempValue = previousRpm * 1.1;
 
-                minAllowedTempValue = o * 0.9;
+                minAllowedTempValue = previousRpm * 0.9;
 
                 if (_rpmValArray[i] > maxAllowedTempValue ||
                         _rpmValArray[i] < minAllowedTempValue)
                 {
-                    double b = _rpmValArray[i + 1];
-                    double d = _rpmValArray[i + 2];
+                    double next = _rpmValArray[i + 1];
+                    double nextButOne = _rpmValArray[i + 2];
 
-                    if (b < maxAllowedTempValue &&
-                            b > minAllowedTempValue)
+                    if (next < maxAllowedTempValue &&
+                            next > minAllowedTempValue)
                     {
-                        _rpmValArray[i] = (b + o) / 2;
+                        _rpmValArray[i] = (next + previousRpm) / 2;
                     }
-                    else if (d < maxAllowedTempValue &&
-                            d > minAllowedTempValue)
+                    else if (nextButOne < maxAllowedTempValue &&
+                            nextButOne > minAllowedTempValue)
                     {
 
                     }
