@@ -344,8 +344,6 @@ namespace power_booster_ui_v1._0.ReportPressureUser
             NAxis yAxis = chart.Axis(StandardAxis.PrimaryY);
             NLinearScaleConfigurator yConfigurator;
             Color tempcolor = Color.DarkViolet;
-            Color tempcolor1 = Color.Red;
-            Color tempcolor2 = Color.Black;
 
             //init the configurator and apply it to the axis
             yConfigurator = new NLinearScaleConfigurator();
@@ -431,8 +429,6 @@ namespace power_booster_ui_v1._0.ReportPressureUser
             NAxis yAxis = chart1.Axis(StandardAxis.PrimaryY);
             NLinearScaleConfigurator yConfigurator;
             Color tempcolor = Color.Red;
-            Color tempcolor1 = Color.Blue;
-            Color tempcolor2 = Color.Black;
 
             //init the configurator and apply it to the axis
             yConfigurator = new NLinearScaleConfigurator();
@@ -494,8 +490,6 @@ namespace power_booster_ui_v1._0.ReportPressureUser
             NAxis yAxis = chart2.Axis(StandardAxis.PrimaryY);
             NLinearScaleConfigurator yConfigurator;
             Color tempcolor = Color.Black;
-            Color tempcolor1 = Color.Red;
-            Color tempcolor2 = Color.Black;
 
             //init the configurator and apply it to the axis
             yConfigurator = new NLinearScaleConfigurator();
