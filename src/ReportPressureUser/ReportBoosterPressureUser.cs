@@ -324,9 +324,9 @@ namespace power_booster_ui_v1._0.ReportPressureUser
                         axis.PagingView.Enabled = true;
 
                         NRange1DD range1 = axis.ContentRange;
-                        double wh = range1.End - range1.Begin;
-                        double begin1 = range1.Begin + begin * wh;
-                        double end1 = range1.Begin + end * wh;
+                        double width = range1.End - range1.Begin;
+                        double begin1 = range1.Begin + begin * width;
+                        double end1 = range1.Begin + end * width;
                         // The second argument is the smallest range width the zoom accepts, so a
                         // zero-width selection does not collapse the axis.
                         axis.PagingView.ZoomIn(new NRange1DD(begin1, end1), 0.0001);
