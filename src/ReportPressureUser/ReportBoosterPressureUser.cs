@@ -29,8 +29,8 @@ namespace power_booster_ui_v1._0.ReportPressureUser
         private NLegend m_Legend;
 
         private NLineSeries _currentSeries;
-        private NLineSeries _voltageSeries;
-        private NLineSeries _voltageoutSeries;
+        private NLineSeries _fuelPressureSeries;
+        private NLineSeries _oilPressureSeries;
         private NLineSeries _RpmSeries;
 
         private NAxisCursor _mXCursor;
@@ -38,13 +38,13 @@ namespace power_booster_ui_v1._0.ReportPressureUser
         private NAxisCursor _mXCursor2;
         private NAxisCursor _mYCursor;
 
-        private NPointSeries _mPointX;
-        private NPointSeries _mPointY;
-        private NPointSeries _mPointZ;
-        private NPointSeries _mPointXlabel;
-        private NPointSeries _mPointX2label;
-        private NPointSeries _mPointYlabel;
-        private NPointSeries _mPointX3label;
+        private NPointSeries _pressureMarker;
+        private NPointSeries _currentMarker;
+        private NPointSeries _rpmMarker;
+        private NPointSeries _fuelPressureMarkerLabel;
+        private NPointSeries _oilPressureMarkerLabel;
+        private NPointSeries _currentMarkerLabel;
+        private NPointSeries _rpmMarkerLabel;
 
         private NRectangularCallout _mPointTimeLabel;
         private NRectangularCallout _mPointTimeLabel1;
@@ -138,23 +138,21 @@ namespace power_booster_ui_v1._0.ReportPressureUser
             for (int i = 0; i < _currentValArray.Length; i++)
             {
 
-                // Fuel pressure goes into _voltageSeries and oil pressure into _voltageoutSeries.
-                // Both are drawn in the top "Pressure" panel. The cursor handler reads them back
-                // under these same names.
-                _voltageSeries.Values.Add(_fuelpressureValArray[i]);
+                // Both pressures are drawn in the top "Pressure" panel.
+                _fuelPressureSeries.Values.Add(_fuelpressureValArray[i]);
 
                 _currentSeries.Values.Add(_currentValArray[i]);
 
-                _voltageoutSeries.Values.Add(_oilpressureValArray[i]);
+                _oilPressureSeries.Values.Add(_oilpressureValArray[i]);
 
                 _RpmSeries.Values.Add(_rpmValArray[i]);
 
                 // The series take their X positions from XValues: one record every 500 ms from
                 // midnight, the spacing CrankDetection gives its records too.
                 double position = end.ToOADate();
-                _voltageSeries.XValues.Add(position);
+                _fuelPressureSeries.XValues.Add(position);
                 _currentSeries.XValues.Add(position);
-                _voltageoutSeries.XValues.Add(position);
+                _oilPressureSeries.XValues.Add(position);
                 _RpmSeries.XValues.Add(position);
                 end = end.AddMilliseconds(500);
             }
@@ -262,30 +260,30 @@ namespace power_booster_ui_v1._0.ReportPressureUser
             m_Legend.Size = new NSizeL(272, 100);
             m_Legend.Data.ExpandMode = LegendExpandMode.ColsFixed;
 
-            NLegendItemCellData legendItemwater = new NLegendItemCellData();
-            legendItemwater.MarkFillStyle = new NColorFillStyle(Color.Green);
-            legendItemwater.ContentAlignment = ContentAlignment.TopRight;
-            legendItemwater.Text = "Voltage Booster ";
+            NLegendItemCellData legendItemVoltageBooster = new NLegendItemCellData();
+            legendItemVoltageBooster.MarkFillStyle = new NColorFillStyle(Color.Green);
+            legendItemVoltageBooster.ContentAlignment = ContentAlignment.TopRight;
+            legendItemVoltageBooster.Text = "Voltage Booster ";
 
-            NLegendItemCellData legendItemoil = new NLegendItemCellData();
-            legendItemoil.MarkFillStyle = new NColorFillStyle(Color.Blue);
-            legendItemoil.ContentAlignment = ContentAlignment.TopRight;
-            legendItemoil.Text = "Voltage Battery ";
+            NLegendItemCellData legendItemVoltageBattery = new NLegendItemCellData();
+            legendItemVoltageBattery.MarkFillStyle = new NColorFillStyle(Color.Blue);
+            legendItemVoltageBattery.ContentAlignment = ContentAlignment.TopRight;
+            legendItemVoltageBattery.Text = "Voltage Battery ";
 
-            NLegendItemCellData legendItemfluid = new NLegendItemCellData();
-            legendItemfluid.MarkFillStyle = new NColorFillStyle(Color.Red);
-            legendItemfluid.ContentAlignment = ContentAlignment.TopRight;
-            legendItemfluid.Text = "Current Load ";
+            NLegendItemCellData legendItemCurrentLoad = new NLegendItemCellData();
+            legendItemCurrentLoad.MarkFillStyle = new NColorFillStyle(Color.Red);
+            legendItemCurrentLoad.ContentAlignment = ContentAlignment.TopRight;
+            legendItemCurrentLoad.Text = "Current Load ";
 
-            NLegendItemCellData legendItemtest = new NLegendItemCellData();
-            legendItemtest.MarkFillStyle = new NColorFillStyle(Color.Black);
-            legendItemtest.ContentAlignment = ContentAlignment.TopRight;
-            legendItemtest.Text = "RPM";
+            NLegendItemCellData legendItemRpm = new NLegendItemCellData();
+            legendItemRpm.MarkFillStyle = new NColorFillStyle(Color.Black);
+            legendItemRpm.ContentAlignment = ContentAlignment.TopRight;
+            legendItemRpm.Text = "RPM";
 
-            m_Legend.Data.Items.Add(legendItemwater);  
-            m_Legend.Data.Items.Add(legendItemoil);
-            m_Legend.Data.Items.Add(legendItemfluid);
-            m_Legend.Data.Items.Add(legendItemtest);
+            m_Legend.Data.Items.Add(legendItemVoltageBooster);  
+            m_Legend.Data.Items.Add(legendItemVoltageBattery);
+            m_Legend.Data.Items.Add(legendItemCurrentLoad);
+            m_Legend.Data.Items.Add(legendItemRpm);
             nChartControl1.Refresh();
         }
 
@@ -326,9 +324,9 @@ namespace power_booster_ui_v1._0.ReportPressureUser
                         axis.PagingView.Enabled = true;
 
                         NRange1DD range1 = axis.ContentRange;
-                        double wh = range1.End - range1.Begin;
-                        double begin1 = range1.Begin + begin * wh;
-                        double end1 = range1.Begin + end * wh;
+                        double width = range1.End - range1.Begin;
+                        double begin1 = range1.Begin + begin * width;
+                        double end1 = range1.Begin + end * width;
                         // The second argument is the smallest range width the zoom accepts, so a
                         // zero-width selection does not collapse the axis.
                         axis.PagingView.ZoomIn(new NRange1DD(begin1, end1), 0.0001);
@@ -346,8 +344,6 @@ namespace power_booster_ui_v1._0.ReportPressureUser
             NAxis yAxis = chart.Axis(StandardAxis.PrimaryY);
             NLinearScaleConfigurator yConfigurator;
             Color tempcolor = Color.DarkViolet;
-            Color tempcolor1 = Color.Red;
-            Color tempcolor2 = Color.Black;
 
             //init the configurator and apply it to the axis
             yConfigurator = new NLinearScaleConfigurator();
@@ -401,29 +397,29 @@ namespace power_booster_ui_v1._0.ReportPressureUser
 
         private void NevronSeriesInit()
         {
-            _voltageSeries = (NLineSeries)_chart.Series.Add(SeriesType.Line);
-            _voltageSeries.DisplayOnAxis(StandardAxis.PrimaryY, true); // the series will be
+            _fuelPressureSeries = (NLineSeries)_chart.Series.Add(SeriesType.Line);
+            _fuelPressureSeries.DisplayOnAxis(StandardAxis.PrimaryY, true); // the series will be
             // attached to the
             // primary y-axis
-            _voltageSeries.DisplayOnAxis(StandardAxis.SecondaryY, false);
-            _voltageSeries.BorderStyle.Color = Color.DarkViolet;
-            _voltageSeries.DataLabelStyle.Visible = false;
-            _voltageSeries.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _fuelPressureSeries.DisplayOnAxis(StandardAxis.SecondaryY, false);
+            _fuelPressureSeries.BorderStyle.Color = Color.DarkViolet;
+            _fuelPressureSeries.DataLabelStyle.Visible = false;
+            _fuelPressureSeries.Values.ValueFormatter = new NNumericValueFormatter("0.00");
             // With UseXValues on, positions come from XValues, not from the sample index. The
-            // cursor handler looks up its positions in _voltageSeries.XValues.
-            _voltageSeries.UseXValues = true;
+            // cursor handler looks up its positions in _fuelPressureSeries.XValues.
+            _fuelPressureSeries.UseXValues = true;
 
-            _voltageoutSeries = (NLineSeries)_chart.Series.Add(SeriesType.Line);
-            _voltageoutSeries.DisplayOnAxis(StandardAxis.PrimaryY, true); // the
+            _oilPressureSeries = (NLineSeries)_chart.Series.Add(SeriesType.Line);
+            _oilPressureSeries.DisplayOnAxis(StandardAxis.PrimaryY, true); // the
             // series will
             // be attached
             // to the
             // primary y-axis
-            _voltageoutSeries.DisplayOnAxis(StandardAxis.SecondaryY, false);
-            _voltageoutSeries.BorderStyle.Color = Color.OrangeRed;
-            _voltageoutSeries.DataLabelStyle.Visible = false;
-            _voltageoutSeries.Values.ValueFormatter = new NNumericValueFormatter("0.00");
-            _voltageoutSeries.UseXValues = true;
+            _oilPressureSeries.DisplayOnAxis(StandardAxis.SecondaryY, false);
+            _oilPressureSeries.BorderStyle.Color = Color.OrangeRed;
+            _oilPressureSeries.DataLabelStyle.Visible = false;
+            _oilPressureSeries.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _oilPressureSeries.UseXValues = true;
         }
 
 
@@ -433,8 +429,6 @@ namespace power_booster_ui_v1._0.ReportPressureUser
             NAxis yAxis = chart1.Axis(StandardAxis.PrimaryY);
             NLinearScaleConfigurator yConfigurator;
             Color tempcolor = Color.Red;
-            Color tempcolor1 = Color.Blue;
-            Color tempcolor2 = Color.Black;
 
             //init the configurator and apply it to the axis
             yConfigurator = new NLinearScaleConfigurator();
@@ -496,8 +490,6 @@ namespace power_booster_ui_v1._0.ReportPressureUser
             NAxis yAxis = chart2.Axis(StandardAxis.PrimaryY);
             NLinearScaleConfigurator yConfigurator;
             Color tempcolor = Color.Black;
-            Color tempcolor1 = Color.Red;
-            Color tempcolor2 = Color.Black;
 
             //init the configurator and apply it to the axis
             yConfigurator = new NLinearScaleConfigurator();
@@ -649,29 +641,29 @@ namespace power_booster_ui_v1._0.ReportPressureUser
             axis2.Slaves.Add(axis1);
 
             // Mark point in 1-st display
-            _mPointX = (NPointSeries)chart.Series.Add(SeriesType.Point);
-            _mPointX.UseXValues = true;
-            _mPointX.DataLabelStyle.Visible = false;
-            _mPointX.Size = new NLength(8);
-            _mPointX.DataLabelStyle.VertAlign = VertAlign.Bottom;
-            _mPointX.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _pressureMarker = (NPointSeries)chart.Series.Add(SeriesType.Point);
+            _pressureMarker.UseXValues = true;
+            _pressureMarker.DataLabelStyle.Visible = false;
+            _pressureMarker.Size = new NLength(8);
+            _pressureMarker.DataLabelStyle.VertAlign = VertAlign.Bottom;
+            _pressureMarker.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
-            _mPointY = (NPointSeries)chart1.Series.Add(SeriesType.Point);
-            _mPointY.UseXValues = true;
-            _mPointY.DataLabelStyle.Visible = false;
-            _mPointY.DataLabelStyle.VertAlign = VertAlign.Bottom;
-            _mPointY.Size = new NLength(8);
-            _mPointY.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _currentMarker = (NPointSeries)chart1.Series.Add(SeriesType.Point);
+            _currentMarker.UseXValues = true;
+            _currentMarker.DataLabelStyle.Visible = false;
+            _currentMarker.DataLabelStyle.VertAlign = VertAlign.Bottom;
+            _currentMarker.Size = new NLength(8);
+            _currentMarker.Values.ValueFormatter = new NNumericValueFormatter("0.00");
             // This overrides the Bottom alignment set three lines above, so this series' labels
             // sit at the top.
-            _mPointY.DataLabelStyle.VertAlign = VertAlign.Top;
+            _currentMarker.DataLabelStyle.VertAlign = VertAlign.Top;
 
-            _mPointZ = (NPointSeries)chart2.Series.Add(SeriesType.Point);
-            _mPointZ.UseXValues = true;
-            _mPointZ.DataLabelStyle.Visible = false;
-            _mPointZ.Size = new NLength(8);
-            _mPointZ.DataLabelStyle.VertAlign = VertAlign.Bottom;
-            _mPointZ.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _rpmMarker = (NPointSeries)chart2.Series.Add(SeriesType.Point);
+            _rpmMarker.UseXValues = true;
+            _rpmMarker.DataLabelStyle.Visible = false;
+            _rpmMarker.Size = new NLength(8);
+            _rpmMarker.DataLabelStyle.VertAlign = VertAlign.Bottom;
+            _rpmMarker.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
             // Mark point time in 1-st display
             _mPointTimeLabel = new NRectangularCallout();
@@ -707,50 +699,50 @@ namespace power_booster_ui_v1._0.ReportPressureUser
             this.nChartControl1.Panels.Add(_mPointTimeLabel2);
 
 
-            _mPointXlabel = (NPointSeries)chart.Series.Add(SeriesType.Point);
-            _mPointXlabel.UseXValues = true;
-            _mPointXlabel.DataLabelStyle.Visible = true;
-            _mPointXlabel.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0); // no arrow
-            _mPointXlabel.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.PaleVioletRed);
+            _fuelPressureMarkerLabel = (NPointSeries)chart.Series.Add(SeriesType.Point);
+            _fuelPressureMarkerLabel.UseXValues = true;
+            _fuelPressureMarkerLabel.DataLabelStyle.Visible = true;
+            _fuelPressureMarkerLabel.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0); // no arrow
+            _fuelPressureMarkerLabel.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.PaleVioletRed);
             // A label-only series: with point size 0 and no arrow, only the value text is drawn,
             // shifted off the cursor line by the handler's offset.
-            _mPointXlabel.Size = new NLength(0); // no point visible
-            _mPointXlabel.DataLabelStyle.VertAlign = VertAlign.Top;
-            _mPointXlabel.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _fuelPressureMarkerLabel.Size = new NLength(0); // no point visible
+            _fuelPressureMarkerLabel.DataLabelStyle.VertAlign = VertAlign.Top;
+            _fuelPressureMarkerLabel.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
-            _mPointX2label = (NPointSeries)chart.Series.Add(SeriesType.Point);
-            _mPointX2label.UseXValues = true;
-            _mPointX2label.DataLabelStyle.Visible = true;
-            _mPointX2label.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0); // no arrow
-            _mPointX2label.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.OrangeRed);
-            _mPointX2label.Size = new NLength(0); // no point visible
-            _mPointX2label.DataLabelStyle.VertAlign = VertAlign.Top;
-            _mPointX2label.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _oilPressureMarkerLabel = (NPointSeries)chart.Series.Add(SeriesType.Point);
+            _oilPressureMarkerLabel.UseXValues = true;
+            _oilPressureMarkerLabel.DataLabelStyle.Visible = true;
+            _oilPressureMarkerLabel.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0); // no arrow
+            _oilPressureMarkerLabel.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.OrangeRed);
+            _oilPressureMarkerLabel.Size = new NLength(0); // no point visible
+            _oilPressureMarkerLabel.DataLabelStyle.VertAlign = VertAlign.Top;
+            _oilPressureMarkerLabel.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
-            _mPointX3label = (NPointSeries)chart2.Series.Add(SeriesType.Point);
-            _mPointX3label.UseXValues = true;
-            _mPointX3label.DataLabelStyle.Visible = true;
-            _mPointX3label.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0); // no arrow
-            _mPointX3label.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.Pink);
-            _mPointX3label.Size = new NLength(0); // no point visible
-            _mPointX3label.DataLabelStyle.VertAlign = VertAlign.Top;
+            _rpmMarkerLabel = (NPointSeries)chart2.Series.Add(SeriesType.Point);
+            _rpmMarkerLabel.UseXValues = true;
+            _rpmMarkerLabel.DataLabelStyle.Visible = true;
+            _rpmMarkerLabel.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0); // no arrow
+            _rpmMarkerLabel.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.Pink);
+            _rpmMarkerLabel.Size = new NLength(0); // no point visible
+            _rpmMarkerLabel.DataLabelStyle.VertAlign = VertAlign.Top;
             // RPM is labelled without decimals; the other readings use two.
-            _mPointX3label.Values.ValueFormatter = new NNumericValueFormatter("0");
+            _rpmMarkerLabel.Values.ValueFormatter = new NNumericValueFormatter("0");
             // This label is bound to the secondary Y axis of its chart, not the primary one, so
             // its height follows that axis's scale.
-            _mPointX3label.DisplayOnAxis(StandardAxis.PrimaryY, false);
-            _mPointX3label.DisplayOnAxis(StandardAxis.SecondaryY, true);
+            _rpmMarkerLabel.DisplayOnAxis(StandardAxis.PrimaryY, false);
+            _rpmMarkerLabel.DisplayOnAxis(StandardAxis.SecondaryY, true);
 
-            _mPointYlabel = (NPointSeries)chart1.Series.Add(SeriesType.Point);
-            _mPointYlabel.UseXValues = true;
-            _mPointYlabel.DataLabelStyle.Visible = true;
-            _mPointYlabel.DataLabelStyle.VertAlign = VertAlign.Bottom;
-            _mPointYlabel.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0); // no arrow
-            _mPointYlabel.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.PaleVioletRed);
-            _mPointYlabel.Size = new NLength(0); // no point visible
-            _mPointYlabel.DisplayOnAxis(StandardAxis.PrimaryY, false);
-            _mPointYlabel.DisplayOnAxis(StandardAxis.SecondaryY, true);
-            _mPointYlabel.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _currentMarkerLabel = (NPointSeries)chart1.Series.Add(SeriesType.Point);
+            _currentMarkerLabel.UseXValues = true;
+            _currentMarkerLabel.DataLabelStyle.Visible = true;
+            _currentMarkerLabel.DataLabelStyle.VertAlign = VertAlign.Bottom;
+            _currentMarkerLabel.DataLabelStyle.ArrowStrokeStyle.Width = new NLength(0); // no arrow
+            _currentMarkerLabel.DataLabelStyle.TextStyle.BackplaneStyle.FillStyle = new NColorFillStyle(Color.PaleVioletRed);
+            _currentMarkerLabel.Size = new NLength(0); // no point visible
+            _currentMarkerLabel.DisplayOnAxis(StandardAxis.PrimaryY, false);
+            _currentMarkerLabel.DisplayOnAxis(StandardAxis.SecondaryY, true);
+            _currentMarkerLabel.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
             _mXCursor = new NAxisCursor();
             // The cursor runs across the full length of the perpendicular axis.
@@ -792,33 +784,33 @@ namespace power_booster_ui_v1._0.ReportPressureUser
         private void MxCursorOnValueChanged(object sender, EventArgs eventArgs)
         {
             NAxisCursor axisCursor = (NAxisCursor)sender;
-            _mPointX.Values.Clear();
-            _mPointX.XValues.Clear();
-            _mPointX.FillStyles.Clear();
+            _pressureMarker.Values.Clear();
+            _pressureMarker.XValues.Clear();
+            _pressureMarker.FillStyles.Clear();
 
-            _mPointZ.Values.Clear();
-            _mPointZ.XValues.Clear();
-            _mPointZ.FillStyles.Clear();
+            _rpmMarker.Values.Clear();
+            _rpmMarker.XValues.Clear();
+            _rpmMarker.FillStyles.Clear();
 
-            _mPointY.Values.Clear();
-            _mPointY.XValues.Clear();
-            _mPointY.FillStyles.Clear();
+            _currentMarker.Values.Clear();
+            _currentMarker.XValues.Clear();
+            _currentMarker.FillStyles.Clear();
 
-            _mPointXlabel.Values.Clear();
-            _mPointXlabel.XValues.Clear();
-            _mPointXlabel.FillStyles.Clear();
+            _fuelPressureMarkerLabel.Values.Clear();
+            _fuelPressureMarkerLabel.XValues.Clear();
+            _fuelPressureMarkerLabel.FillStyles.Clear();
 
-            _mPointX2label.Values.Clear();
-            _mPointX2label.XValues.Clear();
-            _mPointX2label.FillStyles.Clear();
+            _oilPressureMarkerLabel.Values.Clear();
+            _oilPressureMarkerLabel.XValues.Clear();
+            _oilPressureMarkerLabel.FillStyles.Clear();
 
-            _mPointX3label.Values.Clear();
-            _mPointX3label.XValues.Clear();
-            _mPointX3label.FillStyles.Clear();
+            _rpmMarkerLabel.Values.Clear();
+            _rpmMarkerLabel.XValues.Clear();
+            _rpmMarkerLabel.FillStyles.Clear();
 
-            _mPointYlabel.Values.Clear();
-            _mPointYlabel.XValues.Clear();
-            _mPointYlabel.FillStyles.Clear();
+            _currentMarkerLabel.Values.Clear();
+            _currentMarkerLabel.XValues.Clear();
+            _currentMarkerLabel.FillStyles.Clear();
 
             try
             {
@@ -830,69 +822,69 @@ namespace power_booster_ui_v1._0.ReportPressureUser
 
                 // Positions past the last recorded X value get no markers. Without this check,
                 // FindClosestValue would snap them back to the final sample.
-                int index = _voltageSeries.XValues.GetLastNonEmptyIndex();
-                object largestXValue = _voltageSeries.XValues[index];
+                int index = _fuelPressureSeries.XValues.GetLastNonEmptyIndex();
+                object largestXValue = _fuelPressureSeries.XValues[index];
 
                 if (axisCursor.Value > (double)largestXValue)
                     return;
 
-                // The closest-X index is looked up in _voltageSeries only and then used to read
-                // all four line series, so every series must hold at least as many values as
-                // _voltageSeries has X values, in the same sample order. A shorter series throws
-                // here, and the catch below leaves every marker cleared.
-                int resultIndex = _voltageSeries.XValues.FindClosestValue(
+                // The closest-X index is looked up in _fuelPressureSeries only and then used to
+                // read all four line series, so every series must hold at least as many values as
+                // _fuelPressureSeries has X values, in the same sample order. A shorter series
+                // throws here, and the catch below leaves every marker cleared.
+                int resultIndex = _fuelPressureSeries.XValues.FindClosestValue(
                         axisCursor.Value, true);
 
                 // Mark point!
-                object value = _voltageSeries.Values[resultIndex];
+                object fuelPressure = _fuelPressureSeries.Values[resultIndex];
                 // The label offset is 1/50 of the visible X width. Positions are OLE Automation
                 // dates in days, so a 10-minute view (about 0.00694 days) gives an offset of about
                 // 0.000139 days, or 12 seconds. Value labels sit to the right of the cursor, and
                 // the current label sits to its left.
-                double add = (_chart.Axis(StandardAxis.PrimaryX).PagingView.EndValue - _chart.Axis(StandardAxis.PrimaryX).PagingView.BeginValue) / 50;
+                double labelOffset = (_chart.Axis(StandardAxis.PrimaryX).PagingView.EndValue - _chart.Axis(StandardAxis.PrimaryX).PagingView.BeginValue) / 50;
 
-                _mPointX.XValues.Add(axisCursor.Value);
-                _mPointX.Values.Add(value);
+                _pressureMarker.XValues.Add(axisCursor.Value);
+                _pressureMarker.Values.Add(fuelPressure);
                 // The style is set by index rather than added, so each marker point keeps its own
-                // colour. _mPointX holds two points, one per pressure line: violet first, then
-                // orange-red.
-                _mPointX.FillStyles[_mPointX.Values.Count - 1] = new NColorFillStyle(Color.DarkViolet);
+                // colour. _pressureMarker holds two points, one per pressure line: violet first,
+                // then orange-red.
+                _pressureMarker.FillStyles[_pressureMarker.Values.Count - 1] = new NColorFillStyle(Color.DarkViolet);
 
-                _mPointXlabel.XValues.Add(axisCursor.Value + add);
-                _mPointXlabel.Values.Add(value);
+                _fuelPressureMarkerLabel.XValues.Add(axisCursor.Value + labelOffset);
+                _fuelPressureMarkerLabel.Values.Add(fuelPressure);
 
-                object value1 = _currentSeries.Values[resultIndex];
+                object current = _currentSeries.Values[resultIndex];
 
-                _mPointY.XValues.Add(axisCursor.Value);
-                _mPointY.Values.Add(value1);
-                _mPointY.FillStyles[_mPointY.Values.Count - 1] = new NColorFillStyle(Color.Red);
+                _currentMarker.XValues.Add(axisCursor.Value);
+                _currentMarker.Values.Add(current);
+                _currentMarker.FillStyles[_currentMarker.Values.Count - 1] = new NColorFillStyle(Color.Red);
 
-                _mPointYlabel.XValues.Add(axisCursor.Value - add);
-                _mPointYlabel.Values.Add(value1);
+                _currentMarkerLabel.XValues.Add(axisCursor.Value - labelOffset);
+                _currentMarkerLabel.Values.Add(current);
 
-                object value2 = _voltageoutSeries.Values[resultIndex];
+                object oilPressure = _oilPressureSeries.Values[resultIndex];
 
                 //Mark point
-                _mPointX.XValues.Add(axisCursor.Value);
-                _mPointX.Values.Add(value2);
-                _mPointX.FillStyles[_mPointX.Values.Count - 1] = new NColorFillStyle(Color.OrangeRed);
+                _pressureMarker.XValues.Add(axisCursor.Value);
+                _pressureMarker.Values.Add(oilPressure);
+                _pressureMarker.FillStyles[_pressureMarker.Values.Count - 1] = new NColorFillStyle(Color.OrangeRed);
 
-                _mPointX2label.XValues.Add(axisCursor.Value + add);
-                _mPointX2label.Values.Add(value2);
+                _oilPressureMarkerLabel.XValues.Add(axisCursor.Value + labelOffset);
+                _oilPressureMarkerLabel.Values.Add(oilPressure);
 
-                object value3 = _RpmSeries.Values[resultIndex];
-                _mPointZ.XValues.Add(axisCursor.Value);
-                _mPointZ.Values.Add(value3);
-                _mPointZ.FillStyles[_mPointZ.Values.Count - 1] = new NColorFillStyle(Color.Magenta);
+                object rpm = _RpmSeries.Values[resultIndex];
+                _rpmMarker.XValues.Add(axisCursor.Value);
+                _rpmMarker.Values.Add(rpm);
+                _rpmMarker.FillStyles[_rpmMarker.Values.Count - 1] = new NColorFillStyle(Color.Magenta);
 
-                _mPointX3label.XValues.Add(axisCursor.Value + add);
-                _mPointX3label.Values.Add(value3);
+                _rpmMarkerLabel.XValues.Add(axisCursor.Value + labelOffset);
+                _rpmMarkerLabel.Values.Add(rpm);
 
                 _mPointTimeLabel2.Anchor = new NAxisValueAnchor(_chart2.Axis(StandardAxis.PrimaryX), AxisValueAnchorMode.Clamp, axisCursor.Value);
                 // Cursor values are OLE Automation dates, so FromOADate turns them back into a
                 // clock time. Only _mPointTimeLabel2 is anchored and given text here.
-                DateTime temp = DateTime.FromOADate(axisCursor.Value);
-                _mPointTimeLabel2.Text = temp.ToString("HH:mm");
+                DateTime cursorTime = DateTime.FromOADate(axisCursor.Value);
+                _mPointTimeLabel2.Text = cursorTime.ToString("HH:mm");
 
                 nChartControl1.Refresh();
             }
@@ -1223,110 +1215,110 @@ namespace power_booster_ui_v1._0.ReportPressureUser
         {
             for (int i = 1; i < _voltValArray.Length - 2; i++)
             {
-                double a = _voltValArray[i - 1];
-                double c = _currentValArray[i - 1];
-                double e = _voltageoutValArray[i - 1];
-                double o = _rpmValArray[i - 1];
+                double previousVolt = _voltValArray[i - 1];
+                double previousCurrent = _currentValArray[i - 1];
+                double previousVoltageOut = _voltageoutValArray[i - 1];
+                double previousRpm = _rpmValArray[i - 1];
 
                 // With a negative previous value the band inverts (110% is below 90%). Every
                 // sample then counts as broken and no neighbour passes the test, so nothing is
                 // replaced. With a previous value of 0 the band is empty in the same way.
-                double maxAllowedTempValue = a * 1.1;
+                double maxAllowedTempValue = previousVolt * 1.1;
 
-                double minAllowedTempValue = a * 0.9;
+                double minAllowedTempValue = previousVolt * 0.9;
 
                 if (_voltValArray[i] > maxAllowedTempValue ||
                         _voltValArray[i] < minAllowedTempValue)
                 {
-                    double b = _voltValArray[i + 1];
-                    double d = _voltValArray[i + 2];
+                    double next = _voltValArray[i + 1];
+                    double nextButOne = _voltValArray[i + 2];
 
-                    if (b < maxAllowedTempValue &&
-                            b > minAllowedTempValue)
+                    if (next < maxAllowedTempValue &&
+                            next > minAllowedTempValue)
                     {
                         // One bad sample: it becomes the mean of its two neighbours. For example,
                         // 100, 150, 104 becomes 100, 102, 104.
-                        _voltValArray[i] = (b + a) / 2;
+                        _voltValArray[i] = (next + previousVolt) / 2;
                     }
-                    else if (d < maxAllowedTempValue &&
-                            d > minAllowedTempValue)
+                    else if (nextButOne < maxAllowedTempValue &&
+                            nextButOne > minAllowedTempValue)
                     {
                         // Two bad samples in a row: both take the mean of the last good sample and
                         // the one two ahead. For example, 100, 150, 160, 106 becomes 100, 103,
                         // 103, 106. When neither neighbour is in range, the sample is kept as it
                         // is.
-                        _voltValArray[i] = (d + a) / 2;
-                        _voltValArray[i + 1] = (d + a) / 2;
+                        _voltValArray[i] = (nextButOne + previousVolt) / 2;
+                        _voltValArray[i + 1] = (nextButOne + previousVolt) / 2;
                     }
                 }
 
                 //////////////////////////
-                maxAllowedTempValue = c * 1.1;
+                maxAllowedTempValue = previousCurrent * 1.1;
 
-                minAllowedTempValue = c * 0.9;
+                minAllowedTempValue = previousCurrent * 0.9;
 
                 if (_currentValArray[i] > maxAllowedTempValue ||
                         _currentValArray[i] < minAllowedTempValue)
                 {
-                    double b = _currentValArray[i + 1];
-                    double d = _currentValArray[i + 2];
+                    double next = _currentValArray[i + 1];
+                    double nextButOne = _currentValArray[i + 2];
 
-                    if (b < maxAllowedTempValue &&
-                            b > minAllowedTempValue)
+                    if (next < maxAllowedTempValue &&
+                            next > minAllowedTempValue)
                     {
-                        _currentValArray[i] = (b + c) / 2;
+                        _currentValArray[i] = (next + previousCurrent) / 2;
                     }
-                    else if (d < maxAllowedTempValue &&
-                            d > minAllowedTempValue)
+                    else if (nextButOne < maxAllowedTempValue &&
+                            nextButOne > minAllowedTempValue)
                     {
-                        _currentValArray[i] = (d + c) / 2;
-                        _currentValArray[i + 1] = (d + c) / 2;
+                        _currentValArray[i] = (nextButOne + previousCurrent) / 2;
+                        _currentValArray[i + 1] = (nextButOne + previousCurrent) / 2;
                     }
                 }
 
                 //////////////////////////
 
-                maxAllowedTempValue = e * 1.1;
+                maxAllowedTempValue = previousVoltageOut * 1.1;
 
-                minAllowedTempValue = e * 0.9;
+                minAllowedTempValue = previousVoltageOut * 0.9;
 
                 if (_voltageoutValArray[i] > maxAllowedTempValue ||
                         _voltageoutValArray[i] < minAllowedTempValue)
                 {
-                    double b = _voltageoutValArray[i + 1];
-                    double d = _voltageoutValArray[i + 2];
+                    double next = _voltageoutValArray[i + 1];
+                    double nextButOne = _voltageoutValArray[i + 2];
 
-                    if (b < maxAllowedTempValue &&
-                            b > minAllowedTempValue)
+                    if (next < maxAllowedTempValue &&
+                            next > minAllowedTempValue)
                     {
-                        _voltageoutValArray[i] = (b + e) / 2;
+                        _voltageoutValArray[i] = (next + previousVoltageOut) / 2;
                     }
-                    else if (d < maxAllowedTempValue &&
-                            d > minAllowedTempValue)
+                    else if (nextButOne < maxAllowedTempValue &&
+                            nextButOne > minAllowedTempValue)
                     {
-                        _voltageoutValArray[i] = (d + e) / 2;
-                        _voltageoutValArray[i + 1] = (d + e) / 2;
+                        _voltageoutValArray[i] = (nextButOne + previousVoltageOut) / 2;
+                        _voltageoutValArray[i + 1] = (nextButOne + previousVoltageOut) / 2;
                     }
                 }
 
                 //////////////////////////
-                maxAllowedTempValue = o * 1.1;
+                maxAllowedTempValue = previousRpm * 1.1;
 
-                minAllowedTempValue = o * 0.9;
+                minAllowedTempValue = previousRpm * 0.9;
 
                 if (_rpmValArray[i] > maxAllowedTempValue ||
                         _rpmValArray[i] < minAllowedTempValue)
                 {
-                    double b = _rpmValArray[i + 1];
-                    double d = _rpmValArray[i + 2];
+                    double next = _rpmValArray[i + 1];
+                    double nextButOne = _rpmValArray[i + 2];
 
-                    if (b < maxAllowedTempValue &&
-                            b > minAllowedTempValue)
+                    if (next < maxAllowedTempValue &&
+                            next > minAllowedTempValue)
                     {
-                        _rpmValArray[i] = (b + o) / 2;
+                        _rpmValArray[i] = (next + previousRpm) / 2;
                     }
-                    else if (d < maxAllowedTempValue &&
-                            d > minAllowedTempValue)
+                    else if (nextButOne < maxAllowedTempValue &&
+                            nextButOne > minAllowedTempValue)
                     {
 
                     }
