@@ -367,7 +367,7 @@ namespace power_booster_ui_v1._0.Pressure
             return panel;
         }
 
-        private void refreshinit(double oilpressure1, double pressure1, double current1, double rpm1)
+        private void refreshinit(double current1, double pressure1, double voltage1, double rpm1)
         {
 
             // This trims only when listVoltage holds more than 500 entries. Each call then drops
@@ -1584,26 +1584,22 @@ namespace power_booster_ui_v1._0.Pressure
         /// clock, then trims the trend. It must run on the UI thread because it touches controls
         /// directly.
         /// </summary>
-        public void SetValue2(double voltage, double current, double voltageout, double oilpressure, double pressure, double rpm, int time, double rpmnumber)
+        public void SetValue2(double oilpressure, double voltage, double voltageout, double current, double pressure, double rpm, int time, double rpmnumber)
         {
-            // The oilpressure argument drives the gauge titled "Current" (nChartControl8). voltage
-            // drives "Oil Pressure" and pressure drives "Pump Pressure".
-            m_RotationIndicator3.Value = oilpressure;
+            m_RotationIndicator3.Value = current;
             nChartControl8.Refresh();
 
             m_RotationIndicator2.Value = pressure;
             nChartControl7.Refresh();
 
-            m_RotationIndicator1.Value = voltage;
+            m_RotationIndicator1.Value = oilpressure;
             nChartControl6.Refresh();
 
             // Each call appends one sample to each series. The index of a sample is its X position
             // on the trend chart.
-            _voltagepressureSeries.Values.Add(voltage);
+            _voltagepressureSeries.Values.Add(oilpressure);
             _pressureseries.Values.Add(pressure);
-            // The current series takes oilpressure here but current in SetValue. Callers of the
-            // two methods fill it with different inputs.
-            _currentseries.Values.Add(oilpressure);
+            _currentseries.Values.Add(current);
             _rpmseries.Values.Add(rpm);
             nChartControl10.Refresh();
 
@@ -1616,10 +1612,10 @@ namespace power_booster_ui_v1._0.Pressure
             nChartControl9.Refresh();
 
             // The readout under each pressure gauge shows that gauge's value.
-            _angkaDigitalVoltage.Value = voltage;
+            _angkaDigitalVoltage.Value = oilpressure;
             nChartControl1.Refresh();
 
-            _angkaDigitalCurrent.Value = oilpressure;
+            _angkaDigitalCurrent.Value = current;
             nChartControl4.Refresh();
 
             _angkaDigitalPressure.Value = pressure;
@@ -1629,35 +1625,33 @@ namespace power_booster_ui_v1._0.Pressure
             // be passed, and a negative value gives a negative span.
             _digitalClock.TimeSpan = new TimeSpan(0, 0, time);
 
-            listVoltage.Add(voltage);
-            refreshinit(oilpressure, pressure, current, rpm);
+            listVoltage.Add(oilpressure);
+            refreshinit(current, pressure, voltage, rpm);
         }
 
         /// <summary>
         /// Reduced update with no RPM. The RPM gauge, RPM readout and RPM trend series are left
         /// unchanged, and refreshinit is not called.
         /// </summary>
-        public void SetValue(double voltage, double pressure, double current, int time)
+        public void SetValue(double oilpressure, double pressure, double current, int time)
         {
-            // The current argument drives the gauge titled "Current", unlike SetValue2, where
-            // oilpressure drives it.
             m_RotationIndicator3.Value = current;
             nChartControl8.Refresh();
 
             m_RotationIndicator2.Value = pressure;
             nChartControl7.Refresh();
 
-            m_RotationIndicator1.Value = voltage;
+            m_RotationIndicator1.Value = oilpressure;
             nChartControl6.Refresh();
 
-            // Here pressure goes to the violet series and voltage to the orange one. This is the
-            // reverse of SetValue2.
+            // Here pressure goes to the violet series and oilpressure to the orange one. This is
+            // the reverse of SetValue2.
             _voltagepressureSeries.Values.Add(pressure);
-            _pressureseries.Values.Add(voltage);
+            _pressureseries.Values.Add(oilpressure);
             _currentseries.Values.Add(current);
             nChartControl10.Refresh();
 
-            _angkaDigitalVoltage.Value = voltage;
+            _angkaDigitalVoltage.Value = oilpressure;
             nChartControl1.Refresh();
 
             _angkaDigitalCurrent.Value = current;
