@@ -19,7 +19,7 @@ namespace power_booster_ui_v1._0.Pressure
     public class PressureControl : UserControl
     {
 
-        private NNumericDisplayPanel _angkaDigitalVoltage;
+        private NNumericDisplayPanel _angkaDigitalOilPressure;
         private NNumericDisplayPanel _angkaDigitalCurrent;
         private NNumericDisplayPanel _angkaDigitalPressure;
         private NNumericDisplayPanel _angkaDigitalRPM;
@@ -35,7 +35,7 @@ namespace power_booster_ui_v1._0.Pressure
         private NAxis _impedanceAxis;
         private NLineSeries _pressureseries;
         private NLineSeries _currentseries;
-        private NLineSeries _voltagepressureSeries;
+        private NLineSeries _oilpressureSeries;
         private NLineSeries _rpmseries;
 
         private int m_Gear3 = 1;
@@ -109,7 +109,7 @@ namespace power_booster_ui_v1._0.Pressure
         private const string ReplyLiveFeedbackPressure = "9607";
         private const string ReplyLiveFeedbackBooster = "9608";
         private NChartControl nChartControl10;
-        private List<double> listVoltage = new List<double>();
+        private List<double> listOilPressure = new List<double>();
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
@@ -170,23 +170,23 @@ namespace power_booster_ui_v1._0.Pressure
             nChartControl4.Panels.Add(infodockpanel1);
 
             // create a numeric digital display panel
-            NNumericDisplayPanel angkaDigitalVoltage = new NNumericDisplayPanel();
-            angkaDigitalVoltage.Size = new NSizeL(new NLength(500), new NLength(10, NRelativeUnit.ParentPercentage));
-            angkaDigitalVoltage.LitFillStyle = new NGradientFillStyle(Color.Orange, Color.Orange);
-            angkaDigitalVoltage.DimFillStyle = new NGradientFillStyle(
+            NNumericDisplayPanel angkaDigitalOilPressure = new NNumericDisplayPanel();
+            angkaDigitalOilPressure.Size = new NSizeL(new NLength(500), new NLength(10, NRelativeUnit.ParentPercentage));
+            angkaDigitalOilPressure.LitFillStyle = new NGradientFillStyle(Color.Orange, Color.Orange);
+            angkaDigitalOilPressure.DimFillStyle = new NGradientFillStyle(
                 SystemColors.Control, SystemColors.Control);
 
-            angkaDigitalVoltage.DecimalLitFillStyle = new NGradientFillStyle(Color.Orange, Color.Orange);
-            angkaDigitalVoltage.DecimalDimFillStyle = new NGradientFillStyle(
+            angkaDigitalOilPressure.DecimalLitFillStyle = new NGradientFillStyle(Color.Orange, Color.Orange);
+            angkaDigitalOilPressure.DecimalDimFillStyle = new NGradientFillStyle(
                 SystemColors.Control, SystemColors.Control);
 
-            angkaDigitalVoltage.DockMode = PanelDockMode.Fill;
-            angkaDigitalVoltage.BoundsMode = BoundsMode.Fit;
-            angkaDigitalVoltage.Margins = new NMarginsL(10, 0, 10, 3);
-            angkaDigitalVoltage.ContentAlignment = ContentAlignment.MiddleCenter;
+            angkaDigitalOilPressure.DockMode = PanelDockMode.Fill;
+            angkaDigitalOilPressure.BoundsMode = BoundsMode.Fit;
+            angkaDigitalOilPressure.Margins = new NMarginsL(10, 0, 10, 3);
+            angkaDigitalOilPressure.ContentAlignment = ContentAlignment.MiddleCenter;
             // Leading zeros light the unused cells, so the readout width does not change as the
             // value grows.
-            angkaDigitalVoltage.ShowLeadingZeros = true;
+            angkaDigitalOilPressure.ShowLeadingZeros = true;
 
             // create a numeric digital display panel
             NNumericDisplayPanel angkaDigitalCurrent = new NNumericDisplayPanel();
@@ -242,20 +242,20 @@ namespace power_booster_ui_v1._0.Pressure
             angkaDigitalRPM.ShowDecimalSeparator = false;
 
             // add children panels
-            infodockpanel2.ChildPanels.Add(angkaDigitalVoltage);
+            infodockpanel2.ChildPanels.Add(angkaDigitalOilPressure);
             infodockpanel4.ChildPanels.Add(angkaDigitalCurrent);
             infodockpanel1.ChildPanels.Add(angkaDigitalPressure);
             infodockpanel3.ChildPanels.Add(angkaDigitalRPM);
 
             // set values
-            angkaDigitalVoltage.Value = 0.0;
+            angkaDigitalOilPressure.Value = 0.0;
             angkaDigitalCurrent.Value = 0.0;
             angkaDigitalPressure.Value = 0.0;
             angkaDigitalRPM.Value = 0;
 
             // remember the panels
             _angkaDigitalCurrent = angkaDigitalCurrent;
-            _angkaDigitalVoltage = angkaDigitalVoltage;
+            _angkaDigitalOilPressure = angkaDigitalOilPressure;
             _angkaDigitalPressure = angkaDigitalPressure;
             _angkaDigitalRPM = angkaDigitalRPM;
 
@@ -370,12 +370,12 @@ namespace power_booster_ui_v1._0.Pressure
         private void refreshinit(double current1, double pressure1, double voltage1, double rpm1)
         {
 
-            // This trims only when listVoltage holds more than 500 entries. Each call then drops
-            // one oldest value from each of the four trend series, so one append plus one removal
-            // keeps their lengths steady.
-            if (listVoltage.Count > 500)
+            // This trims only when listOilPressure holds more than 500 entries. Each call then
+            // drops one oldest value from each of the four trend series, so one append plus one
+            // removal keeps their lengths steady.
+            if (listOilPressure.Count > 500)
             {
-                _voltagepressureSeries.Values.RemoveAt(0);
+                _oilpressureSeries.Values.RemoveAt(0);
                 _currentseries.Values.RemoveAt(0);
                 _pressureseries.Values.RemoveAt(0);
                 _rpmseries.Values.RemoveAt(0);
@@ -513,7 +513,7 @@ namespace power_booster_ui_v1._0.Pressure
 
                 // The cursor's X value is rounded to a sample index. Math.Round uses banker's
                 // rounding, so 2.5 gives 2 and 3.5 gives 4.
-                object valueX = _voltagepressureSeries.Values[(int)Math.Round(cursor.Value)];
+                object valueX = _oilpressureSeries.Values[(int)Math.Round(cursor.Value)];
 
                 _mPointX.XValues.Add(cursor.Value);
                 _mPointX.Values.Add(valueX);
@@ -674,12 +674,12 @@ namespace power_booster_ui_v1._0.Pressure
             _pressureseries.BorderStyle.Color = Color.Orange;
             _pressureseries.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
-            _voltagepressureSeries = (NLineSeries)_chart.Series.Add(SeriesType.Line);
-            _voltagepressureSeries.DisplayOnAxis(Nevron.Chart.StandardAxis.PrimaryY, true);
-            _voltagepressureSeries.DisplayOnAxis(Nevron.Chart.StandardAxis.SecondaryY, false);
-            _voltagepressureSeries.BorderStyle.Color = Color.Violet;
-            _voltagepressureSeries.DataLabelStyle.Visible = false;
-            _voltagepressureSeries.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _oilpressureSeries = (NLineSeries)_chart.Series.Add(SeriesType.Line);
+            _oilpressureSeries.DisplayOnAxis(Nevron.Chart.StandardAxis.PrimaryY, true);
+            _oilpressureSeries.DisplayOnAxis(Nevron.Chart.StandardAxis.SecondaryY, false);
+            _oilpressureSeries.BorderStyle.Color = Color.Violet;
+            _oilpressureSeries.DataLabelStyle.Visible = false;
+            _oilpressureSeries.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
             _rpmseries = (NLineSeries)_chart.Series.Add(SeriesType.Line);
             // The RPM series must be bound to axis4, created in InitAxis, before this runs.
@@ -1597,7 +1597,7 @@ namespace power_booster_ui_v1._0.Pressure
 
             // Each call appends one sample to each series. The index of a sample is its X position
             // on the trend chart.
-            _voltagepressureSeries.Values.Add(oilpressure);
+            _oilpressureSeries.Values.Add(oilpressure);
             _pressureseries.Values.Add(pressure);
             _currentseries.Values.Add(current);
             _rpmseries.Values.Add(rpm);
@@ -1612,7 +1612,7 @@ namespace power_booster_ui_v1._0.Pressure
             nChartControl9.Refresh();
 
             // The readout under each pressure gauge shows that gauge's value.
-            _angkaDigitalVoltage.Value = oilpressure;
+            _angkaDigitalOilPressure.Value = oilpressure;
             nChartControl1.Refresh();
 
             _angkaDigitalCurrent.Value = current;
@@ -1625,7 +1625,7 @@ namespace power_booster_ui_v1._0.Pressure
             // be passed, and a negative value gives a negative span.
             _digitalClock.TimeSpan = new TimeSpan(0, 0, time);
 
-            listVoltage.Add(oilpressure);
+            listOilPressure.Add(oilpressure);
             refreshinit(current, pressure, voltage, rpm);
         }
 
@@ -1646,12 +1646,12 @@ namespace power_booster_ui_v1._0.Pressure
 
             // Here pressure goes to the violet series and oilpressure to the orange one. This is
             // the reverse of SetValue2.
-            _voltagepressureSeries.Values.Add(pressure);
+            _oilpressureSeries.Values.Add(pressure);
             _pressureseries.Values.Add(oilpressure);
             _currentseries.Values.Add(current);
             nChartControl10.Refresh();
 
-            _angkaDigitalVoltage.Value = oilpressure;
+            _angkaDigitalOilPressure.Value = oilpressure;
             nChartControl1.Refresh();
 
             _angkaDigitalCurrent.Value = current;

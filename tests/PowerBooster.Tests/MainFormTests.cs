@@ -128,13 +128,13 @@ namespace PowerBooster.Tests
                 var pressure = Reach.Field<PressureControl>(form, "pressurecontrol");
                 Feed(form, "9608;1250;420;1380;156;2000;295;0;3;5");
                 Assert.Equal(1.56, Reach.Field<NNeedleValueIndicator>(pressure, "m_RotationIndicator1").Value);
-                Assert.Equal(1.56, Reach.Field<NNumericDisplayPanel>(pressure, "_angkaDigitalVoltage").Value);
+                Assert.Equal(1.56, Reach.Field<NNumericDisplayPanel>(pressure, "_angkaDigitalOilPressure").Value);
                 Assert.Equal(2.95, Reach.Field<NNeedleValueIndicator>(pressure, "m_RotationIndicator2").Value);
                 Assert.Equal(2.95, Reach.Field<NNumericDisplayPanel>(pressure, "_angkaDigitalPressure").Value);
 
                 for (int i = 0; i < 520; i++)
                     Feed(form, "9608;1250;420;1380;156;2000;295;0;3;" + i);
-                foreach (string series in new[] { "_voltagepressureSeries", "_pressureseries", "_currentseries", "_rpmseries" })
+                foreach (string series in new[] { "_oilpressureSeries", "_pressureseries", "_currentseries", "_rpmseries" })
                     Assert.Equal(500, Reach.Field<NLineSeries>(pressure, series).Values.Count);
             }
         }
