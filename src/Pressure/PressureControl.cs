@@ -124,8 +124,8 @@ namespace power_booster_ui_v1._0.Pressure
             InitializeComponent();
             GaugeInit();
             RPMInit();
-            VoltageInputinit();
-            VoltageOutinit();
+            OilPressureinit();
+            PumpPressureinit();
             Currentinit();
             BoosterInit();
 
@@ -960,7 +960,7 @@ namespace power_booster_ui_v1._0.Pressure
         /// Builds the Pump Pressure gauge on nChartControl7 and starts a 50 ms timer. The
         /// Controls.Add call here adds InputScrollBar, not OutputScrollBar.
         /// </summary>
-        private void VoltageOutinit()
+        private void PumpPressureinit()
         {
             components = components ?? new System.ComponentModel.Container();
             this.OutputScrollBar = new NVScrollBar();
@@ -988,7 +988,7 @@ namespace power_booster_ui_v1._0.Pressure
 
 
             nChartControl7.Panels.Clear();
-            this.CreateVoltageOutGauge();
+            this.CreatePumpPressureGauge();
             nChartControl7.BackgroundStyle.FillStyle = new NColorFillStyle(BackColor);
             nChartControl7.BackgroundStyle.FrameStyle.Visible = false;
             nChartControl7.AutoRefresh = true;
@@ -1003,7 +1003,7 @@ namespace power_booster_ui_v1._0.Pressure
         /// <summary>
         /// Radial gauge for pump pressure: range 0..5, red band from 4.5 to 5.
         /// </summary>
-        private void CreateVoltageOutGauge()
+        private void CreatePumpPressureGauge()
         {
             // create a radial gauge panel
             NRadialGaugePanel gauge = new NRadialGaugePanel();
@@ -1166,7 +1166,7 @@ namespace power_booster_ui_v1._0.Pressure
         /// Builds the Oil Pressure gauge on nChartControl6. AutoRefresh is not set here, so it
         /// keeps the designer value false, and the gauge repaints only on explicit Refresh.
         /// </summary>
-        private void VoltageInputinit()
+        private void OilPressureinit()
         {
             components = components ?? new System.ComponentModel.Container();
             this.InputScrollBar = new NVScrollBar();
@@ -1193,7 +1193,7 @@ namespace power_booster_ui_v1._0.Pressure
             this.ResumeLayout(false);
 
             nChartControl6.Panels.Clear();
-            this.CreateVoltageGauge();
+            this.CreateOilPressureGauge();
             nChartControl6.BackgroundStyle.FillStyle = new NColorFillStyle(BackColor);
             nChartControl6.BackgroundStyle.FrameStyle.Visible = false;
 
@@ -1207,7 +1207,7 @@ namespace power_booster_ui_v1._0.Pressure
         /// <summary>
         /// Radial gauge for oil pressure: range 0..5, with a red zone at 4.5.
         /// </summary>
-        private void CreateVoltageGauge()
+        private void CreateOilPressureGauge()
         {
             // create a radial gauge panel
             NRadialGaugePanel gauge = new NRadialGaugePanel();
