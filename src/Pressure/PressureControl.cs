@@ -31,7 +31,7 @@ namespace power_booster_ui_v1._0.Pressure
         private NAxisCursor _mYCursor;
         private NPointSeries _mPointX;
         private NPointSeries _mPointY;
-        private NAxis axis4;
+        private NAxis _rpmAxis;
         private NAxis _impedanceAxis;
         private NLineSeries _pressureseries;
         private NLineSeries _currentseries;
@@ -438,8 +438,8 @@ namespace power_booster_ui_v1._0.Pressure
             // The style sheet is applied before InitAxis. The axis colours and titles set there
             // therefore override the sheet's styles.
             styleSheet.Apply(nChartControl10.Document);
-            // InitAxis creates axis4. NevronSeriesInit binds _rpmseries to axis4.AxisId, so this
-            // order must stay.
+            // InitAxis creates _rpmAxis. NevronSeriesInit binds _rpmseries to _rpmAxis.AxisId, so
+            // this order must stay.
             InitAxis(_chart);
             NevronControllerRefresh();
             NevronSeriesInit();
@@ -562,7 +562,7 @@ namespace power_booster_ui_v1._0.Pressure
             secondaryX.Anchor = new NDockAxisAnchor(AxisDockZone.FrontTop, true);
             // AddCustomAxis returns the new axis. Its AxisId is what series use in DisplayOnAxis
             // to bind to it.
-            axis4 = ((NCartesianAxisCollection)chart.Axes).AddCustomAxis(AxisOrientation.Vertical, AxisDockZone.FrontLeft);
+            _rpmAxis = ((NCartesianAxisCollection)chart.Axes).AddCustomAxis(AxisOrientation.Vertical, AxisDockZone.FrontLeft);
             _impedanceAxis = ((NCartesianAxisCollection)chart.Axes).AddCustomAxis(AxisOrientation.Vertical, AxisDockZone.FrontLeft);
             // This axis is docked and ranged but hidden, and no series in this file is bound to
             // it.
@@ -573,9 +573,9 @@ namespace power_booster_ui_v1._0.Pressure
             NLinearScaleConfigurator linScaleConfigurator;
 
             //colors
-            Color colorAssist = Color.Orange;
-            Color colorRegen = Color.Red;
-            Color colorN = Color.Black;
+            Color colorFuelPressure = Color.Orange;
+            Color colorOilPressure = Color.Red;
+            Color colorRpm = Color.Black;
 
             // setup the primary Y axis
             linScaleConfigurator = new NLinearScaleConfigurator();
@@ -583,15 +583,15 @@ namespace power_booster_ui_v1._0.Pressure
             primaryY.ScaleConfigurator.Title.Text = "FUEL PRESSURE";
             // Each axis title, ruler, tick and label takes the colour of the series on that axis.
             // A reader matches line to scale by colour.
-            primaryY.ScaleConfigurator.Title.TextStyle = new NTextStyle(Control.DefaultFont, colorAssist);
-            linScaleConfigurator.RulerStyle.FillStyle = new NColorFillStyle(colorAssist); // Ruler
-            linScaleConfigurator.RulerStyle.BorderStyle.Color = colorAssist;
-            linScaleConfigurator.InnerMajorTickStyle.LineStyle.Color = colorAssist; // Inner ticks
-            linScaleConfigurator.OuterMajorTickStyle.LineStyle.Color = colorAssist; // Outer ticks
+            primaryY.ScaleConfigurator.Title.TextStyle = new NTextStyle(Control.DefaultFont, colorFuelPressure);
+            linScaleConfigurator.RulerStyle.FillStyle = new NColorFillStyle(colorFuelPressure); // Ruler
+            linScaleConfigurator.RulerStyle.BorderStyle.Color = colorFuelPressure;
+            linScaleConfigurator.InnerMajorTickStyle.LineStyle.Color = colorFuelPressure; // Inner ticks
+            linScaleConfigurator.OuterMajorTickStyle.LineStyle.Color = colorFuelPressure; // Outer ticks
             // The major grid is drawn for the primary Y axis only, on the back and left walls. The
             // other axes add no gridlines.
             linScaleConfigurator.MajorGridStyle.ShowAtWalls = new ChartWallType[] { ChartWallType.Back, ChartWallType.Left };
-            linScaleConfigurator.LabelStyle.TextStyle.FillStyle = new NColorFillStyle(colorAssist); // Labels
+            linScaleConfigurator.LabelStyle.TextStyle.FillStyle = new NColorFillStyle(colorFuelPressure); // Labels
             linScaleConfigurator.MajorGridStyle.LineStyle.Color = Color.DarkGray;
 
             // setup the secondary Y axis
@@ -599,23 +599,23 @@ namespace power_booster_ui_v1._0.Pressure
             linScaleConfigurator = new NLinearScaleConfigurator();
             secondaryY.ScaleConfigurator = linScaleConfigurator;
             secondaryY.ScaleConfigurator.Title.Text = "OIL PRESSURE";
-            secondaryY.ScaleConfigurator.Title.TextStyle = new NTextStyle(Control.DefaultFont, colorRegen);
-            linScaleConfigurator.RulerStyle.FillStyle = new NColorFillStyle(colorRegen); // Ruler
-            linScaleConfigurator.RulerStyle.BorderStyle.Color = colorRegen;
-            linScaleConfigurator.InnerMajorTickStyle.LineStyle.Color = colorRegen; // Inner ticks
-            linScaleConfigurator.OuterMajorTickStyle.LineStyle.Color = colorRegen; // Outer ticks
-            linScaleConfigurator.LabelStyle.TextStyle.FillStyle = new NColorFillStyle(colorRegen); // Labels
+            secondaryY.ScaleConfigurator.Title.TextStyle = new NTextStyle(Control.DefaultFont, colorOilPressure);
+            linScaleConfigurator.RulerStyle.FillStyle = new NColorFillStyle(colorOilPressure); // Ruler
+            linScaleConfigurator.RulerStyle.BorderStyle.Color = colorOilPressure;
+            linScaleConfigurator.InnerMajorTickStyle.LineStyle.Color = colorOilPressure; // Inner ticks
+            linScaleConfigurator.OuterMajorTickStyle.LineStyle.Color = colorOilPressure; // Outer ticks
+            linScaleConfigurator.LabelStyle.TextStyle.FillStyle = new NColorFillStyle(colorOilPressure); // Labels
 
             // setup the RPM axis
             linScaleConfigurator = new NLinearScaleConfigurator();
-            axis4.ScaleConfigurator = linScaleConfigurator;
-            axis4.ScaleConfigurator.Title.Text = "RPM";
-            axis4.ScaleConfigurator.Title.TextStyle = new NTextStyle(Control.DefaultFont, colorN);
-            linScaleConfigurator.RulerStyle.FillStyle = new NColorFillStyle(colorN); // Ruler
-            linScaleConfigurator.RulerStyle.BorderStyle.Color = colorN;
-            linScaleConfigurator.InnerMajorTickStyle.LineStyle.Color = colorN; // Inner ticks
-            linScaleConfigurator.OuterMajorTickStyle.LineStyle.Color = colorN; // Outer ticks
-            linScaleConfigurator.LabelStyle.TextStyle.FillStyle = new NColorFillStyle(colorN); // Labels
+            _rpmAxis.ScaleConfigurator = linScaleConfigurator;
+            _rpmAxis.ScaleConfigurator.Title.Text = "RPM";
+            _rpmAxis.ScaleConfigurator.Title.TextStyle = new NTextStyle(Control.DefaultFont, colorRpm);
+            linScaleConfigurator.RulerStyle.FillStyle = new NColorFillStyle(colorRpm); // Ruler
+            linScaleConfigurator.RulerStyle.BorderStyle.Color = colorRpm;
+            linScaleConfigurator.InnerMajorTickStyle.LineStyle.Color = colorRpm; // Inner ticks
+            linScaleConfigurator.OuterMajorTickStyle.LineStyle.Color = colorRpm; // Outer ticks
+            linScaleConfigurator.LabelStyle.TextStyle.FillStyle = new NColorFillStyle(colorRpm); // Labels
             // Rounding both ends to ticks can widen the shown RPM range past 0..16000, up to the
             // next major tick.
             linScaleConfigurator.RoundToTickMax = true;
@@ -626,7 +626,7 @@ namespace power_booster_ui_v1._0.Pressure
             // This re-anchors secondaryX to the bottom. It overrides the FrontTop anchor set
             // earlier in this method.
             secondaryX.Anchor = new NDockAxisAnchor(AxisDockZone.FrontBottom, true);
-            axis4.Anchor = new NDockAxisAnchor(AxisDockZone.FrontLeft, true);
+            _rpmAxis.Anchor = new NDockAxisAnchor(AxisDockZone.FrontLeft, true);
 
 
             // setup the view ranges of the axes
@@ -635,16 +635,16 @@ namespace power_booster_ui_v1._0.Pressure
             secondaryX.View = new NRangeAxisView(new NRange1DD(0, 500), true, true);
             // The 0..16000 range matches the RPM gauge axis range, so the trend and the dial use
             // the same scale.
-            axis4.View = new NRangeAxisView(new NRange1DD(0, 16000), true, true);
+            _rpmAxis.View = new NRangeAxisView(new NRange1DD(0, 16000), true, true);
 
             // create primary y axis series
             NLineSeries pressureseries = CreateLineSeries();
-            pressureseries.BorderStyle.Color = colorAssist;
+            pressureseries.BorderStyle.Color = colorFuelPressure;
             chart.Series.Add(pressureseries);
 
             // create secondary y axis series
             NLineSeries pressureseries1 = CreateLineSeries();
-            pressureseries1.BorderStyle.Color = colorRegen;
+            pressureseries1.BorderStyle.Color = colorOilPressure;
             chart.Series.Add(pressureseries1);
             // A series is bound to PrimaryY by default. It must be unbound there and bound to
             // SecondaryY, or it would scale against both.
@@ -652,7 +652,7 @@ namespace power_booster_ui_v1._0.Pressure
             pressureseries1.DisplayOnAxis(StandardAxis.SecondaryY, true);
 
             NLineSeries nseries = CreateLineSeries();
-            nseries.BorderStyle.Color = colorN;
+            nseries.BorderStyle.Color = colorRpm;
             chart.Series.Add(nseries);
             nseries.DisplayOnAxis(StandardAxis.PrimaryY, false);
             // This series is bound to the secondary X axis (0..500) while staying off PrimaryY.
@@ -682,9 +682,9 @@ namespace power_booster_ui_v1._0.Pressure
             _oilpressureSeries.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
             _rpmseries = (NLineSeries)_chart.Series.Add(SeriesType.Line);
-            // The RPM series must be bound to axis4, created in InitAxis, before this runs.
+            // The RPM series must be bound to _rpmAxis, created in InitAxis, before this runs.
             // Otherwise its values (up to 16000) would be scaled on PrimaryY.
-            _rpmseries.DisplayOnAxis(axis4.AxisId, true);
+            _rpmseries.DisplayOnAxis(_rpmAxis.AxisId, true);
             _rpmseries.DisplayOnAxis(Nevron.Chart.StandardAxis.PrimaryY, false);
             _rpmseries.BorderStyle.Color = Color.Black;
             _rpmseries.DataLabelStyle.Visible = false;
