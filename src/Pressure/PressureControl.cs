@@ -19,7 +19,7 @@ namespace power_booster_ui_v1._0.Pressure
     public class PressureControl : UserControl
     {
 
-        private NNumericDisplayPanel _angkaDigitalVoltage;
+        private NNumericDisplayPanel _angkaDigitalOilPressure;
         private NNumericDisplayPanel _angkaDigitalCurrent;
         private NNumericDisplayPanel _angkaDigitalPressure;
         private NNumericDisplayPanel _angkaDigitalRPM;
@@ -31,11 +31,11 @@ namespace power_booster_ui_v1._0.Pressure
         private NAxisCursor _mYCursor;
         private NPointSeries _mPointX;
         private NPointSeries _mPointY;
-        private NAxis axis4;
+        private NAxis _rpmAxis;
         private NAxis _impedanceAxis;
         private NLineSeries _pressureseries;
         private NLineSeries _currentseries;
-        private NLineSeries _voltagepressureSeries;
+        private NLineSeries _oilpressureSeries;
         private NLineSeries _rpmseries;
 
         private int m_Gear3 = 1;
@@ -109,7 +109,7 @@ namespace power_booster_ui_v1._0.Pressure
         private const string ReplyLiveFeedbackPressure = "9607";
         private const string ReplyLiveFeedbackBooster = "9608";
         private NChartControl nChartControl10;
-        private List<double> listVoltage = new List<double>();
+        private List<double> listOilPressure = new List<double>();
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
@@ -124,8 +124,8 @@ namespace power_booster_ui_v1._0.Pressure
             InitializeComponent();
             GaugeInit();
             RPMInit();
-            VoltageInputinit();
-            VoltageOutinit();
+            OilPressureinit();
+            PumpPressureinit();
             Currentinit();
             BoosterInit();
 
@@ -170,23 +170,23 @@ namespace power_booster_ui_v1._0.Pressure
             nChartControl4.Panels.Add(infodockpanel1);
 
             // create a numeric digital display panel
-            NNumericDisplayPanel angkaDigitalVoltage = new NNumericDisplayPanel();
-            angkaDigitalVoltage.Size = new NSizeL(new NLength(500), new NLength(10, NRelativeUnit.ParentPercentage));
-            angkaDigitalVoltage.LitFillStyle = new NGradientFillStyle(Color.Orange, Color.Orange);
-            angkaDigitalVoltage.DimFillStyle = new NGradientFillStyle(
+            NNumericDisplayPanel angkaDigitalOilPressure = new NNumericDisplayPanel();
+            angkaDigitalOilPressure.Size = new NSizeL(new NLength(500), new NLength(10, NRelativeUnit.ParentPercentage));
+            angkaDigitalOilPressure.LitFillStyle = new NGradientFillStyle(Color.Orange, Color.Orange);
+            angkaDigitalOilPressure.DimFillStyle = new NGradientFillStyle(
                 SystemColors.Control, SystemColors.Control);
 
-            angkaDigitalVoltage.DecimalLitFillStyle = new NGradientFillStyle(Color.Orange, Color.Orange);
-            angkaDigitalVoltage.DecimalDimFillStyle = new NGradientFillStyle(
+            angkaDigitalOilPressure.DecimalLitFillStyle = new NGradientFillStyle(Color.Orange, Color.Orange);
+            angkaDigitalOilPressure.DecimalDimFillStyle = new NGradientFillStyle(
                 SystemColors.Control, SystemColors.Control);
 
-            angkaDigitalVoltage.DockMode = PanelDockMode.Fill;
-            angkaDigitalVoltage.BoundsMode = BoundsMode.Fit;
-            angkaDigitalVoltage.Margins = new NMarginsL(10, 0, 10, 3);
-            angkaDigitalVoltage.ContentAlignment = ContentAlignment.MiddleCenter;
+            angkaDigitalOilPressure.DockMode = PanelDockMode.Fill;
+            angkaDigitalOilPressure.BoundsMode = BoundsMode.Fit;
+            angkaDigitalOilPressure.Margins = new NMarginsL(10, 0, 10, 3);
+            angkaDigitalOilPressure.ContentAlignment = ContentAlignment.MiddleCenter;
             // Leading zeros light the unused cells, so the readout width does not change as the
             // value grows.
-            angkaDigitalVoltage.ShowLeadingZeros = true;
+            angkaDigitalOilPressure.ShowLeadingZeros = true;
 
             // create a numeric digital display panel
             NNumericDisplayPanel angkaDigitalCurrent = new NNumericDisplayPanel();
@@ -242,20 +242,20 @@ namespace power_booster_ui_v1._0.Pressure
             angkaDigitalRPM.ShowDecimalSeparator = false;
 
             // add children panels
-            infodockpanel2.ChildPanels.Add(angkaDigitalVoltage);
+            infodockpanel2.ChildPanels.Add(angkaDigitalOilPressure);
             infodockpanel4.ChildPanels.Add(angkaDigitalCurrent);
             infodockpanel1.ChildPanels.Add(angkaDigitalPressure);
             infodockpanel3.ChildPanels.Add(angkaDigitalRPM);
 
             // set values
-            angkaDigitalVoltage.Value = 0.0;
+            angkaDigitalOilPressure.Value = 0.0;
             angkaDigitalCurrent.Value = 0.0;
             angkaDigitalPressure.Value = 0.0;
             angkaDigitalRPM.Value = 0;
 
             // remember the panels
             _angkaDigitalCurrent = angkaDigitalCurrent;
-            _angkaDigitalVoltage = angkaDigitalVoltage;
+            _angkaDigitalOilPressure = angkaDigitalOilPressure;
             _angkaDigitalPressure = angkaDigitalPressure;
             _angkaDigitalRPM = angkaDigitalRPM;
 
@@ -367,15 +367,15 @@ namespace power_booster_ui_v1._0.Pressure
             return panel;
         }
 
-        private void refreshinit(double oilpressure1, double pressure1, double current1, double rpm1)
+        private void refreshinit(double current1, double pressure1, double voltage1, double rpm1)
         {
 
-            // This trims only when listVoltage holds more than 500 entries. Each call then drops
-            // one oldest value from each of the four trend series, so one append plus one removal
-            // keeps their lengths steady.
-            if (listVoltage.Count > 500)
+            // This trims only when listOilPressure holds more than 500 entries. Each call then
+            // drops one oldest value from each of the four trend series, so one append plus one
+            // removal keeps their lengths steady.
+            if (listOilPressure.Count > 500)
             {
-                _voltagepressureSeries.Values.RemoveAt(0);
+                _oilpressureSeries.Values.RemoveAt(0);
                 _currentseries.Values.RemoveAt(0);
                 _pressureseries.Values.RemoveAt(0);
                 _rpmseries.Values.RemoveAt(0);
@@ -438,8 +438,8 @@ namespace power_booster_ui_v1._0.Pressure
             // The style sheet is applied before InitAxis. The axis colours and titles set there
             // therefore override the sheet's styles.
             styleSheet.Apply(nChartControl10.Document);
-            // InitAxis creates axis4. NevronSeriesInit binds _rpmseries to axis4.AxisId, so this
-            // order must stay.
+            // InitAxis creates _rpmAxis. NevronSeriesInit binds _rpmseries to _rpmAxis.AxisId, so
+            // this order must stay.
             InitAxis(_chart);
             NevronControllerRefresh();
             NevronSeriesInit();
@@ -513,7 +513,7 @@ namespace power_booster_ui_v1._0.Pressure
 
                 // The cursor's X value is rounded to a sample index. Math.Round uses banker's
                 // rounding, so 2.5 gives 2 and 3.5 gives 4.
-                object valueX = _voltagepressureSeries.Values[(int)Math.Round(cursor.Value)];
+                object valueX = _oilpressureSeries.Values[(int)Math.Round(cursor.Value)];
 
                 _mPointX.XValues.Add(cursor.Value);
                 _mPointX.Values.Add(valueX);
@@ -562,7 +562,7 @@ namespace power_booster_ui_v1._0.Pressure
             secondaryX.Anchor = new NDockAxisAnchor(AxisDockZone.FrontTop, true);
             // AddCustomAxis returns the new axis. Its AxisId is what series use in DisplayOnAxis
             // to bind to it.
-            axis4 = ((NCartesianAxisCollection)chart.Axes).AddCustomAxis(AxisOrientation.Vertical, AxisDockZone.FrontLeft);
+            _rpmAxis = ((NCartesianAxisCollection)chart.Axes).AddCustomAxis(AxisOrientation.Vertical, AxisDockZone.FrontLeft);
             _impedanceAxis = ((NCartesianAxisCollection)chart.Axes).AddCustomAxis(AxisOrientation.Vertical, AxisDockZone.FrontLeft);
             // This axis is docked and ranged but hidden, and no series in this file is bound to
             // it.
@@ -573,9 +573,9 @@ namespace power_booster_ui_v1._0.Pressure
             NLinearScaleConfigurator linScaleConfigurator;
 
             //colors
-            Color colorAssist = Color.Orange;
-            Color colorRegen = Color.Red;
-            Color colorN = Color.Black;
+            Color colorFuelPressure = Color.Orange;
+            Color colorOilPressure = Color.Red;
+            Color colorRpm = Color.Black;
 
             // setup the primary Y axis
             linScaleConfigurator = new NLinearScaleConfigurator();
@@ -583,15 +583,15 @@ namespace power_booster_ui_v1._0.Pressure
             primaryY.ScaleConfigurator.Title.Text = "FUEL PRESSURE";
             // Each axis title, ruler, tick and label takes the colour of the series on that axis.
             // A reader matches line to scale by colour.
-            primaryY.ScaleConfigurator.Title.TextStyle = new NTextStyle(Control.DefaultFont, colorAssist);
-            linScaleConfigurator.RulerStyle.FillStyle = new NColorFillStyle(colorAssist); // Ruler
-            linScaleConfigurator.RulerStyle.BorderStyle.Color = colorAssist;
-            linScaleConfigurator.InnerMajorTickStyle.LineStyle.Color = colorAssist; // Inner ticks
-            linScaleConfigurator.OuterMajorTickStyle.LineStyle.Color = colorAssist; // Outer ticks
+            primaryY.ScaleConfigurator.Title.TextStyle = new NTextStyle(Control.DefaultFont, colorFuelPressure);
+            linScaleConfigurator.RulerStyle.FillStyle = new NColorFillStyle(colorFuelPressure); // Ruler
+            linScaleConfigurator.RulerStyle.BorderStyle.Color = colorFuelPressure;
+            linScaleConfigurator.InnerMajorTickStyle.LineStyle.Color = colorFuelPressure; // Inner ticks
+            linScaleConfigurator.OuterMajorTickStyle.LineStyle.Color = colorFuelPressure; // Outer ticks
             // The major grid is drawn for the primary Y axis only, on the back and left walls. The
             // other axes add no gridlines.
             linScaleConfigurator.MajorGridStyle.ShowAtWalls = new ChartWallType[] { ChartWallType.Back, ChartWallType.Left };
-            linScaleConfigurator.LabelStyle.TextStyle.FillStyle = new NColorFillStyle(colorAssist); // Labels
+            linScaleConfigurator.LabelStyle.TextStyle.FillStyle = new NColorFillStyle(colorFuelPressure); // Labels
             linScaleConfigurator.MajorGridStyle.LineStyle.Color = Color.DarkGray;
 
             // setup the secondary Y axis
@@ -599,23 +599,23 @@ namespace power_booster_ui_v1._0.Pressure
             linScaleConfigurator = new NLinearScaleConfigurator();
             secondaryY.ScaleConfigurator = linScaleConfigurator;
             secondaryY.ScaleConfigurator.Title.Text = "OIL PRESSURE";
-            secondaryY.ScaleConfigurator.Title.TextStyle = new NTextStyle(Control.DefaultFont, colorRegen);
-            linScaleConfigurator.RulerStyle.FillStyle = new NColorFillStyle(colorRegen); // Ruler
-            linScaleConfigurator.RulerStyle.BorderStyle.Color = colorRegen;
-            linScaleConfigurator.InnerMajorTickStyle.LineStyle.Color = colorRegen; // Inner ticks
-            linScaleConfigurator.OuterMajorTickStyle.LineStyle.Color = colorRegen; // Outer ticks
-            linScaleConfigurator.LabelStyle.TextStyle.FillStyle = new NColorFillStyle(colorRegen); // Labels
+            secondaryY.ScaleConfigurator.Title.TextStyle = new NTextStyle(Control.DefaultFont, colorOilPressure);
+            linScaleConfigurator.RulerStyle.FillStyle = new NColorFillStyle(colorOilPressure); // Ruler
+            linScaleConfigurator.RulerStyle.BorderStyle.Color = colorOilPressure;
+            linScaleConfigurator.InnerMajorTickStyle.LineStyle.Color = colorOilPressure; // Inner ticks
+            linScaleConfigurator.OuterMajorTickStyle.LineStyle.Color = colorOilPressure; // Outer ticks
+            linScaleConfigurator.LabelStyle.TextStyle.FillStyle = new NColorFillStyle(colorOilPressure); // Labels
 
             // setup the RPM axis
             linScaleConfigurator = new NLinearScaleConfigurator();
-            axis4.ScaleConfigurator = linScaleConfigurator;
-            axis4.ScaleConfigurator.Title.Text = "RPM";
-            axis4.ScaleConfigurator.Title.TextStyle = new NTextStyle(Control.DefaultFont, colorN);
-            linScaleConfigurator.RulerStyle.FillStyle = new NColorFillStyle(colorN); // Ruler
-            linScaleConfigurator.RulerStyle.BorderStyle.Color = colorN;
-            linScaleConfigurator.InnerMajorTickStyle.LineStyle.Color = colorN; // Inner ticks
-            linScaleConfigurator.OuterMajorTickStyle.LineStyle.Color = colorN; // Outer ticks
-            linScaleConfigurator.LabelStyle.TextStyle.FillStyle = new NColorFillStyle(colorN); // Labels
+            _rpmAxis.ScaleConfigurator = linScaleConfigurator;
+            _rpmAxis.ScaleConfigurator.Title.Text = "RPM";
+            _rpmAxis.ScaleConfigurator.Title.TextStyle = new NTextStyle(Control.DefaultFont, colorRpm);
+            linScaleConfigurator.RulerStyle.FillStyle = new NColorFillStyle(colorRpm); // Ruler
+            linScaleConfigurator.RulerStyle.BorderStyle.Color = colorRpm;
+            linScaleConfigurator.InnerMajorTickStyle.LineStyle.Color = colorRpm; // Inner ticks
+            linScaleConfigurator.OuterMajorTickStyle.LineStyle.Color = colorRpm; // Outer ticks
+            linScaleConfigurator.LabelStyle.TextStyle.FillStyle = new NColorFillStyle(colorRpm); // Labels
             // Rounding both ends to ticks can widen the shown RPM range past 0..16000, up to the
             // next major tick.
             linScaleConfigurator.RoundToTickMax = true;
@@ -626,7 +626,7 @@ namespace power_booster_ui_v1._0.Pressure
             // This re-anchors secondaryX to the bottom. It overrides the FrontTop anchor set
             // earlier in this method.
             secondaryX.Anchor = new NDockAxisAnchor(AxisDockZone.FrontBottom, true);
-            axis4.Anchor = new NDockAxisAnchor(AxisDockZone.FrontLeft, true);
+            _rpmAxis.Anchor = new NDockAxisAnchor(AxisDockZone.FrontLeft, true);
 
 
             // setup the view ranges of the axes
@@ -635,16 +635,16 @@ namespace power_booster_ui_v1._0.Pressure
             secondaryX.View = new NRangeAxisView(new NRange1DD(0, 500), true, true);
             // The 0..16000 range matches the RPM gauge axis range, so the trend and the dial use
             // the same scale.
-            axis4.View = new NRangeAxisView(new NRange1DD(0, 16000), true, true);
+            _rpmAxis.View = new NRangeAxisView(new NRange1DD(0, 16000), true, true);
 
             // create primary y axis series
             NLineSeries pressureseries = CreateLineSeries();
-            pressureseries.BorderStyle.Color = colorAssist;
+            pressureseries.BorderStyle.Color = colorFuelPressure;
             chart.Series.Add(pressureseries);
 
             // create secondary y axis series
             NLineSeries pressureseries1 = CreateLineSeries();
-            pressureseries1.BorderStyle.Color = colorRegen;
+            pressureseries1.BorderStyle.Color = colorOilPressure;
             chart.Series.Add(pressureseries1);
             // A series is bound to PrimaryY by default. It must be unbound there and bound to
             // SecondaryY, or it would scale against both.
@@ -652,7 +652,7 @@ namespace power_booster_ui_v1._0.Pressure
             pressureseries1.DisplayOnAxis(StandardAxis.SecondaryY, true);
 
             NLineSeries nseries = CreateLineSeries();
-            nseries.BorderStyle.Color = colorN;
+            nseries.BorderStyle.Color = colorRpm;
             chart.Series.Add(nseries);
             nseries.DisplayOnAxis(StandardAxis.PrimaryY, false);
             // This series is bound to the secondary X axis (0..500) while staying off PrimaryY.
@@ -674,17 +674,17 @@ namespace power_booster_ui_v1._0.Pressure
             _pressureseries.BorderStyle.Color = Color.Orange;
             _pressureseries.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
-            _voltagepressureSeries = (NLineSeries)_chart.Series.Add(SeriesType.Line);
-            _voltagepressureSeries.DisplayOnAxis(Nevron.Chart.StandardAxis.PrimaryY, true);
-            _voltagepressureSeries.DisplayOnAxis(Nevron.Chart.StandardAxis.SecondaryY, false);
-            _voltagepressureSeries.BorderStyle.Color = Color.Violet;
-            _voltagepressureSeries.DataLabelStyle.Visible = false;
-            _voltagepressureSeries.Values.ValueFormatter = new NNumericValueFormatter("0.00");
+            _oilpressureSeries = (NLineSeries)_chart.Series.Add(SeriesType.Line);
+            _oilpressureSeries.DisplayOnAxis(Nevron.Chart.StandardAxis.PrimaryY, true);
+            _oilpressureSeries.DisplayOnAxis(Nevron.Chart.StandardAxis.SecondaryY, false);
+            _oilpressureSeries.BorderStyle.Color = Color.Violet;
+            _oilpressureSeries.DataLabelStyle.Visible = false;
+            _oilpressureSeries.Values.ValueFormatter = new NNumericValueFormatter("0.00");
 
             _rpmseries = (NLineSeries)_chart.Series.Add(SeriesType.Line);
-            // The RPM series must be bound to axis4, created in InitAxis, before this runs.
+            // The RPM series must be bound to _rpmAxis, created in InitAxis, before this runs.
             // Otherwise its values (up to 16000) would be scaled on PrimaryY.
-            _rpmseries.DisplayOnAxis(axis4.AxisId, true);
+            _rpmseries.DisplayOnAxis(_rpmAxis.AxisId, true);
             _rpmseries.DisplayOnAxis(Nevron.Chart.StandardAxis.PrimaryY, false);
             _rpmseries.BorderStyle.Color = Color.Black;
             _rpmseries.DataLabelStyle.Visible = false;
@@ -960,7 +960,7 @@ namespace power_booster_ui_v1._0.Pressure
         /// Builds the Pump Pressure gauge on nChartControl7 and starts a 50 ms timer. The
         /// Controls.Add call here adds InputScrollBar, not OutputScrollBar.
         /// </summary>
-        private void VoltageOutinit()
+        private void PumpPressureinit()
         {
             components = components ?? new System.ComponentModel.Container();
             this.OutputScrollBar = new NVScrollBar();
@@ -988,7 +988,7 @@ namespace power_booster_ui_v1._0.Pressure
 
 
             nChartControl7.Panels.Clear();
-            this.CreateVoltageOutGauge();
+            this.CreatePumpPressureGauge();
             nChartControl7.BackgroundStyle.FillStyle = new NColorFillStyle(BackColor);
             nChartControl7.BackgroundStyle.FrameStyle.Visible = false;
             nChartControl7.AutoRefresh = true;
@@ -1003,7 +1003,7 @@ namespace power_booster_ui_v1._0.Pressure
         /// <summary>
         /// Radial gauge for pump pressure: range 0..5, red band from 4.5 to 5.
         /// </summary>
-        private void CreateVoltageOutGauge()
+        private void CreatePumpPressureGauge()
         {
             // create a radial gauge panel
             NRadialGaugePanel gauge = new NRadialGaugePanel();
@@ -1166,7 +1166,7 @@ namespace power_booster_ui_v1._0.Pressure
         /// Builds the Oil Pressure gauge on nChartControl6. AutoRefresh is not set here, so it
         /// keeps the designer value false, and the gauge repaints only on explicit Refresh.
         /// </summary>
-        private void VoltageInputinit()
+        private void OilPressureinit()
         {
             components = components ?? new System.ComponentModel.Container();
             this.InputScrollBar = new NVScrollBar();
@@ -1193,7 +1193,7 @@ namespace power_booster_ui_v1._0.Pressure
             this.ResumeLayout(false);
 
             nChartControl6.Panels.Clear();
-            this.CreateVoltageGauge();
+            this.CreateOilPressureGauge();
             nChartControl6.BackgroundStyle.FillStyle = new NColorFillStyle(BackColor);
             nChartControl6.BackgroundStyle.FrameStyle.Visible = false;
 
@@ -1207,7 +1207,7 @@ namespace power_booster_ui_v1._0.Pressure
         /// <summary>
         /// Radial gauge for oil pressure: range 0..5, with a red zone at 4.5.
         /// </summary>
-        private void CreateVoltageGauge()
+        private void CreateOilPressureGauge()
         {
             // create a radial gauge panel
             NRadialGaugePanel gauge = new NRadialGaugePanel();
@@ -1584,26 +1584,22 @@ namespace power_booster_ui_v1._0.Pressure
         /// clock, then trims the trend. It must run on the UI thread because it touches controls
         /// directly.
         /// </summary>
-        public void SetValue2(double voltage, double current, double voltageout, double oilpressure, double pressure, double rpm, int time, double rpmnumber)
+        public void SetValue2(double oilpressure, double voltage, double voltageout, double current, double pressure, double rpm, int time, double rpmnumber)
         {
-            // The oilpressure argument drives the gauge titled "Current" (nChartControl8). voltage
-            // drives "Oil Pressure" and pressure drives "Pump Pressure".
-            m_RotationIndicator3.Value = oilpressure;
+            m_RotationIndicator3.Value = current;
             nChartControl8.Refresh();
 
             m_RotationIndicator2.Value = pressure;
             nChartControl7.Refresh();
 
-            m_RotationIndicator1.Value = voltage;
+            m_RotationIndicator1.Value = oilpressure;
             nChartControl6.Refresh();
 
             // Each call appends one sample to each series. The index of a sample is its X position
             // on the trend chart.
-            _voltagepressureSeries.Values.Add(voltage);
+            _oilpressureSeries.Values.Add(oilpressure);
             _pressureseries.Values.Add(pressure);
-            // The current series takes oilpressure here but current in SetValue. Callers of the
-            // two methods fill it with different inputs.
-            _currentseries.Values.Add(oilpressure);
+            _currentseries.Values.Add(current);
             _rpmseries.Values.Add(rpm);
             nChartControl10.Refresh();
 
@@ -1616,10 +1612,10 @@ namespace power_booster_ui_v1._0.Pressure
             nChartControl9.Refresh();
 
             // The readout under each pressure gauge shows that gauge's value.
-            _angkaDigitalVoltage.Value = voltage;
+            _angkaDigitalOilPressure.Value = oilpressure;
             nChartControl1.Refresh();
 
-            _angkaDigitalCurrent.Value = oilpressure;
+            _angkaDigitalCurrent.Value = current;
             nChartControl4.Refresh();
 
             _angkaDigitalPressure.Value = pressure;
@@ -1629,35 +1625,33 @@ namespace power_booster_ui_v1._0.Pressure
             // be passed, and a negative value gives a negative span.
             _digitalClock.TimeSpan = new TimeSpan(0, 0, time);
 
-            listVoltage.Add(voltage);
-            refreshinit(oilpressure, pressure, current, rpm);
+            listOilPressure.Add(oilpressure);
+            refreshinit(current, pressure, voltage, rpm);
         }
 
         /// <summary>
         /// Reduced update with no RPM. The RPM gauge, RPM readout and RPM trend series are left
         /// unchanged, and refreshinit is not called.
         /// </summary>
-        public void SetValue(double voltage, double pressure, double current, int time)
+        public void SetValue(double oilpressure, double pressure, double current, int time)
         {
-            // The current argument drives the gauge titled "Current", unlike SetValue2, where
-            // oilpressure drives it.
             m_RotationIndicator3.Value = current;
             nChartControl8.Refresh();
 
             m_RotationIndicator2.Value = pressure;
             nChartControl7.Refresh();
 
-            m_RotationIndicator1.Value = voltage;
+            m_RotationIndicator1.Value = oilpressure;
             nChartControl6.Refresh();
 
-            // Here pressure goes to the violet series and voltage to the orange one. This is the
-            // reverse of SetValue2.
-            _voltagepressureSeries.Values.Add(pressure);
-            _pressureseries.Values.Add(voltage);
+            // Here pressure goes to the violet series and oilpressure to the orange one. This is
+            // the reverse of SetValue2.
+            _oilpressureSeries.Values.Add(pressure);
+            _pressureseries.Values.Add(oilpressure);
             _currentseries.Values.Add(current);
             nChartControl10.Refresh();
 
-            _angkaDigitalVoltage.Value = voltage;
+            _angkaDigitalOilPressure.Value = oilpressure;
             nChartControl1.Refresh();
 
             _angkaDigitalCurrent.Value = current;
