@@ -71,15 +71,15 @@ namespace power_booster_ui_v1._0
     public class MyCustomTool : NTool
     {
       internal Timer MTimer;
-      internal NArrowAnnotation MSelectedSeries;
+      internal NArrowAnnotation MSelectedArrow;
       internal float MMaxTransparencyPercent;
-      internal Dictionary<NArrowAnnotation, float> MSeriesToPercents;
+      internal Dictionary<NArrowAnnotation, float> MArrowToPercents;
       private const int MTransparencyStep = 7;
 
       public MyCustomTool()
       {
         this.MMaxTransparencyPercent = 90f;
-        this.MSeriesToPercents = new Dictionary<NArrowAnnotation, float>();
+        this.MArrowToPercents = new Dictionary<NArrowAnnotation, float>();
       }
 
       /// <summary>
@@ -93,12 +93,12 @@ namespace power_booster_ui_v1._0
         bool changed = false;
         // The non-short-circuit | makes UpdateAlpha run for every annotation, even after an
         // earlier one has already reported a change.
-        foreach (NArrowAnnotation series in this.MSeriesToPercents.Keys)
+        foreach (NArrowAnnotation arrow in this.MArrowToPercents.Keys)
         {
-          if (this.MSelectedSeries == null || series == this.MSelectedSeries)
-            changed |= this.UpdateAlpha(series, -MTransparencyStep);
+          if (this.MSelectedArrow == null || arrow == this.MSelectedArrow)
+            changed |= this.UpdateAlpha(arrow, -MTransparencyStep);
           else
-            changed |= this.UpdateAlpha(series, MTransparencyStep);
+            changed |= this.UpdateAlpha(arrow, MTransparencyStep);
         }
         // Repaints only when some annotation moved by more than 2 points, so a settled state
         // causes no redraw.
@@ -130,14 +130,14 @@ namespace power_booster_ui_v1._0
           this.MTimer.Start();
           // Records each arrow's current transparency as the floor used by UpdateAlpha. Clearing
           // first keeps Add from throwing on annotations already recorded.
-          this.MSeriesToPercents.Clear();
+          this.MArrowToPercents.Clear();
           // Walks the whole document depth-first, so arrows nested at any depth are included.
           NNodeTreeEnumerator enumerator = new NNodeTreeEnumerator((INNodeContainer) this.GetView().Document, TreeTraversalOrder.DepthFirstPreOrder);
           while (enumerator.MoveNext())
           {
             NArrowAnnotation arrow = enumerator.Current as NArrowAnnotation;
             if (arrow != null)
-              this.MSeriesToPercents.Add(arrow, this.GetTransparencyPercent(arrow.FillStyle));
+              this.MArrowToPercents.Add(arrow, this.GetTransparencyPercent(arrow.FillStyle));
           }
         }
       }
@@ -146,7 +146,7 @@ namespace power_booster_ui_v1._0
       {
         // Cleared first, so moving off every arrow means none is hovered, and all arrows return
         // toward their originals.
-        this.MSelectedSeries = null;
+        this.MSelectedArrow = null;
         NHitTestCacheService serviceOfType = this.GetView().GetServiceOfType(typeof (NHitTestCacheService)) as NHitTestCacheService;
         if (serviceOfType == null)
           return;
@@ -156,7 +156,7 @@ namespace power_booster_ui_v1._0
         NArrowAnnotation arrowAnnotation = node as NArrowAnnotation;
         if (arrowAnnotation == null)
           return;
-        this.MSelectedSeries = arrowAnnotation;
+        this.MSelectedArrow = arrowAnnotation;
       }
 
       /// <summary>
@@ -166,16 +166,16 @@ namespace power_booster_ui_v1._0
       /// 90, a change of 0, so it returns false. At 5, step -7 gives -2, raised to 0. It returns
       /// true only when the change exceeds 2 points.
       /// </summary>
-      private bool UpdateAlpha(NArrowAnnotation series, int step)
+      private bool UpdateAlpha(NArrowAnnotation arrow, int step)
       {
-        float currentPercent = Math.Min(this.MMaxTransparencyPercent, this.GetTransparencyPercent(series.FillStyle));
+        float currentPercent = Math.Min(this.MMaxTransparencyPercent, this.GetTransparencyPercent(arrow.FillStyle));
         float newPercent = currentPercent + step;
         // Throws KeyNotFoundException for an annotation that was not in the document when
         // references were last updated.
-        float originalPercent = this.MSeriesToPercents[series];
+        float originalPercent = this.MArrowToPercents[arrow];
         float limitedPercent = Math.Max(originalPercent, newPercent);
         float clampedPercent = Math.Min(this.MMaxTransparencyPercent, limitedPercent);
-        series.FillStyle.SetTransparencyPercent(clampedPercent);
+        arrow.FillStyle.SetTransparencyPercent(clampedPercent);
         return Math.Abs(clampedPercent - currentPercent) > 2.0;
       }
 

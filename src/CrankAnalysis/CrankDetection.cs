@@ -1004,7 +1004,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
             public MyCustomTool()
             {
                 MMaxTransparencyPercent = 90;
-                MSeriesToPercents = new Dictionary<NArrowAnnotation, float>();
+                MArrowToPercents = new Dictionary<NArrowAnnotation, float>();
             }
 
             /// <summary>
@@ -1019,15 +1019,15 @@ namespace power_booster_ui_v1._0.CrankAnalysis
 
                 bool fRepaint = false;
 
-                foreach (NArrowAnnotation series in MSeriesToPercents.Keys)
+                foreach (NArrowAnnotation arrow in MArrowToPercents.Keys)
                 {
-                    if (MSelectedSeries == null || series == MSelectedSeries)
+                    if (MSelectedArrow == null || arrow == MSelectedArrow)
                     {
-                        fRepaint |= UpdateAlpha(series, -TransparencyStep);
+                        fRepaint |= UpdateAlpha(arrow, -TransparencyStep);
                     }
                     else
                     {
-                        fRepaint |= UpdateAlpha(series, TransparencyStep);
+                        fRepaint |= UpdateAlpha(arrow, TransparencyStep);
                     }
                 }
 
@@ -1064,16 +1064,16 @@ namespace power_booster_ui_v1._0.CrankAnalysis
 
                     // The original transparency of each arrow annotation is recorded, so
                     // UpdateAlpha never fades below it.
-                    MSeriesToPercents.Clear();
+                    MArrowToPercents.Clear();
 
                     NNodeTreeEnumerator enumerator = new NNodeTreeEnumerator(GetView().Document, TreeTraversalOrder.DepthFirstPreOrder);
                     while (enumerator.MoveNext())
                     {
-                        NArrowAnnotation series = enumerator.Current as NArrowAnnotation;
+                        NArrowAnnotation arrow = enumerator.Current as NArrowAnnotation;
 
-                        if (series != null)
+                        if (arrow != null)
                         {
-                            MSeriesToPercents.Add(series, GetTransparencyPercent(series.FillStyle));
+                            MArrowToPercents.Add(arrow, GetTransparencyPercent(arrow.FillStyle));
                         }
                     }
                 }
@@ -1081,7 +1081,7 @@ namespace power_booster_ui_v1._0.CrankAnalysis
 
             public override void OnMouseMove(object sender, NMouseEventArgs e)
             {
-                MSelectedSeries = null;
+                MSelectedArrow = null;
 
                 // Always use the NHitTestCacheService for hit testing
                 NHitTestCacheService cacheService =
@@ -1094,11 +1094,11 @@ namespace power_booster_ui_v1._0.CrankAnalysis
                 if (nodeHit == null)
                     return;
 
-                // If we are hovering over a series hit node, highlight the series
-                NArrowAnnotation nodeSeries = nodeHit as NArrowAnnotation;
-                if (nodeSeries != null)
+                // If we are hovering over an arrow hit node, highlight the arrow
+                NArrowAnnotation nodeArrow = nodeHit as NArrowAnnotation;
+                if (nodeArrow != null)
                 {
-                    MSelectedSeries = nodeSeries;
+                    MSelectedArrow = nodeArrow;
                 }
             }
 
@@ -1107,22 +1107,22 @@ namespace power_booster_ui_v1._0.CrankAnalysis
             /// MMaxTransparencyPercent. It reports a repaint only if the change is over 2 points.
             /// For example, max 90 with step -7 gives 83, so it returns true.
             /// </summary>
-            private bool UpdateAlpha(NArrowAnnotation series, int step)
+            private bool UpdateAlpha(NArrowAnnotation arrow, int step)
             {
 
                 // Retrieve the maximum allowed transparency percent
-                float max = Math.Min(MMaxTransparencyPercent, GetTransparencyPercent(series.FillStyle));
+                float max = Math.Min(MMaxTransparencyPercent, GetTransparencyPercent(arrow.FillStyle));
                 // Calculate the next transparency percent
                 float next = max + step;
                 // Get the original percent
-                float org = MSeriesToPercents[series];
+                float org = MArrowToPercents[arrow];
                 // Make sure it is no shorter than the original
                 next = Math.Max(org, next);
                 // Make sure it is no longer than the maximum
                 next = Math.Min(MMaxTransparencyPercent, next);
 
                 // Set the new transparency percent
-                series.FillStyle.SetTransparencyPercent(next);
+                arrow.FillStyle.SetTransparencyPercent(next);
 
                 // Check if the new transparency percent is different than the old one
                 return Math.Abs(next - max) > 2f;
@@ -1211,10 +1211,10 @@ namespace power_booster_ui_v1._0.CrankAnalysis
             }
 
             internal Timer MTimer;
-            internal NArrowAnnotation MSelectedSeries;
+            internal NArrowAnnotation MSelectedArrow;
             internal float MMaxTransparencyPercent;
 
-            internal Dictionary<NArrowAnnotation, float> MSeriesToPercents;
+            internal Dictionary<NArrowAnnotation, float> MArrowToPercents;
 
             private const int TransparencyStep = 7;
         }

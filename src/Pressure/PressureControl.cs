@@ -91,7 +91,7 @@ namespace power_booster_ui_v1._0.Pressure
         private const string ReplyCcaResult = "9606";
         private const string ReplyChgProfileParam = "9604";
         private const string ReadChgProfileParam = "1604";
-        private const string ReadLogParamHead = "9119";
+        private const string ReplyLogParamHead = "9119";
         private TableLayoutPanel tableLayoutPanel3;
         private TableLayoutPanel tableLayoutPanel4;
         private TableLayoutPanel tableLayoutPanel5;

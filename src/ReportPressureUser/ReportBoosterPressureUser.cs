@@ -943,7 +943,7 @@ namespace power_booster_ui_v1._0.ReportPressureUser
             {
 
                 MMaxTransparencyPercent = 90.0f;
-                MSeriesToPercents = new System.Collections.Generic.Dictionary<NArrowAnnotation, float>();
+                MArrowToPercents = new System.Collections.Generic.Dictionary<NArrowAnnotation, float>();
             }
 
             private void OnTimerTick(object sender, EventArgs e)
@@ -953,18 +953,18 @@ namespace power_booster_ui_v1._0.ReportPressureUser
                     return;
 
                 bool repaint = false;
-                foreach (NArrowAnnotation series in MSeriesToPercents.Keys)
+                foreach (NArrowAnnotation arrow in MArrowToPercents.Keys)
                 {
-                    if (MSelectedSeries == null || series == MSelectedSeries)
+                    if (MSelectedArrow == null || arrow == MSelectedArrow)
                     {
                         // The hovered annotation, or every annotation when none is hovered, steps
                         // 7 points toward its cached opacity. All the others step toward
                         // MMaxTransparencyPercent.
-                        repaint = UpdateAlpha(series, -MTransparencyStep) || repaint;
+                        repaint = UpdateAlpha(arrow, -MTransparencyStep) || repaint;
                     }
                     else
                     {
-                        repaint = UpdateAlpha(series, MTransparencyStep) || repaint;
+                        repaint = UpdateAlpha(arrow, MTransparencyStep) || repaint;
                     }
                 }
 
@@ -1001,7 +1001,7 @@ namespace power_booster_ui_v1._0.ReportPressureUser
                     MTimer.Start();
 
                     // Cache all annotation fill styles transparency values.
-                    MSeriesToPercents.Clear();
+                    MArrowToPercents.Clear();
                     // The original transparency of each annotation is cached as its floor, so
                     // fading back in never becomes more opaque than the annotation was at first.
                     // Annotations created after this point have no cache entry, and UpdateAlpha
@@ -1013,7 +1013,7 @@ namespace power_booster_ui_v1._0.ReportPressureUser
                         NArrowAnnotation s = enumer.Current as NArrowAnnotation;
                         if (s != null)
                         {
-                            MSeriesToPercents.Add(s,
+                            MArrowToPercents.Add(s,
                                     GetTransparencyPercent(s.FillStyle));
                         }
                     }
@@ -1025,7 +1025,7 @@ namespace power_booster_ui_v1._0.ReportPressureUser
             {
                 // Reset on every move, so moving off an annotation starts fading all of them back
                 // in.
-                MSelectedSeries = null;
+                MSelectedArrow = null;
 
                 // Make a hit test to determine whether there is a mouse-over annotation
                 var cache = GetView().GetServiceOfType(
@@ -1040,7 +1040,7 @@ namespace power_booster_ui_v1._0.ReportPressureUser
                 NArrowAnnotation s = node as NArrowAnnotation;
                 if (s != null)
                 {
-                    MSelectedSeries = s;
+                    MSelectedArrow = s;
                 }
             }
 
@@ -1050,20 +1050,20 @@ namespace power_booster_ui_v1._0.ReportPressureUser
             /// example, from 40 with a step of +7 and a maximum of 90, the result is 47, a change
             /// of 7, which triggers a repaint.
             /// </summary>
-            private bool UpdateAlpha(NArrowAnnotation series, int step)
+            private bool UpdateAlpha(NArrowAnnotation arrow, int step)
             {
                 float oldPercent = Math.Min(MMaxTransparencyPercent,
-                        GetTransparencyPercent(series.FillStyle));
+                        GetTransparencyPercent(arrow.FillStyle));
 
-                // Update series transparency.
+                // Update arrow transparency.
                 float newPercent = oldPercent + step;
 
-                float minPercent = MSeriesToPercents[series];
+                float minPercent = MArrowToPercents[arrow];
                 newPercent = Math.Max(minPercent, newPercent);
                 newPercent = Math.Min(MMaxTransparencyPercent, newPercent);
 
                 // Finally, set new transparency value
-                series.FillStyle.SetTransparencyPercent(newPercent);
+                arrow.FillStyle.SetTransparencyPercent(newPercent);
 
                 // Changes of 2 points or less do not request a repaint, which lets the timer go
                 // idle once values settle at their bounds.
@@ -1156,9 +1156,9 @@ namespace power_booster_ui_v1._0.ReportPressureUser
             }
 
             internal System.Windows.Forms.Timer MTimer;
-            internal NArrowAnnotation MSelectedSeries;
+            internal NArrowAnnotation MSelectedArrow;
             internal float MMaxTransparencyPercent;
-            internal System.Collections.Generic.Dictionary<NArrowAnnotation, System.Single> MSeriesToPercents;
+            internal System.Collections.Generic.Dictionary<NArrowAnnotation, System.Single> MArrowToPercents;
             private const int MTransparencyStep = 7;
 
         }
